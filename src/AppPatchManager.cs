@@ -447,10 +447,6 @@ public class AppPatchManager : MonoBehaviour
 
         if (_objectApppatchScenes != null)
         {
-            if (_objectApppatchScenes.activeInHierarchy)
-            {
-                _objectApppatchScenes.SendMessage("SetGauge", _totalProgress);
-            }
             _sbContentLength.Length = 0;
             _sbContentLength.Append(AppPatchTextData.GetLocalText(132));
             // Each localized template has "@" replaced in turn, so the first replace must run
@@ -461,6 +457,11 @@ public class AppPatchManager : MonoBehaviour
             _sbContentLength.Append(AppPatchTextData.GetLocalText(132));
             _sbContentLength.Replace("@", _totalContentLength.ToString("N2"));
             SetDownLoadStateCount(_sbContentLength.ToString());
+            // Sent after the size text, so the state label shows the size of this same step.
+            if (_objectApppatchScenes.activeInHierarchy)
+            {
+                _objectApppatchScenes.SendMessage("SetGauge", _totalProgress);
+            }
         }
     }
 

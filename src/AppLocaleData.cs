@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// The build's region settings, read from the AppSettings table: one "key=value" line each.
+/// </summary>
+public static class AppLocaleData
+{
+    private static string GetSetting(string _key)
+    {
+        TextAsset _asset = Resources.Load<TextAsset>("AppSettings");
+        foreach (string _line in _asset.text.Split('\n'))
+        {
+            int _index = _line.IndexOf('=');
+            if (_index > 0 && !_line.StartsWith("#") && _line.Substring(0, _index).Trim() == _key)
+            {
+                return _line.Substring(_index + 1).Trim();
+            }
+        }
+        return string.Empty;
+    }
+
+    /// <summary>
+    /// Folder of the asset bundles on the patch server.
+    /// </summary>
+    public static string GetBundleURL()
+    {
+        return GetSetting("BundleURL");
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Build indexes of the scenes.
+/// </summary>
+public enum ESceneIndex
+{
+    APP_PATCH = 0,
+    GAME_TITLE = 1,
+}

@@ -1,0 +1,25 @@
+// Stand-in for NGUI's widgets: no drawing, only the state that scripts set and read, which the
+// Launcher prints.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+    public int width = 100;
+    public int height = 100;
+}
+
+public class UILabel : UIWidget
+{
+    [SerializeField] private string mText = string.Empty;
+
+    public string text
+    {
+        get { return mText; }
+        set { mText = value ?? string.Empty; }
+    }
+}
+
+public class UISprite : UIWidget
+{
+    public string spriteName;
+}

@@ -1,0 +1,86 @@
+// Stand-in for the engine's value types: vectors, rotations, colours and Mathf.
+using System;
+
+namespace UnityEngine
+{
+    public struct Vector3
+    {
+        public float x;
+        public float y;
+        public float z;
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
+        public static Vector3 zero
+        {
+            get { return new Vector3(0f, 0f, 0f); }
+        }
+
+        public static Vector3 one
+        {
+            get { return new Vector3(1f, 1f, 1f); }
+        }
+
+        public static Vector3 operator +(Vector3 _a, Vector3 _b)
+        {
+            return new Vector3(_a.x + _b.x, _a.y + _b.y, _a.z + _b.z);
+        }
+
+        public static Vector3 operator -(Vector3 _a, Vector3 _b)
+        {
+            return new Vector3(_a.x - _b.x, _a.y - _b.y, _a.z - _b.z);
+        }
+
+        public static Vector3 operator *(Vector3 _a, float _d)
+        {
+            return new Vector3(_a.x * _d, _a.y * _d, _a.z * _d);
+        }
+
+        public override string ToString()
+        {
+            return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
+        }
+    }
+
+    public struct Quaternion
+    {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Quaternion(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
+
+        public static Quaternion identity
+        {
+            get { return new Quaternion(0f, 0f, 0f, 1f); }
+        }
+    }
+
+    public static class Mathf
+    {
+        public const float PI = (float)Math.PI;
+        public const float Deg2Rad = PI / 180f;
+
+        public static float Sin(float _f)
+        {
+            return (float)Math.Sin(_f);
+        }
+
+        public static float Cos(float _f)
+        {
+            return (float)Math.Cos(_f);
+        }
+    }
+}
