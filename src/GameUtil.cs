@@ -6,4 +6,14 @@ public static class GameUtil
     {
         Debug.Log(_text);
     }
+
+    /// <summary>
+    /// The user's goods changed, so the web events' new-reward mark is checked again. Web events
+    /// belong to the web event service, which is not rebuilt: as its plain stand-in, this writes the
+    /// check to the log.
+    /// </summary>
+    public static void WebEventIssueCheck()
+    {
+        Log("WebEventIssueCheck");
+    }
 }

@@ -82,5 +82,20 @@ namespace UnityEngine
         {
             return (float)Math.Cos(_f);
         }
+
+        public static int Max(int _a, int _b)
+        {
+            return _a > _b ? _a : _b;
+        }
+
+        public static float Max(float _a, float _b)
+        {
+            return _a > _b ? _a : _b;
+        }
+
+        public static float Min(float _a, float _b)
+        {
+            return _a < _b ? _a : _b;
+        }
     }
 }

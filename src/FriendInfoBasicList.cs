@@ -1,0 +1,7 @@
+/// <summary>
+/// Friend-list limits.
+/// </summary>
+public class FriendInfoBasicList
+{
+    public int _friendMaxDeleteOneDay; // friends that can be deleted each day
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Game-wide settings.
+/// </summary>
+public class GameDefaultBasicList
+{
+    public int _thanksPointRechargeCount; // thanks points to give, refilled each day
+    public int _movementReduceMin; // minutes for one stamina point to come back
+    public int _freeScoutCount; // free scouts each day
+}

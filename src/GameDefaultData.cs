@@ -1,0 +1,16 @@
+public static class GameDefaultData
+{
+    private static GameDefaultBasicList _gameDefaultBasicList;
+
+    public static GameDefaultBasicList Data
+    {
+        get
+        {
+            if (_gameDefaultBasicList == null)
+            {
+                _gameDefaultBasicList = XmlManager.LoadXML("GameDefaultBasicList", typeof(GameDefaultBasicList)) as GameDefaultBasicList;
+            }
+            return _gameDefaultBasicList;
+        }
+    }
+}

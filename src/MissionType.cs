@@ -1,0 +1,5 @@
+public enum MissionType
+{
+    MT_TODAY,
+    MT_RATING,
+}

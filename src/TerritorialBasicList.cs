@@ -1,0 +1,7 @@
+/// <summary>
+/// Territory battle settings.
+/// </summary>
+public class TerritorialBasicList
+{
+    public int _territorialMovementCount; // territory clears each day
+}
