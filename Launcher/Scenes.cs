@@ -11,6 +11,7 @@ namespace Launcher
         {
             Engine.RegisterScene((int)ESceneIndex.APP_PATCH, "AppPatch", BuildAppPatch);
             Engine.RegisterScene((int)ESceneIndex.GAME_TITLE, "GameTitle", BuildGameTitle);
+            Engine.RegisterScene((int)ESceneIndex.GAME_LOBBY, "GameLobby", BuildGameLobby);
         }
 
         static GameObject Node(string _name, GameObject _parent = null, bool _active = true)
@@ -84,10 +85,62 @@ namespace Launcher
             _warningBox._objectAppPatchManager = _manager;
         }
 
+        static GameObject LoginButton(string _name, PlatformLoginType _loginType, string _text)
+        {
+            UILabel _label = Label(_name, null, _text);
+            _label.gameObject.SetActive(false);
+            _label.gameObject.AddComponent<PlatformLoginButton>()._loginType = _loginType;
+            return _label.gameObject;
+        }
+
         /// <summary>
-        /// Empty until the title issue builds it.
+        /// The title: LoginInterface with its update prompt, permission notice and login buttons.
         /// </summary>
         static void BuildGameTitle()
+        {
+            Node("BrowndustPluginManager").AddComponent<BrowndustPluginManager>();
+            MessageBox();
+
+            GameObject _login = Node("LoginInterface");
+            LoginInterface _loginInterface = _login.AddComponent<LoginInterface>();
+
+            GameObject _version = Node("AppVersionWarningWindow", null, false);
+            AppVersionWarningWindow _versionWindow = _version.AddComponent<AppVersionWarningWindow>();
+            _versionWindow._objectLoginInterface = _login;
+            _versionWindow._labelText = Label("Text", _version);
+            _versionWindow._labelBigOK = Label("ButtonBigOk", _version);
+            _versionWindow._objectBigOK = _versionWindow._labelBigOK.gameObject;
+            _versionWindow._labelOK = Label("ButtonOk", _version);
+            _versionWindow._objectOK = _versionWindow._labelOK.gameObject;
+            _versionWindow._labeX = Label("ButtonX", _version);
+            _versionWindow._objectX = _versionWindow._labeX.gameObject;
+
+            GameObject _notice = Node("AndroidPermissionNotiWindow", null, false);
+            AndroidPermissionNotiWindow _noticeWindow = _notice.AddComponent<AndroidPermissionNotiWindow>();
+            _noticeWindow._objectSTORAGE = Node("Storage", _notice);
+            _noticeWindow._storygeTitle = Label("StorageTitle", _noticeWindow._objectSTORAGE);
+            _noticeWindow._storygeText = Label("StorageText", _noticeWindow._objectSTORAGE);
+            _noticeWindow._objectACCOUNT = Node("Account", _notice, false);
+            _noticeWindow._addressBookTitle = Label("AccountTitle", _noticeWindow._objectACCOUNT);
+            _noticeWindow._addressBookText = Label("AccountText", _noticeWindow._objectACCOUNT);
+            _noticeWindow._objectAUDIO = Node("Audio", _notice, false);
+            _noticeWindow._cameraTitle = Label("AudioTitle", _noticeWindow._objectAUDIO);
+            _noticeWindow._cameraText = Label("AudioText", _noticeWindow._objectAUDIO);
+
+            _loginInterface._objectGuestWarningWindow = Node("GuestWarningWindow", null, false);
+            _loginInterface._objectAppVersionWarningWindow = _version;
+            _loginInterface._objectRequestPermissionWindow = Node("RequestPermissionWindow", null, false);
+            _loginInterface._objectAppPermissionNotiWindow = _notice;
+            _loginInterface._objectFaceBookLoginButton = LoginButton("FaceBookLoginButton", PlatformLoginType.FACEBOOK, "Facebook");
+            _loginInterface._objectGoogleLoginButton = LoginButton("GoogleLoginButton", PlatformLoginType.GOOGLE, "Google");
+            _loginInterface._objectGameCenterLoginButton = LoginButton("GameCenterLoginButton", PlatformLoginType.GAMECENTER, "Game Center");
+            _loginInterface._objectGuestLoginButton = LoginButton("GuestLoginButton", PlatformLoginType.GUEST, "Guest");
+        }
+
+        /// <summary>
+        /// Empty until the lobby issue builds it.
+        /// </summary>
+        static void BuildGameLobby()
         {
         }
     }

@@ -26,4 +26,21 @@ public static class AppLocaleData
     {
         return GetSetting("BundleURL");
     }
+
+    /// <summary>
+    /// Address of the version server, asked before the address list names the game server.
+    /// </summary>
+    public static string GetServerURL()
+    {
+        return GetSetting("ServerURL");
+    }
+
+    /// <summary>
+    /// A global build signs in through the platform's own screen; the Korean build shows the login
+    /// buttons.
+    /// </summary>
+    public static bool IsGlobal()
+    {
+        return GetSetting("Region") != "KOR";
+    }
 }

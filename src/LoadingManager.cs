@@ -5,11 +5,22 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public static class LoadingManager
 {
+    private static int _loadLevel = -1;
+
     /// <summary>
     /// Loads the scene at once, without the loading screen that would show the map path.
     /// </summary>
     public static void LoadLevelDirect(int _level, string _mapPath)
     {
+        _loadLevel = _level;
         SceneManager.LoadScene(_level);
+    }
+
+    /// <summary>
+    /// True while a requested scene has not been loaded yet.
+    /// </summary>
+    public static bool IsNotChangeLevel()
+    {
+        return _loadLevel >= 0 && SceneManager.GetActiveScene().buildIndex != _loadLevel;
     }
 }

@@ -57,6 +57,25 @@ namespace UnityEngine
     {
         public static ThreadPriority backgroundLoadingPriority = ThreadPriority.BelowNormal;
 
+        private static string _version;
+
+        /// <summary>The bundle version of the player settings, data/ProjectSettings.txt.</summary>
+        public static string version
+        {
+            get
+            {
+                if (_version == null)
+                {
+                    foreach (string _line in System.IO.File.ReadAllLines(System.IO.Path.Combine(Engine.DataPath, "ProjectSettings.txt")))
+                    {
+                        if (_line.StartsWith("bundleVersion="))
+                            _version = _line.Substring("bundleVersion=".Length).Trim();
+                    }
+                }
+                return _version;
+            }
+        }
+
         public static string persistentDataPath
         {
             get { return Engine.PersistentDataPath; }

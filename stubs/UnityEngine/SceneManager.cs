@@ -10,8 +10,19 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
+    public struct Scene
+    {
+        public int buildIndex;
+        public string name;
+    }
+
     public static class SceneManager
     {
+        public static Scene GetActiveScene()
+        {
+            return new Scene { buildIndex = Engine.LoadedScene, name = Engine.SceneName(Engine.LoadedScene) };
+        }
+
         public static void LoadScene(int _sceneBuildIndex)
         {
             Engine.LoadScene(_sceneBuildIndex);

@@ -52,6 +52,12 @@ namespace Game.Tests
             File.WriteAllLines(Path.Combine(_bundleFolder, "Android"), _manifest);
         }
 
+        /// <summary>Writes the server's reply to API name.</summary>
+        protected void WriteApi(string _name, string _json)
+        {
+            File.WriteAllText(Path.Combine(_serverData, _name + ".json"), _json);
+        }
+
         protected void StartServer()
         {
             _server = new GameServer.Server(_port, _serverData);

@@ -1,0 +1,4 @@
+public static class GameSettingManager
+{
+    public static GameSettingData GameSettingData = new GameSettingData();
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Logs into the game server with the platform account; the reply fills the session's user data. A
+/// refusal is shown through the trigger object's LoginInterFaceException.
+/// </summary>
+public class PlatformLoginRequest : WebRequestBasic
+{
+    private GameObject _objectTrigger;
+
+    public PlatformLoginRequest(GameObject _objectTrigger, WebRequestBasic.RequestCompleteDelegate _onDelegate = null) : base("platformLogin", _onDelegate)
+    {
+        this._objectTrigger = _objectTrigger;
+        _requestJson.AddField("platform_type", UserDataManager.UserData.GetPlatformLoginType().ToString());
+        _requestJson.AddField("platform_game_id", UserDataManager.UserData.GetPlatformGameId());
+        _requestJson.AddField("access_token", UserDataManager.UserData.GetAccessToken());
+        _requestJson.AddField("app_version", Application.version);
+    }
+
+    public override int OnRequestParse(JSONObject _json)
+    {
+        int _result = int.Parse(GetJsonToString(_json, "result"));
+        if (_result == 0)
+        {
+            UserDataBasic _userData = UserDataManager.UserData;
+            _userData.SetUserIndex(uint.Parse(GetJsonToString(_json, "user_index")));
+            _userData.SetID(GetJsonToString(_json, "user_id"));
+            _userData.SetLevel(short.Parse(GetJsonToString(_json, "user_level")));
+            _userData.SetExp(uint.Parse(GetJsonToString(_json, "user_exp")));
+            _userData.SetGold(int.Parse(GetJsonToString(_json, "gold")));
+            _userData.SetJewelryFree(int.Parse(GetJsonToString(_json, "jewelry_free")));
+            _userData.SetJewelryCash(int.Parse(GetJsonToString(_json, "jewelry_cash")));
+            _userData.SetMovement(int.Parse(GetJsonToString(_json, "movement")));
+            return _result;
+        }
+
+        if (_objectTrigger != null)
+        {
+            _objectTrigger.SendMessage("LoginInterFaceException", AppPatchTextData.GetLocalText(6) + "\n" + GetJsonToString(_json, "message"), SendMessageOptions.DontRequireReceiver);
+            return _result;
+        }
+        return RequestComplete(_result);
+    }
+}
