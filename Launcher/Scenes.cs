@@ -137,11 +137,82 @@ namespace Launcher
             _loginInterface._objectGuestLoginButton = LoginButton("GuestLoginButton", PlatformLoginType.GUEST, "Guest");
         }
 
+        static Transform Blind(string _name, GameObject _parent, Vector3 _position, string _text)
+        {
+            UILabel _label = Label(_name, _parent, _text);
+            _label.transform.localPosition = _position;
+            return _label.transform;
+        }
+
+        static GameObject MainWindow(string _name, GameObject _windowManager, string _text, int _depth)
+        {
+            GameObject _window = Node(_name, null, false);
+            _window.AddComponent<WindowDepth>()._penelDepth = _depth;
+            LobbyMainWindow _mainWindow = _window.AddComponent<LobbyMainWindow>();
+            _mainWindow._objectWindowManager = _windowManager;
+            _mainWindow._objectContents = Node("Contents", _window);
+            Label("Title", _mainWindow._objectContents, _text);
+            return _window;
+        }
+
+        static void OpenButton(string _name, GameObject _parent, string _text, GameObject _window)
+        {
+            _parent = Label(_name, _parent, _text).gameObject;
+            _parent.AddComponent<UIButtonActivate>().target = _window;
+        }
+
         /// <summary>
-        /// Empty until the lobby issue builds it.
+        /// The lobby: LobbyCreator with its four panel groups and main windows, the title bar, and
+        /// WindowManager over them.
         /// </summary>
         static void BuildGameLobby()
         {
+            MessageBox();
+
+            GameObject _mainInfo = Node("MainInfo");
+            _mainInfo.transform.localPosition = new Vector3(0f, 320f, 0f);
+            LobbyMainInfo _lobbyMainInfo = _mainInfo.AddComponent<LobbyMainInfo>();
+            _lobbyMainInfo._labelTitle = Label("Title", _mainInfo, "Lobby");
+            _lobbyMainInfo._titleList = new string[] { "Lobby" };
+            _lobbyMainInfo._objectBackButton = Label("BackButton", _mainInfo, "Back").gameObject;
+            _lobbyMainInfo._objectBackButton.SetActive(false);
+            _lobbyMainInfo._outOffset = new Vector3(0f, 200f, 0f);
+
+            GameObject _windowManager = Node("WindowManager");
+            GameObject _lobbyUI = Node("LobbyUI");
+            GameObject _creator = Node("LobbyCreator");
+            LobbyCreator _lobbyCreator = _creator.AddComponent<LobbyCreator>();
+            _lobbyCreator._transformTopBlind = new Transform[] { Blind("TopBlind", _lobbyUI, new Vector3(0f, 260f, 0f), "Mail  Missions  Settings") };
+            _lobbyCreator._transformLeftBlind = new Transform[] { Blind("LeftBlind", _lobbyUI, new Vector3(-560f, 0f, 0f), "Events") };
+            _lobbyCreator._transformRightBlind = new Transform[] { Blind("RightBlind", _lobbyUI, new Vector3(560f, 0f, 0f), "Arena") };
+            GameObject _bottom = Blind("BottomBlind", _lobbyUI, new Vector3(0f, -300f, 0f), "").gameObject;
+            _lobbyCreator._transformBottomBlind = new Transform[] { _bottom.transform };
+            _lobbyCreator._topStartPos = new Vector3(0f, 200f, 0f);
+            _lobbyCreator._leftStartPos = new Vector3(-300f, 0f, 0f);
+            _lobbyCreator._rightStartPos = new Vector3(300f, 0f, 0f);
+            _lobbyCreator._bottomStartPos = new Vector3(0f, -200f, 0f);
+            _lobbyCreator._objectActiveList = new GameObject[] { Label("Notice", _lobbyUI, "Welcome back").gameObject };
+            _lobbyCreator._objectActiveList[0].AddComponent<GameObjectTouchDisable>();
+            _lobbyCreator._objectActiveList[0].SetActive(false);
+            _lobbyCreator._objectMainInfo = _mainInfo;
+            _lobbyCreator._objectUiMoveController = Node("UIMoveController");
+            _lobbyCreator._objectMainWindowList = new GameObject[]
+            {
+                MainWindow("SpecialModeWindow", _windowManager, "Special modes", 10),
+                MainWindow("SoloDuelHistoryWindow", _windowManager, "Duel history", 20),
+                MainWindow("NewStarSoloDuelHistoryWindow", _windowManager, "New star duel history", 30),
+            };
+            OpenButton("SpecialModeButton", _bottom, "Special modes", _lobbyCreator._objectMainWindowList[0]);
+            OpenButton("DuelHistoryButton", _bottom, "Duel history", _lobbyCreator._objectMainWindowList[1]);
+
+            WindowManager _manager = _windowManager.AddComponent<WindowManager>();
+            _manager._objectBackground = Node("LobbyBackground");
+            _manager._objectLobbyCreator = _creator;
+            _manager._objectMainInfo = _mainInfo;
+            _manager._objectWindowInActiveList = new GameObject[] { _lobbyUI };
+
+            GameObject _effect = Node("LobbyEffect");
+            _effect.AddComponent<GameObjectRotate>()._rotateSpeed = new Vector3(0f, 0f, 30f);
         }
     }
 }

@@ -16,4 +16,15 @@ public static class GameUtil
     {
         Log("WebEventIssueCheck");
     }
+
+    /// <summary>
+    /// Plays the named sound through the SoundManager, when there is one.
+    /// </summary>
+    public static void PlayAudio(SoundType _type, string _soundName)
+    {
+        if (SoundManager.instance != null)
+        {
+            SoundManager.instance.PlayAudio(_type, _soundName);
+        }
+    }
 }

@@ -23,6 +23,8 @@ public class PlatformLoginRequest : WebRequestBasic
         if (_result == 0)
         {
             UserDataBasic _userData = UserDataManager.UserData;
+            // A login after another account's clears that account's profile first.
+            _userData.ReGameInit();
             _userData.SetUserIndex(uint.Parse(GetJsonToString(_json, "user_index")));
             _userData.SetID(GetJsonToString(_json, "user_id"));
             _userData.SetLevel(short.Parse(GetJsonToString(_json, "user_level")));
@@ -31,6 +33,10 @@ public class PlatformLoginRequest : WebRequestBasic
             _userData.SetJewelryFree(int.Parse(GetJsonToString(_json, "jewelry_free")));
             _userData.SetJewelryCash(int.Parse(GetJsonToString(_json, "jewelry_cash")));
             _userData.SetMovement(int.Parse(GetJsonToString(_json, "movement")));
+            // What this device keeps for the user is read once the user index is known.
+            _userData.LoadNewbieAttendancePlayerPrefs();
+            _userData.LoadCollectionTutorialPlayerPrefs();
+            UserDataManager.BattleSettingData.LoadData();
             return _result;
         }
 

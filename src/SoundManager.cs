@@ -10,6 +10,8 @@ public class SoundManager : MonoBehaviour
 
     public AudioSource _audioSourceBGM;
 
+    private string _bgmName = string.Empty;
+
     void Awake()
     {
         if (instance != null && instance != this)
@@ -35,5 +37,25 @@ public class SoundManager : MonoBehaviour
     public void StopBGM()
     {
         _audioSourceBGM.Stop();
+    }
+
+    /// <summary>
+    /// Background music changes only when another piece is asked for; effects go to the log, as
+    /// this build has no effect sources.
+    /// </summary>
+    public void PlayAudio(SoundType _type, string _soundName)
+    {
+        if (_type == SoundType.ST_BGM)
+        {
+            if (_bgmName != _soundName || !_audioSourceBGM.isPlaying)
+            {
+                _bgmName = _soundName;
+                PlayBGM();
+            }
+        }
+        else
+        {
+            GameUtil.Log("PlayAudio " + _type + " : " + _soundName);
+        }
     }
 }

@@ -23,3 +23,16 @@ public class UISprite : UIWidget
 {
     public string spriteName;
 }
+
+/// <summary>A button that turns its target on or off when clicked.</summary>
+public class UIButtonActivate : MonoBehaviour
+{
+    public GameObject target;
+    public bool state = true;
+
+    void OnClick()
+    {
+        if (target != null)
+            target.SetActive(state);
+    }
+}

@@ -85,6 +85,12 @@ namespace UnityEngine
             get { return _children.Count; }
         }
 
+        /// <summary>Turns the transform about its own axes by the given degrees.</summary>
+        public void Rotate(float _xAngle, float _yAngle, float _zAngle)
+        {
+            localRotation = localRotation * Quaternion.Euler(_xAngle, _yAngle, _zAngle);
+        }
+
         public Transform GetChild(int _index)
         {
             return _children[_index];

@@ -66,6 +66,28 @@ namespace UnityEngine
         {
             get { return new Quaternion(0f, 0f, 0f, 1f); }
         }
+
+        /// <summary>Turns z degrees about z, then x about x, then y about y, as the engine does.</summary>
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            return Axis(0f, 1f, 0f, y) * Axis(1f, 0f, 0f, x) * Axis(0f, 0f, 1f, z);
+        }
+
+        static Quaternion Axis(float _x, float _y, float _z, float _degrees)
+        {
+            float _half = _degrees * Mathf.Deg2Rad * 0.5f;
+            float _sin = Mathf.Sin(_half);
+            return new Quaternion(_x * _sin, _y * _sin, _z * _sin, Mathf.Cos(_half));
+        }
+
+        public static Quaternion operator *(Quaternion _a, Quaternion _b)
+        {
+            return new Quaternion(
+                _a.w * _b.x + _a.x * _b.w + _a.y * _b.z - _a.z * _b.y,
+                _a.w * _b.y + _a.y * _b.w + _a.z * _b.x - _a.x * _b.z,
+                _a.w * _b.z + _a.z * _b.w + _a.x * _b.y - _a.y * _b.x,
+                _a.w * _b.w - _a.x * _b.x - _a.y * _b.y - _a.z * _b.z);
+        }
     }
 
     public static class Mathf

@@ -126,5 +126,30 @@ namespace Game.Tests
                 BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE);
             }
         }
+
+        [Fact]
+        public void LoginReplyFillsTheUserAndLoadsWhatTheDeviceKeepsForIt()
+        {
+            PlayerPrefs.SetInt("_newbieCurrentCount_7001", 3);
+            PlayerPrefs.SetInt("_newbieRewardCount_7001", 2);
+            PlayerPrefs.SetString("_collectionTutorialList_1_7001", "4,9,");
+            PlayerPrefs.SetString("_userBattleSetting27001", "2,");
+            UserDataManager.UserData.SetInfoComment("previous account");
+
+            int _result = new PlatformLoginRequest(null).OnRequestParse(new JSONObject(
+                "{\"result\":0,\"user_index\":7001,\"user_id\":\"Guest7001\",\"user_level\":2,\"user_exp\":30,\"gold\":500,\"jewelry_free\":20,\"jewelry_cash\":5,\"movement\":40}"));
+
+            UserDataBasic _user = UserDataManager.UserData;
+            Assert.Equal(0, _result);
+            Assert.Equal(7001u, _user.GetUserIndex());
+            Assert.Equal(2, _user.GetLevel());
+            Assert.Equal(25, _user.GetJewelry());
+            Assert.Equal(string.Empty, _user.GetInfoComment());
+            Assert.Equal(3, _user.NewbieAttendanceCurrentCount);
+            Assert.Equal(2, _user.NewbieAttendanceRewardCount);
+            Assert.True(_user._isTutorial(9));
+            Assert.False(_user._isTutorial(5));
+            Assert.Equal((int)GameSpeedValue.GSV_FAST, UserDataManager.BattleSettingData.GetBattleSpeed());
+        }
     }
 }
