@@ -23,7 +23,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> _resources = new Dictionary<string, Object>();
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> _messageCache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
         static int _building;
-        internal static bool _buildingAsset;
         static int _pendingScene = -1;
 
         public static int FrameCount { get; private set; }
@@ -48,20 +47,7 @@ namespace UnityEngine
             return _scenes.TryGetValue(_index, out _scene) ? _scene.Key : null;
         }
 
-        public static int SceneIndex(string _name)
-        {
-            foreach (KeyValuePair<int, KeyValuePair<string, Action>> _pair in _scenes)
-            {
-                if (_pair.Value.Key == _name)
-                    return _pair.Key;
-            }
-            return -1;
-        }
-
-        /// <summary>
-        /// Registers an asset for Resources.Load under its path; a prefab is built inside BuildAsset
-        /// so that it stays out of the scene.
-        /// </summary>
+        /// <summary>Registers an asset for Resources.Load under its path.</summary>
         public static void RegisterResource(string _path, Object _asset)
         {
             _resources[_path] = _asset;
@@ -71,20 +57,6 @@ namespace UnityEngine
         {
             Object _asset;
             return _resources.TryGetValue(_path, out _asset) ? _asset : null;
-        }
-
-        /// <summary>Builds objects that stay out of the scene, as prefabs do.</summary>
-        public static GameObject BuildAsset(Func<GameObject> _build)
-        {
-            _buildingAsset = true;
-            try
-            {
-                return _build();
-            }
-            finally
-            {
-                _buildingAsset = false;
-            }
         }
 
         /// <summary>
@@ -281,7 +253,7 @@ namespace UnityEngine
 
         internal static void Activate(GameObject _gameObject)
         {
-            if (_building > 0 || _gameObject._isAsset)
+            if (_building > 0)
                 return;
             foreach (MonoBehaviour _behaviour in Behaviours(_gameObject))
             {
@@ -294,8 +266,6 @@ namespace UnityEngine
 
         internal static void Deactivate(GameObject _gameObject)
         {
-            if (_gameObject._isAsset)
-                return;
             foreach (MonoBehaviour _behaviour in Behaviours(_gameObject))
             {
                 if (_behaviour._awoken && _behaviour._enabled && !_behaviour._destroyed)

@@ -17,7 +17,6 @@ namespace UnityEngine
         internal readonly List<Component> _components = new List<Component>();
         internal bool _activeSelf = true;
         internal bool _dontDestroyOnLoad;
-        internal bool _isAsset;
         private readonly Transform _transform;
 
         public GameObject() : this("New Game Object")
@@ -32,12 +31,10 @@ namespace UnityEngine
         {
             name = _name;
             _activeSelf = _active;
-            _isAsset = Engine._buildingAsset;
             _transform = new Transform();
             _transform._gameObject = this;
             _components.Add(_transform);
-            if (!_isAsset)
-                Engine.AddObject(this);
+            Engine.AddObject(this);
         }
 
         public Transform transform
@@ -59,7 +56,7 @@ namespace UnityEngine
         {
             get
             {
-                if (_destroyed || _isAsset)
+                if (_destroyed)
                     return false;
                 for (Transform _node = _transform; _node != null; _node = _node._parent)
                 {

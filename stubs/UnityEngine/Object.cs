@@ -152,7 +152,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo _field in _type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (_field.IsInitOnly || _field.IsNotSerialized)
+                    if (_field.IsInitOnly || _field.GetCustomAttribute<NonSerializedAttribute>() != null)
                         continue;
                     if (!_field.IsPublic && _field.GetCustomAttribute<SerializeField>() == null)
                         continue;

@@ -38,11 +38,6 @@ namespace UnityEngine.Networking
     {
         internal UnityWebRequest _request;
 
-        public UnityWebRequest webRequest
-        {
-            get { return _request; }
-        }
-
         public override bool isDone
         {
             get { return _request.isDone; }
