@@ -98,7 +98,7 @@ namespace Launcher
         /// </summary>
         static void BuildGameTitle()
         {
-            Node("BrowndustPluginManager").AddComponent<BrowndustPluginManager>();
+            Node("PluginManager").AddComponent<BrowndustPluginManager>();
             MessageBox();
 
             GameObject _login = Node("LoginInterface");

@@ -35,7 +35,7 @@ public class BrowndustPluginManager : MonoBehaviour
 
     public void ApplicationInit()
     {
-        GameUtil.Log("BrowndustPluginManager ApplicationInit");
+        GameUtil.Log("Plugin ApplicationInit");
     }
 
     public bool IsAppPermission()
