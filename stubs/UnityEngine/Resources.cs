@@ -23,21 +23,11 @@ namespace UnityEngine
         {
             get { return System.Text.Encoding.UTF8.GetString(_bytes); }
         }
-
-        public byte[] bytes
-        {
-            get { return _bytes; }
-        }
     }
 
     public static class Resources
     {
         static readonly string[] _textExtensions = { ".txt", ".xml", ".json", ".bytes" };
-
-        public static Object Load(string _path)
-        {
-            return Load(_path, typeof(Object));
-        }
 
         public static T Load<T>(string _path) where T : Object
         {
