@@ -9,6 +9,11 @@ public class FindObjectManager : MonoBehaviour
 
     public GameObject _objectMessageBox;
 
+    /// <summary>
+    /// The scene's windows that scripts reach by name, active or not.
+    /// </summary>
+    public GameObject[] _objectList = new GameObject[0];
+
     void Awake()
     {
         instance = this;
@@ -24,5 +29,19 @@ public class FindObjectManager : MonoBehaviour
     {
         _objectMessageBox.SetActive(true);
         _objectMessageBox.SendMessage("SetMessageBox", _data);
+    }
+
+    /// <summary>
+    /// The scene's window of that name, or null when the scene holds none.
+    /// </summary>
+    public GameObject GetObject(string _name)
+    {
+        foreach (GameObject _object in _objectList)
+        {
+            if (_object != null && _object.name == _name)
+                return _object;
+        }
+        GameUtil.Log("FindObjectManager.GetObject " + _name + " not found");
+        return null;
     }
 }

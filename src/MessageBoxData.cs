@@ -25,4 +25,19 @@ public class MessageBoxData
         this._xText = _xText;
         this._spriteName = _spriteName;
     }
+
+    /// <summary>
+    /// A notice with an OK button that tells nobody.
+    /// </summary>
+    public MessageBoxData(string _text) : this(_text, null, MsgBoxType.MSG_SHADOW_OK)
+    {
+    }
+
+    /// <summary>
+    /// The OK and X buttons' texts given by their LocalText indexes.
+    /// </summary>
+    public MessageBoxData(string _text, GameObject _objectTrigger, MsgBoxType _type, float _time, int _okTextIndex, int _xTextIndex)
+        : this(_text, _objectTrigger, _type, _time, MsgCommandType.MCT_NONE, LocalTextData.GetLocalText(_okTextIndex), LocalTextData.GetLocalText(_xTextIndex))
+    {
+    }
 }

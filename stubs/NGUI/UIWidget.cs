@@ -6,6 +6,7 @@ public class UIWidget : MonoBehaviour
 {
     public int width = 100;
     public int height = 100;
+    public Color color = Color.white;
 }
 
 public class UILabel : UIWidget
