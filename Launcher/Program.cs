@@ -71,20 +71,29 @@ namespace Launcher
             return 0;
         }
 
-        /// <summary>Sends the typed method to the named object once it is active.</summary>
+        /// <summary>
+        /// Sends the typed method to the named object once it is active, with the typed value (a
+        /// number as an int) as its argument.
+        /// </summary>
         static bool Tap(string _line)
         {
-            string[] _parts = _line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            string[] _parts = _line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (_parts.Length < 2)
             {
-                Console.WriteLine("Type: OBJECT METHOD");
+                Console.WriteLine("Type: OBJECT METHOD [VALUE]");
                 return true;
             }
             GameObject _object = GameObject.Find(_parts[0]);
             if (_object == null)
                 return false;
             Console.WriteLine("> " + _line);
-            _object.SendMessage(_parts[1]);
+            int _number;
+            if (_parts.Length < 3)
+                _object.SendMessage(_parts[1]);
+            else if (int.TryParse(_parts[2], out _number))
+                _object.SendMessage(_parts[1], _number);
+            else
+                _object.SendMessage(_parts[1], _parts[2]);
             return true;
         }
 

@@ -213,6 +213,94 @@ namespace Launcher
 
             GameObject _effect = Node("LobbyEffect");
             _effect.AddComponent<GameObjectRotate>()._rotateSpeed = new Vector3(0f, 0f, 30f);
+
+            SettingWindow(_lobbyCreator._transformTopBlind[0].gameObject, _windowManager);
+            ArchivesWindow(_bottom, _windowManager);
+
+            GameObject _promotion = Node("PromotionInfoPopup", null, false);
+            _promotion.AddComponent<PromotionInfoPopup>()._labelGoodsName = Label("GoodsName", _promotion);
+            Label("ButtonOk", _promotion, "OK");
+            Reachable(_promotion);
+        }
+
+        /// <summary>
+        /// Lets scripts reach the window by name through FindObjectManager.GetObject.
+        /// </summary>
+        static void Reachable(GameObject _window)
+        {
+            FindObjectManager _manager = GameObject.Find("FindObjectManager").GetComponent<FindObjectManager>();
+            _manager._objectList = new System.Collections.Generic.List<GameObject>(_manager._objectList) { _window }.ToArray();
+        }
+
+        /// <summary>
+        /// The item archive, opened from the bottom blind, whose nickname ticket opens the nickname
+        /// change. The archive's own script is not in the build: it stands for the screen that
+        /// sends the ticket's inventory index, which a typed line gives.
+        /// </summary>
+        static void ArchivesWindow(GameObject _bottom, GameObject _windowManager)
+        {
+            GameObject _archives = MainWindow("ArchivesWindow", _windowManager, "Items", 70);
+            OpenButton("InventoryButton", _bottom, "Items", _archives);
+
+            GameObject _window = MainWindow("ChangeNickName", _windowManager, "Change nickname", 80);
+            ChangeNickName _changeNickName = _window.AddComponent<ChangeNickName>();
+            GameObject _contents = _window.transform.Find("Contents").gameObject;
+            _changeNickName._objectArchivesContain = _archives;
+            _changeNickName._labelTitle = Label("ItemName", _contents);
+            _changeNickName._inputScript = Node("NickNameInput", _contents).AddComponent<UIInput>();
+            _changeNickName._inputScript.label = Label("InputLabel", _changeNickName._inputScript.gameObject);
+            _changeNickName._inputScript.onChange.Add(new EventDelegate(_changeNickName, "OnChange"));
+            Label("ButtonOk", _contents, "OK");
+            OpenButton("ChangeNickNameButton", _archives.transform.Find("Contents").gameObject, "Change nickname", _window);
+        }
+
+        static PlatformGearingData GearingData(PlatformLoginType _type, GameObject _button, GameObject _gearingWindow)
+        {
+            PlatformGearingData _data = new PlatformGearingData();
+            _data._type = _type;
+            _data._objectTarget = _button;
+            _data._objectGearingWindow = _gearingWindow;
+            return _data;
+        }
+
+        /// <summary>
+        /// The settings window, opened from the top blind, with its account link buttons, and the
+        /// gearing window that a link to an account kept for another member opens. The settings
+        /// window's own script is not in the build, so the buttons' UpdateSettingContain and
+        /// UpdateGloablState go unanswered.
+        /// </summary>
+        static void SettingWindow(GameObject _topBlind, GameObject _windowManager)
+        {
+            GameObject _gearing = MainWindow("AccountGearingWindow", _windowManager, "Link account", 60);
+            AccountGearingWindow _gearingWindow = _gearing.AddComponent<AccountGearingWindow>();
+            GameObject _contents = _gearing.transform.Find("Contents").gameObject;
+            _gearingWindow._labelTitle = _contents.transform.Find("Title").GetComponent<UILabel>();
+            _gearingWindow._gearingWorrningInfo = Label("Warning", _contents);
+            _gearingWindow._labelPrevText = Label("PrevText", _contents);
+            _gearingWindow._labelPrevInfo = Label("PrevInfo", _contents);
+            _gearingWindow._lableCurrentText = Label("CurrentText", _contents);
+            _gearingWindow._labelCurrentInfo = Label("CurrentInfo", _contents);
+            _gearingWindow._colorRed = new Color(1f, 0f, 0f);
+            _gearingWindow._colorYellow = new Color(1f, 0.9f, 0f);
+            Label("ButtonOk", _contents, "OK");
+            Label("ButtonClose", _contents, "Close");
+
+            GameObject _setting = MainWindow("SettingWindow", _windowManager, "Settings", 50);
+            OpenButton("SettingButton", _topBlind, "Settings", _setting);
+            GameObject _settingContents = _setting.transform.Find("Contents").gameObject;
+            foreach (PlatformLoginType _type in new PlatformLoginType[] { PlatformLoginType.GOOGLE, PlatformLoginType.FACEBOOK })
+            {
+                string _name = _type == PlatformLoginType.GOOGLE ? "Google" : "Facebook";
+                GameObject _button = Label(_name + "GearingButton", _settingContents, "Link " + _name).gameObject;
+                PlatformGearingButton _gearingButton = _button.AddComponent<PlatformGearingButton>();
+                _gearingButton._data = GearingData(_type, _button, _gearing);
+                _gearingButton._objectParentWindow = _setting;
+
+                _button = Label(_name + "ConnectButton", _settingContents, "Connect " + _name).gameObject;
+                PlatformConnectButton _connectButton = _button.AddComponent<PlatformConnectButton>();
+                _connectButton._data = GearingData(_type, _button, _gearing);
+                _connectButton._objectParentWindow = _setting;
+            }
         }
     }
 }

@@ -43,4 +43,9 @@ public static class AppLocaleData
     {
         return GetSetting("Region") != "KOR";
     }
+
+    public static bool IsKORBuild()
+    {
+        return GetSetting("Region") == "KOR";
+    }
 }

@@ -6,4 +6,7 @@ public class GameDefaultBasicList
     public int _thanksPointRechargeCount; // thanks points to give, refilled each day
     public int _movementReduceMin; // minutes for one stamina point to come back
     public int _freeScoutCount; // free scouts each day
+    public int _nickNameMinimumCount; // shortest nickname, in characters
+    public int _nickNameMaximumCount; // longest nickname, in characters
+    public int _scoutShopSaleSeconds; // how long a scout shop discount lasts
 }

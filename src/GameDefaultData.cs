@@ -13,4 +13,14 @@ public static class GameDefaultData
             return _gameDefaultBasicList;
         }
     }
+
+    public static int _nickNameMinimumCount
+    {
+        get { return Data._nickNameMinimumCount; }
+    }
+
+    public static int _nickNameMaximumCount
+    {
+        get { return Data._nickNameMaximumCount; }
+    }
 }

@@ -27,4 +27,22 @@ public static class GameUtil
             SoundManager.instance.PlayAudio(_type, _soundName);
         }
     }
+
+    /// <summary>
+    /// A development build shows messages meant for the developers.
+    /// </summary>
+    public static bool IsBuildDevelop()
+    {
+        return Debug.isDebugBuild;
+    }
+
+    private static System.Collections.Generic.List<GameObject> _dontDestroyObjectList = new System.Collections.Generic.List<GameObject>();
+
+    /// <summary>
+    /// Keeps the objects that live across scenes.
+    /// </summary>
+    public static void AddDontDestroyObject(GameObject _object)
+    {
+        _dontDestroyObjectList.Add(_object);
+    }
 }

@@ -23,4 +23,12 @@ public static class LoadingManager
     {
         return _loadLevel >= 0 && SceneManager.GetActiveScene().buildIndex != _loadLevel;
     }
+
+    /// <summary>
+    /// The scene last asked for.
+    /// </summary>
+    public static int GetLoadLevel()
+    {
+        return _loadLevel;
+    }
 }

@@ -45,6 +45,7 @@ public class LobbyCreator : MonoBehaviour
     // MonoBehaviour Functions
     private void Start()
     {        
+        PlatformPromotionManager.Instance.OnRegisterPromotion();
         int i, max;
         if (_transformTopBlind != null && _transformTopBlind.Length > 0)
         {

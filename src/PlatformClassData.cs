@@ -17,4 +17,22 @@ public static class PlatformClassData
         _value = _dic[_key];
         return true;
     }
+
+    /// <summary>
+    /// The HTTP response code of a failed call as the failure text shows it for support; "-" when
+    /// the reply had none.
+    /// </summary>
+    public static string FailResultToResponseCode(string _responseCode)
+    {
+        return "RESPONSE " + (string.IsNullOrEmpty(_responseCode) ? "-" : _responseCode);
+    }
+
+    /// <summary>
+    /// The platform's result code of a failed call as the failure text shows it for support; "-"
+    /// when the reply had none.
+    /// </summary>
+    public static string FailResultToResultCode(string _resultCode)
+    {
+        return "RESULT " + (string.IsNullOrEmpty(_resultCode) ? "-" : _resultCode);
+    }
 }

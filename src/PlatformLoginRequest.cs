@@ -2,17 +2,23 @@ using UnityEngine;
 
 /// <summary>
 /// Logs into the game server with the platform account; the reply fills the session's user data. A
-/// refusal is shown through the trigger object's LoginInterFaceException.
+/// refusal is shown through the trigger object's LoginInterFaceException. A login with another
+/// platform member than the last one (an account switched by linking) tells the trigger object
+/// OnCompletePlatformLoginByOtherId.
 /// </summary>
 public class PlatformLoginRequest : WebRequestBasic
 {
+    private static string _loginGameId = string.Empty;
+
     private GameObject _objectTrigger;
+    private string _gameId;
 
     public PlatformLoginRequest(GameObject _objectTrigger, WebRequestBasic.RequestCompleteDelegate _onDelegate = null) : base("platformLogin", _onDelegate)
     {
         this._objectTrigger = _objectTrigger;
         _requestJson.AddField("platform_type", UserDataManager.UserData.GetPlatformLoginType().ToString());
-        _requestJson.AddField("platform_game_id", UserDataManager.UserData.GetPlatformGameId());
+        _gameId = UserDataManager.UserData.GetPlatformGameId();
+        _requestJson.AddField("platform_game_id", _gameId);
         _requestJson.AddField("access_token", UserDataManager.UserData.GetAccessToken());
         _requestJson.AddField("app_version", Application.version);
     }
@@ -33,10 +39,18 @@ public class PlatformLoginRequest : WebRequestBasic
             _userData.SetJewelryFree(int.Parse(GetJsonToString(_json, "jewelry_free")));
             _userData.SetJewelryCash(int.Parse(GetJsonToString(_json, "jewelry_cash")));
             _userData.SetMovement(int.Parse(GetJsonToString(_json, "movement")));
+            ItemInvenManager.SetItemInvenList(_json.GetField("item_inven"));
             // What this device keeps for the user is read once the user index is known.
             _userData.LoadNewbieAttendancePlayerPrefs();
             _userData.LoadCollectionTutorialPlayerPrefs();
             UserDataManager.BattleSettingData.LoadData();
+
+            bool _otherId = !string.IsNullOrEmpty(_loginGameId) && _loginGameId != _gameId;
+            _loginGameId = _gameId;
+            if (_otherId && _objectTrigger != null)
+            {
+                _objectTrigger.SendMessage("OnCompletePlatformLoginByOtherId", null, SendMessageOptions.DontRequireReceiver);
+            }
             return _result;
         }
 

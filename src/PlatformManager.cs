@@ -94,4 +94,107 @@ public static class PlatformManager
     {
         GameUtil.Log("ELK BundleCount : " + _bundleCount + " DownLoadSec : " + _totalSec);
     }
+
+    private static Dictionary<string, string> _priceInfoDictionary = new Dictionary<string, string>();
+
+    /// <summary>
+    /// The accounts that the platform links on this device: Google and Facebook.
+    /// </summary>
+    public static bool IsSupportPlatform(PlatformLoginType _type)
+    {
+        return _type == PlatformLoginType.GOOGLE || _type == PlatformLoginType.FACEBOOK;
+    }
+
+    /// <summary>
+    /// Links the signed-in member to the account (the Korean build's settings). The button hears
+    /// OnRequestPlatformLogin when it is linked, AlreadyAccount with the member id when the account
+    /// is kept for another member, or GearingFail.
+    /// </summary>
+    public static void PlatformGearingBySNS(PlatformGearingData _data)
+    {
+        PPPlugController.Instance.Link(_data.GetProvider(), new PPEventHandler(
+            (string _msg) => OnLinkSuccess(_data._type, _data._objectTarget, _msg),
+            (string _msg) =>
+            {
+                Dictionary<string, object> _value = JSON.FromJson<Dictionary<string, object>>(_msg)["value"] as Dictionary<string, object>;
+                object _memberId = null;
+                if (PPPlugController.AlreadyLinkedCode.Equals(_value["result_code"]) && PlatformClassData.GetParameter("member_id", _value, ref _memberId))
+                    _data._objectTarget.SendMessage("AlreadyAccount", _memberId.ToString());
+                else
+                    _data._objectTarget.SendMessage("GearingFail");
+            }));
+    }
+
+    /// <summary>
+    /// Connects the account to the signed-in member (the global build's settings). The button hears
+    /// OnRequestPlatformLogin, or AlreadyAccount with the reply when the account belongs to another
+    /// member.
+    /// </summary>
+    public static void Connect(PlatformGearingData _data)
+    {
+        PPPlugController.Instance.Connect(_data.GetProvider(), new PPEventHandler(
+            (string _msg) =>
+            {
+                PlatformConnectCompleteData _complete = new PlatformConnectCompleteData(_msg);
+                if (_complete.GetConflictYN() == "Y")
+                    _data._objectTarget.SendMessage("AlreadyAccount", _complete);
+                else
+                    OnLinkSuccess(_data._type, _data._objectTarget, _msg);
+            },
+            (string _msg) => OnLinkFail(new PlatformConnectFailData(_msg))));
+    }
+
+    /// <summary>
+    /// The user chose the member that the account is kept for: this device signs in with it.
+    /// </summary>
+    public static void ConnectByChoice(GameObject _object, string _provider, string _connectUserSRL)
+    {
+        PPPlugController.Instance.ConnectByChoice(_provider, _connectUserSRL, new PPEventHandler(
+            (string _msg) => OnLinkSuccess((PlatformLoginType)System.Enum.Parse(typeof(PlatformLoginType), _provider, true), _object, _msg),
+            (string _msg) => OnLinkFail(new PlatformConnectFailData(_msg))));
+    }
+
+    /// <summary>
+    /// Settles a pending link: the signed-in member keeps the account, or this device signs in with
+    /// the member that the account is kept for.
+    /// </summary>
+    public static void OnLoginByMemberChoice(GameObject _object, bool _isCurrentMember)
+    {
+        PPPlugController.Instance.LoginByMemberChoice(_isCurrentMember, new PPEventHandler(
+            (string _msg) => OnLinkSuccess((PlatformLoginType)UserDataManager.UserData.GetPlatformLoginType(), _object, _msg),
+            (string _msg) => _object.SendMessage("LoginFail", _msg, SendMessageOptions.DontRequireReceiver)));
+    }
+
+    public static void OnCancleAccoutGearing()
+    {
+        PPPlugController.Instance.CancelLink();
+    }
+
+    /// <summary>
+    /// Keeps the linked account's token and member id, then tells the object to log in again.
+    /// </summary>
+    static void OnLinkSuccess(PlatformLoginType _type, GameObject _object, string _msg)
+    {
+        Dictionary<string, object> _value = JSON.FromJson<Dictionary<string, object>>(_msg)["value"] as Dictionary<string, object>;
+        Dictionary<string, object> _member = _value["member"] as Dictionary<string, object>;
+        UserDataManager.UserData.SetPlatformLoginData((int)_type, _value["access_token"] as string);
+        UserDataManager.UserData.SetPlatformGameId(((long)_member["member_id"]).ToString());
+        _object.SendMessage("OnRequestPlatformLogin");
+    }
+
+    static void OnLinkFail(PlatformConnectFailData _fail)
+    {
+        if (FindObjectManager.instance != null)
+        {
+            FindObjectManager.instance.SetMessageBox(new MessageBoxData(_fail.GetResultMSG() + "\n(" + _fail.GetResponseCode() + " / " + _fail.GetResultCode() + ")"));
+        }
+    }
+
+    /// <summary>
+    /// Keeps the store's local price text of a product.
+    /// </summary>
+    public static void AddPriceInfoDictionary(string _productId, string _price)
+    {
+        _priceInfoDictionary[_productId] = _price;
+    }
 }

@@ -1,7 +1,10 @@
 // Stand-in for the platform SDK (sign-in, account linking, billing, promotions): it signs nobody in
 // to an outside service. Init succeeds; sign-in succeeds for a guest, with a guest account kept on
-// this machine, and is refused for the other platforms, whose services are not here. Answers come
-// back on the next frame, as the SDK's callbacks do, in the SDK's JSON message shape.
+// this machine, and is refused for the other platforms, whose services are not here. Linking the
+// signed-in member to a Google or Facebook account succeeds and is kept in PlayerPrefs; an account
+// already kept for another member answers "already linked" with that member's id. Billing answers
+// unpaid: no unfinished purchase exists unless a test's own call adds one. Answers come back on the
+// next frame, as the SDK's callbacks do, in the SDK's JSON message shape.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -25,7 +28,11 @@ namespace PmangPlus.Unity
         public const string GuestProvider = "guest";
 
         private static PPPlugController _instance;
+        public const string AlreadyLinkedCode = "20021";
+
         private readonly List<Action> _answers = new List<Action>();
+        private readonly List<string> _unfinishedPurchases = new List<string>();
+        private string _pendingProvider = string.Empty;
 
         public static PPPlugController Instance
         {
@@ -86,6 +93,124 @@ namespace PmangPlus.Unity
         public int CheckNetworkStatus()
         {
             return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? 1 : 0;
+        }
+
+        static string MemberReply(string _memberId, string _extra)
+        {
+            return "{\"response_code\":200,\"result\":0,\"value\":{" + _extra + "\"member\":{\"member_id\":" + _memberId + "},\"access_token\":\"" + Guid.NewGuid().ToString("N") + "\"}}";
+        }
+
+        static string LinkKey(string _provider)
+        {
+            return "PPLinked_" + _provider;
+        }
+
+        /// <summary>
+        /// Links the signed-in member to the provider's account on this device. An account kept for
+        /// another member answers "already linked" with that member's id, and stays pending for
+        /// LoginByMemberChoice.
+        /// </summary>
+        public void Link(string _provider, PPEventHandler _handler)
+        {
+            string _memberId = PlayerPrefs.GetString("PPGuestMemberId");
+            string _owner = PlayerPrefs.GetString(LinkKey(_provider));
+            if (!string.IsNullOrEmpty(_owner) && _owner != _memberId)
+            {
+                _pendingProvider = _provider;
+                _answers.Add(() => _handler._onFail("{\"response_code\":400,\"result\":0,\"value\":{\"result_code\":\"" + AlreadyLinkedCode + "\",\"result_msg\":\"The account is already linked.\",\"member_id\":" + _owner + "}}"));
+                return;
+            }
+            PlayerPrefs.SetString(LinkKey(_provider), _memberId);
+            PlayerPrefs.Save();
+            _answers.Add(() => _handler._onSuccess(MemberReply(_memberId, string.Empty)));
+        }
+
+        /// <summary>
+        /// Connects the provider's account to the signed-in member. An account kept for another
+        /// member is a conflict: the answer names that member and its user SRL for ConnectByChoice.
+        /// </summary>
+        public void Connect(string _provider, PPEventHandler _handler)
+        {
+            string _memberId = PlayerPrefs.GetString("PPGuestMemberId");
+            string _owner = PlayerPrefs.GetString(LinkKey(_provider));
+            if (!string.IsNullOrEmpty(_owner) && _owner != _memberId)
+            {
+                _pendingProvider = _provider;
+                _answers.Add(() => _handler._onSuccess(MemberReply(_owner, "\"conflict_yn\":\"Y\",\"connecter_user_srl\":\"" + _owner + "\",")));
+                return;
+            }
+            PlayerPrefs.SetString(LinkKey(_provider), _memberId);
+            PlayerPrefs.Save();
+            _answers.Add(() => _handler._onSuccess(MemberReply(_memberId, "\"conflict_yn\":\"N\",")));
+        }
+
+        /// <summary>
+        /// Settles a conflict by the user's choice: the member that the account is kept for becomes
+        /// this device's member.
+        /// </summary>
+        public void ConnectByChoice(string _provider, string _connecterUserSRL, PPEventHandler _handler)
+        {
+            ChooseMember(_provider, _connecterUserSRL, _handler);
+        }
+
+        /// <summary>
+        /// Settles the pending link: the signed-in member keeps the account, or the member that the
+        /// account is kept for becomes this device's member.
+        /// </summary>
+        public void LoginByMemberChoice(bool _isCurrentMember, PPEventHandler _handler)
+        {
+            string _provider = _pendingProvider;
+            if (string.IsNullOrEmpty(_provider))
+            {
+                _answers.Add(() => _handler._onFail("{\"response_code\":400,\"result\":0,\"value\":{\"result_code\":\"20012\",\"result_msg\":\"No account is waiting to be linked.\"}}"));
+                return;
+            }
+            if (_isCurrentMember)
+            {
+                PlayerPrefs.SetString(LinkKey(_provider), PlayerPrefs.GetString("PPGuestMemberId"));
+            }
+            ChooseMember(_provider, PlayerPrefs.GetString(LinkKey(_provider)), _handler);
+        }
+
+        void ChooseMember(string _provider, string _memberId, PPEventHandler _handler)
+        {
+            _pendingProvider = string.Empty;
+            PlayerPrefs.SetString("PPGuestMemberId", _memberId);
+            PlayerPrefs.Save();
+            _answers.Add(() => _handler._onSuccess(MemberReply(_memberId, string.Empty)));
+        }
+
+        /// <summary>The pending link is dropped; nothing changes.</summary>
+        public void CancelLink()
+        {
+            _pendingProvider = string.Empty;
+        }
+
+        public void RegisterPromotion()
+        {
+            Debug.Log("PPPlugController RegisterPromotion");
+        }
+
+        public void UnregisterPromotion()
+        {
+            Debug.Log("PPPlugController UnregisterPromotion");
+        }
+
+        /// <summary>
+        /// Answers the purchases that were paid and not yet delivered: none, unless a test added one.
+        /// </summary>
+        public void RetryUnfinishedPurchase(PPEventHandler _handler)
+        {
+            string _list = string.Join(",", _unfinishedPurchases);
+            _answers.Add(() => _handler._onSuccess("{\"response_code\":200,\"result\":0,\"value\":[" + _list + "]}"));
+        }
+
+        /// <summary>
+        /// For tests only: a paid purchase that the store has not delivered yet.
+        /// </summary>
+        public void AddUnfinishedPurchase(string _productId, string _payId, string _purchaseToken, string _developerPayload)
+        {
+            _unfinishedPurchases.Add("{\"store_product_id\":\"" + _productId + "\",\"store_product_type\":\"IAP\",\"purchased_time\":" + DateTime.UtcNow.Ticks / 10000 + ",\"developer_payload\":\"" + _developerPayload + "\",\"pay_id\":\"" + _payId + "\",\"purchase_token\":\"" + _purchaseToken + "\"}");
         }
     }
 }

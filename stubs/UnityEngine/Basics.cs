@@ -24,6 +24,12 @@ namespace UnityEngine
 
     public static class Debug
     {
+        /// <summary>The program runs as a release build.</summary>
+        public static bool isDebugBuild
+        {
+            get { return false; }
+        }
+
         public static void Log(object _message)
         {
             Engine.Log.WriteLine(_message);

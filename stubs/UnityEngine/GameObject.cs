@@ -171,6 +171,8 @@ namespace UnityEngine
                 object[] _arguments = null;
                 if (_parameters.Length == 1)
                     _arguments = new object[] { _hasValue ? _value : (_parameters[0].HasDefaultValue ? _parameters[0].DefaultValue : null) };
+                if (_parameters.Length == 1 && _hasValue && IsNumberFor(_parameters[0].ParameterType, _value))
+                    _arguments[0] = Convert.ChangeType(_value, _parameters[0].ParameterType);
                 Engine.Invoke(_component, _method, _arguments);
             }
             if (!_received && _options == SendMessageOptions.RequireReceiver)
@@ -201,7 +203,7 @@ namespace UnityEngine
                             if (_parameters[0].HasDefaultValue)
                                 _withoutParameter = _withoutParameter ?? _method;
                         }
-                        else if (_value == null ? !_parameterType.IsValueType : _parameterType.IsInstanceOfType(_value))
+                        else if (_value == null ? !_parameterType.IsValueType : _parameterType.IsInstanceOfType(_value) || IsNumberFor(_parameterType, _value))
                         {
                             return _method;
                         }
@@ -209,6 +211,14 @@ namespace UnityEngine
                 }
             }
             return _withoutParameter;
+        }
+
+        /// <summary>
+        /// An int reaches a parameter of another integer type, as a number typed for it.
+        /// </summary>
+        static bool IsNumberFor(Type _parameterType, object _value)
+        {
+            return _value is int && _parameterType != typeof(int) && _parameterType.IsPrimitive && _parameterType != typeof(bool) && _parameterType != typeof(char);
         }
     }
 }

@@ -1,0 +1,24 @@
+/// <summary>
+/// The shop's goods table.
+/// </summary>
+public static class ShopGoodsData
+{
+    private static ShopGoodsBasicList _shopGoodsBasicList;
+
+    public static GoodsDataBasic GetGoodsByIndex(int _index)
+    {
+        if (_shopGoodsBasicList == null)
+        {
+            _shopGoodsBasicList = XmlManager.LoadXML("ShopGoodsBasicList", typeof(ShopGoodsBasicList)) as ShopGoodsBasicList;
+        }
+        return _shopGoodsBasicList._itemList.Find(r => r._index == _index);
+    }
+
+    /// <summary>
+    /// How long a scout shop discount lasts.
+    /// </summary>
+    public static int GetScoutShopSaleSeconds()
+    {
+        return GameDefaultData.Data._scoutShopSaleSeconds;
+    }
+}
