@@ -14,6 +14,8 @@ public class MessageBox : MonoBehaviour
     public UISprite _spriteIcon;
 
     private MessageBoxData _data;
+    private string _okDefaultText = null;
+    private string _xDefaultText = null;
 
     void OnEnable()
     {
@@ -31,10 +33,14 @@ public class MessageBox : MonoBehaviour
         _labelText.text = _data._text;
         _objectOk.SetActive(true);
         _objectX.SetActive(_data._type == MsgBoxType.MSG_YESNO);
-        if (!string.IsNullOrEmpty(_data._okText))
-            _labelOk.text = _data._okText;
-        if (!string.IsNullOrEmpty(_data._xText))
-            _labelX.text = _data._xText;
+        // The buttons' own texts stand where the data names none.
+        if (_okDefaultText == null)
+        {
+            _okDefaultText = _labelOk.text;
+            _xDefaultText = _labelX.text;
+        }
+        _labelOk.text = string.IsNullOrEmpty(_data._okText) ? _okDefaultText : _data._okText;
+        _labelX.text = string.IsNullOrEmpty(_data._xText) ? _xDefaultText : _data._xText;
         if (_spriteIcon != null)
             _spriteIcon.spriteName = _data._spriteName;
     }

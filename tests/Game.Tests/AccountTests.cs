@@ -53,6 +53,7 @@ namespace Game.Tests
 
             RunUntil(() => Find("MessageBox") != null);
             Assert.Equal(LocalTextData.GetLocalText(1317), LabelText("MessageBox/Text"));
+            Assert.Equal("OK", LabelText("MessageBox/ButtonOk"));
             Assert.Equal("424242", UserDataManager.UserData.GetPlatformGameId());
             Tap("MessageBox", "OnClickOk");
             RunUntil(() => Engine.LoadedScene == (int)ESceneIndex.GAME_TITLE);
