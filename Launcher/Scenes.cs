@@ -77,6 +77,11 @@ namespace Launcher
             Label("ButtonOk", _warning, "OK");
             Label("ButtonCancel", _warning, "Cancel");
 
+            GameObject _analytics = Node("GoogleAnalyticsManager", null, false);
+            _analytics.AddComponent<GoogleAnalyticsManager>()._googleAnalyticsPrefab = Node("GAv3", Node("Prefabs", null, false));
+            _analytics.GetComponent<GoogleAnalyticsManager>()._googleAnalyticsPrefab.AddComponent<GoogleAnalyticsV3>();
+            _analytics.SetActive(true);
+
             GameObject _manager = Node("AppPatchManager");
             AppPatchManager _patchManager = _manager.AddComponent<AppPatchManager>();
             _patchManager._objectApppatchScenes = _scenes;
@@ -217,10 +222,29 @@ namespace Launcher
             SettingWindow(_lobbyCreator._transformTopBlind[0].gameObject, _windowManager);
             ArchivesWindow(_bottom, _windowManager);
 
+            AnnounceBox();
+
             GameObject _promotion = Node("PromotionInfoPopup", null, false);
             _promotion.AddComponent<PromotionInfoPopup>()._labelGoodsName = Label("GoodsName", _promotion);
             Label("ButtonOk", _promotion, "OK");
             Reachable(_promotion);
+        }
+
+        /// <summary>
+        /// The announcement bar: a point sprite beside the text, in a window that grows with it.
+        /// </summary>
+        static void AnnounceBox()
+        {
+            GameObject _box = Node("AnnounceBox", null, false);
+            AnnounceBox _announceBox = _box.AddComponent<AnnounceBox>();
+            _announceBox._spriteWindow = _box.AddComponent<UISprite>();
+            _announceBox._windowHeight = 60;
+            _announceBox._labelText = Label("Text", _box);
+            _announceBox._labelText.width = 400;
+            _announceBox._transformText = _announceBox._labelText.transform;
+            _announceBox._spritePoint = Node("Point", _box).AddComponent<UISprite>();
+            _announceBox._spritePoint.width = 30;
+            _announceBox._transformPoint = _announceBox._spritePoint.transform;
         }
 
         /// <summary>

@@ -6,9 +6,15 @@ using UnityEngine;
 public class GameSettingData
 {
     private const string _languageKey = "GameSettingLanguage";
+    private const string _voiceKey = "GameSettingVoice";
 
     public LanguageType GetLanguegeType()
     {
         return (LanguageType)PlayerPrefs.GetInt(_languageKey, (int)LanguageType.LT_KOREAN);
+    }
+
+    public VoiceType GetVoiceType()
+    {
+        return (VoiceType)PlayerPrefs.GetInt(_voiceKey, (int)VoiceType.KOREAN_DEFAULT);
     }
 }

@@ -12,11 +12,25 @@ public class UIWidget : MonoBehaviour
 public class UILabel : UIWidget
 {
     [SerializeField] private string mText = string.Empty;
+    public int fontSize = 20;
 
     public string text
     {
         get { return mText; }
         set { mText = value ?? string.Empty; }
+    }
+
+    /// <summary>
+    /// Sizes the label to its text: lines of half the font size a character, one font size high.
+    /// </summary>
+    public void AssumeNaturalSize()
+    {
+        string[] _lines = mText.Split('\n');
+        int _longest = 0;
+        foreach (string _line in _lines)
+            _longest = Mathf.Max(_longest, _line.Length);
+        width = _longest * fontSize / 2;
+        height = _lines.Length * fontSize;
     }
 }
 

@@ -68,11 +68,16 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
+            return FindObjectOfType(typeof(T)) as T;
+        }
+
+        public static Object FindObjectOfType(Type _type)
+        {
             foreach (GameObject _gameObject in Engine.SceneObjects())
             {
                 if (!_gameObject.activeInHierarchy)
                     continue;
-                T _found = _gameObject.GetComponent<T>();
+                Component _found = _gameObject.GetComponent(_type);
                 if (_found != null)
                     return _found;
             }

@@ -1,0 +1,61 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The smaller parts: character voices, announcements and analytics.
+    /// </summary>
+    public class SmallPartsTests : GameTest
+    {
+        [Fact]
+        public void VoicesComeFromTheTableOfTheVoiceSettingWithNoneSkipped()
+        {
+            CharacterVoiceData.ReGameInit();
+            Assert.Equal(new[] { "kor_knight_01", "kor_knight_02" }, CharacterVoiceData.GetCharacterVoiceBasic("char_knight")._voiceFileNameList);
+            Assert.False(CharacterVoiceData.IsVoiceFileNameList("char_archer"));
+            Assert.Equal("none", CharacterVoiceData.GetVoiceFileNameList("char_archer"));
+
+            PlayerPrefs.SetInt("GameSettingVoice", (int)VoiceType.JAPANESE);
+            Assert.Equal(new[] { "jap_knight_01", "jap_knight_03" }, CharacterVoiceData.GetCharacterVoiceBasic("char_knight")._voiceFileNameList);
+            Assert.Contains(CharacterVoiceData.GetVoiceFileNameList("char_knight"), new[] { "jap_knight_01", "jap_knight_03" });
+            Assert.True(CharacterVoiceData.IsVoiceFileNameList("char_archer"));
+            Assert.Null(CharacterVoiceData.GetVoiceFileNameList("char_nobody"));
+        }
+
+        [Fact]
+        public void AnnouncementSizesItsWindowAndGoesAfterItsLifetime()
+        {
+            Engine.LoadScene((int)ESceneIndex.GAME_LOBBY);
+            Engine.Frame();
+            GameObject _box = Engine.RootObjects().Find(r => r.name == "AnnounceBox");
+            _box.SetActive(true);
+            _box.SendMessage("SetAnnounce", new AnnounceBoxData("Maintenance\nat five", 0));
+            Assert.Equal("Maintenance\nat five", LabelText("AnnounceBox/Text"));
+            // Two lines of 20 add one line's height to the window.
+            Assert.Equal(80, _box.GetComponent<UISprite>().height);
+            Assert.Equal(-(30 + 110 + 3) * 0.5f + 15f, Find("AnnounceBox/Point").transform.localPosition.x);
+
+            RunUntil(() => !_box.activeSelf);
+            _box.SetActive(true);
+            _box.SendMessage("SetAnnounce", new AnnounceBoxData(string.Empty, 60));
+            Assert.False(_box.activeSelf);
+        }
+
+        [Fact]
+        public void AnalyticsSessionStartsOnceAndLivesAcrossScenes()
+        {
+            System.IO.StringWriter _log = new System.IO.StringWriter();
+            Engine.Log = _log;
+            Engine.LoadScene((int)ESceneIndex.APP_PATCH);
+            Engine.Frame();
+            GoogleAnalyticsManager _manager = GoogleAnalyticsManager.instance;
+            Assert.NotNull(_manager);
+            Engine.LoadScene((int)ESceneIndex.GAME_TITLE);
+            Engine.Frame();
+            Assert.Same(_manager, GoogleAnalyticsManager.instance);
+            Assert.NotNull(Find("GAv3(Clone)"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(_log.ToString(), "StartSession"));
+        }
+    }
+}
