@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. It registers the scenes, loads scene 0 (the startup
 // patch), runs frames, prints the text of the active labels whenever it changes, and takes typed
-// lines "OBJECT METHOD", each sent to the active GameObject of that name once it is on screen, as a
-// tap on a button would.
+// lines "OBJECT METHOD [VALUE]", each sent to the active GameObject of that name once it is on screen,
+// as a tap on a button (or, with a value, the opener or the keyboard) would.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -74,17 +74,27 @@ namespace Launcher
         /// <summary>Sends the typed method to the named object once it is active.</summary>
         static bool Tap(string _line)
         {
-            string[] _parts = _line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            string[] _parts = _line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (_parts.Length < 2)
             {
-                Console.WriteLine("Type: OBJECT METHOD");
+                Console.WriteLine("Type: OBJECT METHOD [VALUE]");
                 return true;
             }
             GameObject _object = GameObject.Find(_parts[0]);
             if (_object == null)
                 return false;
             Console.WriteLine("> " + _line);
-            _object.SendMessage(_parts[1]);
+            if (_parts.Length == 3)
+            {
+                // The value is the message's argument, a number as an int, as the opener or the
+                // keyboard would send it.
+                int _number;
+                _object.SendMessage(_parts[1], int.TryParse(_parts[2], out _number) ? (object)_number : _parts[2]);
+            }
+            else
+            {
+                _object.SendMessage(_parts[1]);
+            }
             return true;
         }
 

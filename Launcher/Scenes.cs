@@ -213,6 +213,158 @@ namespace Launcher
 
             GameObject _effect = Node("LobbyEffect");
             _effect.AddComponent<GameObjectRotate>()._rotateSpeed = new Vector3(0f, 0f, 30f);
+            ArenaWindows(_lobbyCreator._transformRightBlind[0].gameObject, _windowManager);
+        }
+
+        static GameObject MessageButton(string _name, GameObject _parent, string _text, GameObject _target, string _functionName)
+        {
+            GameObject _button = Label(_name, _parent, _text).gameObject;
+            UIButtonMessage _message = _button.AddComponent<UIButtonMessage>();
+            _message.target = _target;
+            _message.functionName = _functionName;
+            return _button;
+        }
+
+        static GameObject TextNode(string _name, GameObject _parent, bool _active = true)
+        {
+            GameObject _object = Label(_name, _parent).gameObject;
+            _object.AddComponent<LabelText>();
+            _object.SetActive(_active);
+            return _object;
+        }
+
+        /// <summary>
+        /// The prefabs that the arena's lists instantiate: an AI list row with its char and currency
+        /// icons, and the tier up effect. They wait under an inactive holder, so only their copies run.
+        /// </summary>
+        static void ArenaPrefabs()
+        {
+            GameObject _holder = Node("Prefabs", null, false);
+
+            GameObject _charIcon = Node("CharIcon", _holder);
+            CharIcon _char = _charIcon.AddComponent<CharIcon>();
+            _char._spriteChar = _charIcon.AddComponent<UISprite>();
+            _char._spriteType = Node("Type", _charIcon).AddComponent<UISprite>();
+            _char._labelName = Label("Name", _charIcon);
+            _char._objectLevel = Label("Level", _charIcon, "Lv").gameObject;
+            Engine.RegisterResource("Prefabs/Icon/CharIcon", _charIcon);
+
+            GameObject _currencyIcon = Node("CurrencyIcon", _holder);
+            CurrencyIcon _currency = _currencyIcon.AddComponent<CurrencyIcon>();
+            _currency._spriteIcon = _currencyIcon.AddComponent<UISprite>();
+            _currency._labelCount = Label("Count", _currencyIcon);
+            Engine.RegisterResource("Prefabs/Icon/CurrencyIcon", _currencyIcon);
+
+            GameObject _row = Node("ArenaAIListItem", _holder);
+            ArenaAiGridItem _item = _row.AddComponent<ArenaAiGridItem>();
+            _item._labelAiName = Label("Name", _row);
+            _item._labelTierName = Label("Tier", _row);
+            _item._labelRaiting = Label("Rating", _row);
+            _item._objectTierIcon = Node("TierIcon", _row);
+            _item._tierSort = Node("TierSort", _row);
+            _item._objectButton = MessageButton("BattleButton", _row, "Battle", _row, "OnClickBattle");
+            _item._objectButton.AddComponent<LabelText>();
+            _item._objectCoution = TextNode("RatingLock", _row);
+            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaAIListItem", _row);
+
+            Engine.RegisterResource("Prefabs/Effect/levelup_eff", Node("levelup_eff", _holder));
+        }
+
+        /// <summary>
+        /// The arena: the Arena button on the lobby's right blind opens ArenaWindow, with its story
+        /// talk, tier up, tournament reward, card viewer, usable character, reward list and AI list
+        /// windows; the FindObjectManager reaches the tier up window, the matching window and the
+        /// viewer.
+        /// </summary>
+        static void ArenaWindows(GameObject _rightBlind, GameObject _windowManager)
+        {
+            ArenaPrefabs();
+            Node("InventoryMaxCheckManager").AddComponent<InventoryMaxCheckManager>();
+
+            GameObject _window = MainWindow("ArenaWindow", _windowManager, "Arena", 40);
+            ArenaWindow _arena = _window.AddComponent<ArenaWindow>();
+            GameObject _contents = _window.GetComponent<LobbyMainWindow>()._objectContents;
+            OpenButton("ArenaButton", _rightBlind, "Enter", _window);
+
+            GameObject _talk = Node("LargeTalkWindow", null, false);
+            LargeTalkWindow _talkWindow = _talk.AddComponent<LargeTalkWindow>();
+            _talkWindow._labelName = Label("Name", _talk);
+            _talkWindow._labelText = Label("Text", _talk);
+            _arena._objectLargeTalkWindow = _talk;
+
+            GameObject _tierUp = Node("ArenaTierUpWindow", null, false);
+            ArenaTierUpWindow _tierUpWindow = _tierUp.AddComponent<ArenaTierUpWindow>();
+            _tierUpWindow._objectTierIcon = Node("TierIcon", _tierUp);
+            _tierUpWindow._labelMent = Label("Ment", _tierUp);
+
+            GameObject _reward = Node("TournamentCheerGetReward", null, false);
+            ArenaTournamentCheerGetReward _rewardWindow = _reward.AddComponent<ArenaTournamentCheerGetReward>();
+            _rewardWindow._labelAdvance = Label("Advance", _reward);
+            _rewardWindow._labelRewardList = Label("RewardList", _reward);
+            _arena._objectTournamentCheerGetReward = _reward;
+
+            GameObject _viewer = Node("CardViewer", null, false);
+            _viewer.AddComponent<CardViewer>()._labelText = Label("Text", _viewer);
+
+            FindObjectManager _findObjectManager = GameObject.Find("FindObjectManager").GetComponent<FindObjectManager>();
+            _findObjectManager._objectViewer = _viewer;
+            _findObjectManager._objectList = new GameObject[] { _tierUp, Node("ArenaMatchingWindow", null, false) };
+
+            GameObject _npc = Node("NpcContain", _contents);
+            _npc.AddComponent<ArenaNpcContain>()._labelHelpText = Label("HelpText", _npc);
+            _arena._objectNpcContain = _npc;
+
+            GameObject _rewardList = Node("ArenaRewardListWindow", null, false);
+            ArenaRewardListWindow _rewardListWindow = _rewardList.AddComponent<ArenaRewardListWindow>();
+            _rewardListWindow._objectInfoText = TextNode("InfoText", _rewardList);
+            _rewardListWindow._objectItemList = Node("ItemList", _rewardList);
+            _rewardListWindow._objectItemList.AddComponent<ArenaRewardItemList>()._labelList = Label("List", _rewardListWindow._objectItemList);
+            MessageButton("CloseButton", _rewardList, "Close", _rewardList, "OnClickClose");
+
+            GameObject _info = Node("RewardInfoContain", _contents);
+            ArenaRewardInfoContain _infoContain = _info.AddComponent<ArenaRewardInfoContain>();
+            _infoContain._labelInfo = Label("Info", _info);
+            _infoContain._objectRewardListWindow = _rewardList;
+            MessageButton("RewardListButton", _info, "Tier rewards", _info, "OnClickRewardList");
+            _arena._objectRewardInfoContain = _info;
+
+            GameObject _select = Node("ArenaUsableCharSelectWindow", null, false);
+            ArenaUsableCharSelectWindow _selectWindow = _select.AddComponent<ArenaUsableCharSelectWindow>();
+            _selectWindow._objectCharSortButtonList = new GameObject[0];
+            _selectWindow._objectItemList = Node("UsableCharItemList", _select);
+            ArenaUsableCharItemList _itemList = _selectWindow._objectItemList.AddComponent<ArenaUsableCharItemList>();
+            _itemList._labelSelectList = Label("SelectList", _selectWindow._objectItemList);
+            _itemList._objectSelectWindow = _select;
+            MessageButton("SaveButton", _select, "Save", _selectWindow._objectItemList, "OnClickSave");
+
+            GameObject _usable = Node("UsableCharContain", _contents);
+            ArenaUsableCharContain _usableContain = _usable.AddComponent<ArenaUsableCharContain>();
+            _usableContain._labelCharList = Label("CharList", _usable);
+            _usableContain._objectSelectWindow = _select;
+            MessageButton("UsableCharButton", _usable, "Change", _usable, "OnClickChange");
+            MessageButton("UsableCharTooltipButton", _usable, "?", _window, "OnClickUsableCharTooltip");
+            _arena._objectUsableCharContain = _usable;
+
+            GameObject _tooltip = Node("ArenaUsableCharTooltip", null, false);
+            _tooltip.AddComponent<ArenaUsableCharTooltip>()._objectHelpText = TextNode("HelpText", _tooltip);
+            _arena._objectUsableCharTooltip = _tooltip;
+
+            GameObject _modal = Node("ArenaModeAiModal", null, false);
+            ArenaModeAiModal _aiModal = _modal.AddComponent<ArenaModeAiModal>();
+            _aiModal._objectGrid = Node("Grid", _modal, false);
+            _aiModal._objectGrid.AddComponent<UIWrapContent>().itemSize = 100;
+            _aiModal._objectGrid.AddComponent<ArenaAiItemList>()._ownerWindow = _modal;
+            OpenButton("AiBattleButton", _contents, "Battle the AI", _modal);
+            UIButtonActivate _close = Label("CloseButton", _modal, "Close").gameObject.AddComponent<UIButtonActivate>();
+            _close.target = _modal;
+            _close.state = false;
+
+            _arena._objectMatchingButton = MessageButton("MatchingButton", _contents, "Match", _window, "OnClickMatchingStart");
+            _arena._objectRankingButton = Node("RankingButton", _contents);
+            _arena._objectCheerResultButton = Node("CheerResultButton", _contents);
+            _arena._objectPhaseItemList = Node("PhaseItemList", _contents);
+            _arena._objectShopWindow = Node("ArenaShopWindow", null, false);
+            _arena._objectFriendlyMatchListWindow = Node("FriendlyMatchListWindow", null, false);
         }
     }
 }

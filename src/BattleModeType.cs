@@ -2,4 +2,5 @@ public enum BattleModeType
 {
     BATTLE_MODE_NONE = 0,
     BATTLE_MODE_ARENA_TOURNAMENT,
+    BATTLE_MODE_AI_ARENA,
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// The battle being played: its mode.
 /// </summary>
@@ -13,5 +15,81 @@ public static class BattlePlayManager
     public static bool IsArenaTournamentMode()
     {
         return _battleModeType == BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT;
+    }
+
+    private static int _backgroundMapIndex = 0;
+    private static bool _isBattleStart = false;
+    private static List<uint> _ownerInvenIndexList = new List<uint>();
+    private static List<SimpleBattleData> _enemyDeckList = new List<SimpleBattleData>();
+    private static string _enemyName = string.Empty;
+    private static int _enemyRating = 0;
+    private static int _ownerTeam = 0;
+    private static int _battleSeed = 0;
+
+    /// <summary>
+    /// The mode, and whether the battle is played by the user (false for a replay or a simulation).
+    /// </summary>
+    public static void SetBattleModeType(BattleModeType _modeType, bool _isPlay)
+    {
+        _battleModeType = _modeType;
+        _isBattleStart = false;
+    }
+
+    public static BattleModeType GetBattleModeType()
+    {
+        return _battleModeType;
+    }
+
+    public static void SetBackgroundMapIndex(int _index)
+    {
+        _backgroundMapIndex = _index;
+    }
+
+    public static int GetBackgroundMapIndex()
+    {
+        return _backgroundMapIndex;
+    }
+
+    /// <summary>
+    /// The arena match that ArenaManager holds becomes the play data: the user's usable characters
+    /// against the opponent (deck, name, rating), the user's side, and the seed that the battle
+    /// draws from.
+    /// </summary>
+    public static void SetPlayDataByArena()
+    {
+        _ownerInvenIndexList = new List<uint>(ArenaManager.GetUsableCharList());
+        _enemyDeckList = new List<SimpleBattleData>(ArenaManager.GetMatchAIDeckList());
+        _enemyName = ArenaManager.GetMatchName();
+        _enemyRating = ArenaManager.GetMatchRating();
+        _ownerTeam = ArenaManager.GetMatchOrganization();
+        _battleSeed = ArenaManager.GetMatchAISeed();
+    }
+
+    public static List<uint> GetOwnerInvenIndexList()
+    {
+        return _ownerInvenIndexList;
+    }
+
+    public static List<SimpleBattleData> GetEnemyDeckList()
+    {
+        return _enemyDeckList;
+    }
+
+    public static int GetBattleSeed()
+    {
+        return _battleSeed;
+    }
+
+    /// <summary>
+    /// Marks the play data as a battle to play; the battle scene starts from it when it loads.
+    /// </summary>
+    public static void StartBattle()
+    {
+        _isBattleStart = true;
+    }
+
+    public static bool IsBattleStart()
+    {
+        return _isBattleStart;
     }
 }

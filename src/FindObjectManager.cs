@@ -44,4 +44,15 @@ public class FindObjectManager : MonoBehaviour
         GameUtil.Log("FindObjectManager.GetObject " + _name + " not found");
         return null;
     }
+
+    /// <summary>
+    /// The card viewer, which SetViewer opens.
+    /// </summary>
+    public GameObject _objectViewer;
+
+    public void SetViewer(ViewerCardInfo _info)
+    {
+        _objectViewer.SetActive(true);
+        _objectViewer.SendMessage("SetViewer", _info);
+    }
 }

@@ -27,4 +27,20 @@ public static class GameUtil
             SoundManager.instance.PlayAudio(_type, _soundName);
         }
     }
+
+    /// <summary>
+    /// The number as the int that a message handler takes.
+    /// </summary>
+    public static int ParseInt(int _value)
+    {
+        return _value;
+    }
+
+    /// <summary>
+    /// The number as the uint that a message handler takes, e.g. an icon's unique index.
+    /// </summary>
+    public static uint ParseUInt(uint _value)
+    {
+        return _value;
+    }
 }

@@ -23,4 +23,14 @@ public static class LoadingManager
     {
         return _loadLevel >= 0 && SceneManager.GetActiveScene().buildIndex != _loadLevel;
     }
+
+    /// <summary>
+    /// Loads the scene behind the loading screen, which would show the map path (empty for none);
+    /// the engine loads it at the next frame.
+    /// </summary>
+    public static void LoadLevelAsync(int _level, string _mapPath)
+    {
+        _loadLevel = _level;
+        SceneManager.LoadScene(_level);
+    }
 }

@@ -4,4 +4,7 @@
 public class SoundExtendBasicList
 {
     public string _mainLobby; // lobby background music
+
+    public string _modeArena; // arena background music
+    public string _arenaMatchingOK; // an arena opponent found
 }

@@ -200,4 +200,19 @@ public class UserDailyData
 	private int _userPartyRaidPlayCount;
 
 	private int _userfreeScoutCount;
+
+	public void SetArenaSword(int _set)
+	{
+		this._userArenaSword = _set;
+	}
+
+	/// <summary>
+	/// Arena swords left for the day; each arena battle costs some.
+	/// </summary>
+	public int GetArenaSword()
+	{
+		return this._userArenaSword;
+	}
+
+	private int _userArenaSword;
 }

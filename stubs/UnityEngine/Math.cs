@@ -150,5 +150,32 @@ namespace UnityEngine
         {
             return _a < _b ? _a : _b;
         }
+
+        public static int Min(int _a, int _b)
+        {
+            return _a < _b ? _a : _b;
+        }
+
+        public static int Abs(int _value)
+        {
+            return Math.Abs(_value);
+        }
+
+        public static int RoundToInt(float _f)
+        {
+            return (int)Math.Round(_f);
+        }
+    }
+
+    /// <summary>The engine's shared random numbers.</summary>
+    public static class Random
+    {
+        static readonly System.Random _random = new System.Random();
+
+        /// <summary>An int from min up to, not including, max.</summary>
+        public static int Range(int _min, int _max)
+        {
+            return _max <= _min ? _min : _random.Next(_min, _max);
+        }
     }
 }

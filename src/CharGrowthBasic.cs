@@ -1,0 +1,7 @@
+/// <summary>
+/// A character's growth limits.
+/// </summary>
+public class CharGrowthBasic
+{
+    public int _maxLevel;
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Order of a character list.
+/// </summary>
+public enum CharSortType
+{
+    CIST_STAR = 0,
+    CIST_LEVEL,
+    CIST_ELEMENT,
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// Refuses to start a battle while the character or equipment inventory holds more than its
+/// maximum, with a box that says which. The counts are the session's, set as the inventories change.
+/// </summary>
+public class InventoryMaxCheckManager : MonoBehaviour
+{
+    public static InventoryMaxCheckManager instance = null;
+
+    private static int _charInvenCount = 0;
+    private static int _equipInvenCount = 0;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void OnDestroy()
+    {
+        if (instance == this)
+            instance = null;
+    }
+
+    public static void SetInvenCount(int _charCount, int _equipCount)
+    {
+        _charInvenCount = _charCount;
+        _equipInvenCount = _equipCount;
+    }
+
+    /// <summary>
+    /// True when both inventories are within their maximum; otherwise shows the box and gives false.
+    /// </summary>
+    public bool IsOpenAbleByBattleStartInven()
+    {
+        int _textIndex = 0;
+        if (_charInvenCount > UserDataManager.UserData.GetMaxCharInventory())
+            _textIndex = 8801;
+        else if (_equipInvenCount > UserDataManager.UserData.GetMaxEquipInventory())
+            _textIndex = 8802;
+        if (_textIndex == 0)
+            return true;
+
+        if (FindObjectManager.instance != null)
+        {
+            FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(_textIndex), null, MsgBoxType.MSG_SHADOW_OK));
+        }
+        return false;
+    }
+}

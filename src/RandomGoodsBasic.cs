@@ -1,0 +1,9 @@
+/// <summary>
+/// Goods given at once: their type, code and count.
+/// </summary>
+public class RandomGoodsBasic
+{
+    public int _type;
+    public int _code;
+    public int _count;
+}

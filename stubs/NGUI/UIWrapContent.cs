@@ -1,0 +1,32 @@
+// Stand-in for NGUI's UIWrapContent: a list that reuses a few child rows. The rows stand one item
+// size apart downwards; each row's real index is its position over the item size (0, -1, -2 ...),
+// and a row whose real index lies between minIndex and maxIndex is handed to onInitializeItem.
+// Scrolling is not simulated, so the rows keep the first indexes.
+using UnityEngine;
+
+public class UIWrapContent : MonoBehaviour
+{
+    public delegate void OnInitializeItem(GameObject go, int wrapIndex, int realIndex);
+
+    public int itemSize = 100;
+    public int minIndex = 0;
+    public int maxIndex = 0;
+    public OnInitializeItem onInitializeItem;
+
+    protected virtual void ResetChildPositions()
+    {
+        for (int i = 0; i < transform.childCount; ++i)
+        {
+            Transform _child = transform.GetChild(i);
+            _child.localPosition = new Vector3(0f, -i * itemSize, 0f);
+            UpdateItem(_child, i);
+        }
+    }
+
+    protected virtual void UpdateItem(Transform _item, int _index)
+    {
+        int _realIndex = Mathf.RoundToInt(_item.localPosition.y / itemSize);
+        if (onInitializeItem != null && (minIndex == maxIndex || (minIndex <= _realIndex && _realIndex <= maxIndex)))
+            onInitializeItem(_item.gameObject, _index, _realIndex);
+    }
+}
