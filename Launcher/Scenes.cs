@@ -360,9 +360,12 @@ namespace Launcher
             _close.state = false;
 
             _arena._objectMatchingButton = MessageButton("MatchingButton", _contents, "Match", _window, "OnClickMatchingStart");
-            _arena._objectRankingButton = Node("RankingButton", _contents);
+            _arena._objectRankingButton = Label("RankingButton", _contents, "Ranking").gameObject;
+            _arena._objectRankingButton.AddComponent<ArenaRankingButton>()._objectNewIcon = Node("New", _arena._objectRankingButton, false);
+            Label("Text", _arena._objectRankingButton.GetComponent<ArenaRankingButton>()._objectNewIcon, "New");
             _arena._objectCheerResultButton = Node("CheerResultButton", _contents);
             _arena._objectPhaseItemList = Node("PhaseItemList", _contents);
+            _arena._objectPhaseItemList.AddComponent<ArenaPhaseItemList>()._labelPhase = Label("Phase", _arena._objectPhaseItemList);
             _arena._objectShopWindow = Node("ArenaShopWindow", null, false);
             _arena._objectFriendlyMatchListWindow = Node("FriendlyMatchListWindow", null, false);
         }

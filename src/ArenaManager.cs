@@ -97,6 +97,11 @@ public static class ArenaManager
         return _phase;
     }
 
+    public static bool IsPhaseOpen()
+    {
+        return _isPhaseOpen;
+    }
+
     public static bool IsNewPhaseRanking()
     {
         return _isNewPhaseRanking;

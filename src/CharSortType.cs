@@ -4,6 +4,6 @@
 public enum CharSortType
 {
     CIST_STAR = 0,
-    CIST_LEVEL,
-    CIST_ELEMENT,
+    CIST_BATTLE_LEVEL,
+    CIST_BATTLE_COST,
 }

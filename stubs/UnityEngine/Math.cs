@@ -1,4 +1,4 @@
-// Stand-in for the engine's value types: vectors, rotations, colours and Mathf.
+// Stand-in for the engine's value types: vectors, rotations, colours, Mathf and Random.
 using System;
 
 namespace UnityEngine

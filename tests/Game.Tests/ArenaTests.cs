@@ -57,6 +57,7 @@ namespace Game.Tests
             Assert.Null(Find("LargeTalkWindow"));
             RunUntil(() => Find("TournamentCheerGetReward") != null);
             Assert.Equal("Rating 1450 (top 1450)  Rank 42  7 wins 3 losses  Tier Silver", LabelText("ArenaWindow/Contents/RewardInfoContain/Info"));
+            Assert.Equal("Phase 2: matches are open", LabelText("ArenaWindow/Contents/PhaseItemList/Phase"));
             Assert.Equal("You advanced with 2 wins.", LabelText("TournamentCheerGetReward/Advance"));
             Assert.Equal("Jewelry 50\nGold 1000\nGold 500", LabelText("TournamentCheerGetReward/RewardList"));
             Assert.Equal(_gold + 1500, UserDataManager.UserData.GetGold());
