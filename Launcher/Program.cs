@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. It registers the scenes, loads scene 0 (the startup
 // patch), runs frames, prints the text of the active labels whenever it changes, and takes typed
-// lines "OBJECT METHOD", each sent to the active GameObject of that name once it is on screen, as a
-// tap on a button would.
+// lines "OBJECT METHOD [VALUE]", each sent to the active GameObject of that name once it is on screen,
+// as a tap on a button (or, with a value, the opener or the keyboard) would.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
