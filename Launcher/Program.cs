@@ -1,7 +1,8 @@
 // The start: does the engine's part and no more. It registers the scenes, loads scene 0 (the startup
 // patch), runs frames, prints the text of the active labels whenever it changes, and takes typed
-// lines "OBJECT METHOD", each sent to the active GameObject of that name once it is on screen, as a
-// tap on a button would.
+// lines "OBJECT METHOD" or "OBJECT METHOD VALUE", each sent to the active GameObject of that name
+// once it is on screen, as a tap on a button would (the value as the message's argument, a number as
+// an int).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -74,7 +75,7 @@ namespace Launcher
         /// <summary>Sends the typed method to the named object once it is active.</summary>
         static bool Tap(string _line)
         {
-            string[] _parts = _line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            string[] _parts = _line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (_parts.Length < 2)
             {
                 Console.WriteLine("Type: OBJECT METHOD");
@@ -84,7 +85,13 @@ namespace Launcher
             if (_object == null)
                 return false;
             Console.WriteLine("> " + _line);
-            _object.SendMessage(_parts[1]);
+            int _number;
+            if (_parts.Length < 3)
+                _object.SendMessage(_parts[1]);
+            else if (int.TryParse(_parts[2], out _number))
+                _object.SendMessage(_parts[1], _number);
+            else
+                _object.SendMessage(_parts[1], _parts[2]);
             return true;
         }
 

@@ -1,5 +1,8 @@
 // The scenes of the build, made in code as the editor would make them: each builds its GameObjects
 // and components and wires their public fields.
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Video;
 
@@ -213,6 +216,145 @@ namespace Launcher
 
             GameObject _effect = Node("LobbyEffect");
             _effect.AddComponent<GameObjectRotate>()._rotateSpeed = new Vector3(0f, 0f, 30f);
+            CharWindows();
+        }
+    
+
+        static Opener OpenerNode(string _name, GameObject _window, params KeyValuePair<string, Func<int, object>>[] _messageList)
+        {
+            Opener _opener = Node(_name).AddComponent<Opener>();
+            _opener._window = _window;
+            _opener._messageList.AddRange(_messageList);
+            return _opener;
+        }
+
+        static KeyValuePair<string, Func<int, object>> Message(string _method, Func<int, object> _value)
+        {
+            return new KeyValuePair<string, Func<int, object>>(_method, _value);
+        }
+
+        /// <summary>
+        /// A growth target window: the list to pick from, the grade sort button with its arrow, and
+        /// cancel and confirm.
+        /// </summary>
+        static GameObject SelectWindow(string _name, string _title, bool _isEquipment, out GameObject _list, out GameObject _sortButton, out GameObject _sortImage)
+        {
+            GameObject _window = Node(_name, null, false);
+            Label("Title", _window, _title);
+            _list = Node("SelectItemList", _window);
+            SelectItemList _selectItemList = _list.AddComponent<SelectItemList>();
+            _selectItemList._label = _list.AddComponent<UILabel>();
+            _selectItemList._isEquipment = _isEquipment;
+            _sortButton = Label("GradeSortButton", _window, "Grade").gameObject;
+            _sortImage = Node("Arrow", _sortButton).AddComponent<UISprite>().gameObject;
+            Label("ButtonCancel", _window, "Cancel");
+            Label("ButtonConfirm", _window, "Confirm");
+            return _window;
+        }
+
+        static GameObject Prefab(string _path)
+        {
+            GameObject _prefab = Node(_path.Substring(_path.LastIndexOf('/') + 1), null, false);
+            Engine.RegisterResource(_path, _prefab);
+            return _prefab;
+        }
+
+        /// <summary>
+        /// The character and equipment growth target windows, the tooltips and the dictionary's
+        /// new-character badge, each with the opener that stands for the screen that opens it.
+        /// </summary>
+        static void CharWindows()
+        {
+            Func<int, object> _charList = n => CharInvenManager.GetInvenList().Where(x => x._invenIndex != n).Select(x => x._invenIndex).ToList();
+            Func<int, object> _charStuff = n => new List<CharGrowthUpRequestData> { new CharGrowthUpRequestData((uint)n, 2) };
+            GameObject _list, _sortButton, _sortImage;
+
+            GameObject _window = SelectWindow("CharLevelupTargetSelectWindow", "Level up: pick materials", false, out _list, out _sortButton, out _sortImage);
+            CharLevelupTargetSelectWindow _levelup = _window.AddComponent<CharLevelupTargetSelectWindow>();
+            _levelup._objectSelectItemList = _list;
+            _levelup._objectSortButton = _sortButton;
+            _levelup._objectSortButtonImage = _sortImage;
+            OpenerNode("CharLevelupButton", _window, Message("SetSelectList", _charList), Message("SetStuffList", _charStuff));
+
+            _window = SelectWindow("CharSkillupTargetSelectWindow", "Skill up: pick materials", false, out _list, out _sortButton, out _sortImage);
+            CharSkillupTargetSelectWindow _skillup = _window.AddComponent<CharSkillupTargetSelectWindow>();
+            _skillup._objectSelectItemList = _list;
+            _skillup._objectSortButton = _sortButton;
+            _skillup._objectSortButtonImage = _sortImage;
+            OpenerNode("CharSkillupButton", _window, Message("SetSelectList", _charList), Message("SetStuffList", _charStuff));
+
+            _window = SelectWindow("CharUpgradeTargetSelectWindow", "Upgrade: pick materials", false, out _list, out _sortButton, out _sortImage);
+            CharUpgradeTargetSelectWindow _upgrade = _window.AddComponent<CharUpgradeTargetSelectWindow>();
+            _upgrade._objectSelectItemList = _list;
+            _upgrade._objectSortButton = _sortButton;
+            _upgrade._objectSortButtonImage = _sortImage;
+            OpenerNode("CharUpgradeButton", _window, Message("SetSelectList", _charList), Message("SetStuffList", _charStuff));
+
+            _window = SelectWindow("EquipGrowthlupTargetSelectWindow", "Equipment growth: pick materials", true, out _list, out _sortButton, out _sortImage);
+            EquipGrowthlupTargetSelectWindow _equipGrowth = _window.AddComponent<EquipGrowthlupTargetSelectWindow>();
+            _equipGrowth._objectSelectItemList = _list;
+            _equipGrowth._objectSortButton = _sortButton;
+            _equipGrowth._objectSortButtonImage = _sortImage;
+            OpenerNode("EquipGrowthButton", _window,
+                Message("SetSelectList", n => EquipInvenManager.GetInvenList().Where(x => x._invenIndex != n).Select(x => x._invenIndex).ToList()),
+                Message("SetStuffList", n => new List<EquipGrowRequestData> { new EquipGrowRequestData((uint)n) }));
+
+            Prefab("Prefabs/Icon/EquipIcon");
+            Prefab("Prefabs/Icon/ItemIcon");
+            Prefab("Prefabs/Icon/CharSkillRangeIcon");
+            Prefab("Prefabs/Icon/SoulItemIcon");
+
+            _window = Node("EquipmentTooltip", null, false);
+            EquipmentTooltip _equipTooltip = _window.AddComponent<EquipmentTooltip>();
+            _equipTooltip._transformIconParent = Node("Icon", _window).transform;
+            _equipTooltip._objectTilteSort = Node("Title", _window);
+            _equipTooltip._labelEquipName = Label("Name", _equipTooltip._objectTilteSort);
+            _equipTooltip._labelEquipLevel = Label("Level", _equipTooltip._objectTilteSort);
+            _equipTooltip._objectStat = Node("Stat", _window);
+            OpenerNode("EquipInfoButton", _window, Message("SetEquipTooltip", n => new EquipmentTooltipData(EquipmentInfoData.GetEquipmentByCode(n))));
+
+            _window = Node("ResourceTooltip", null, false);
+            ResourceTooltip _resourceTooltip = _window.AddComponent<ResourceTooltip>();
+            _resourceTooltip._spriteBackground = Node("Background", _window).AddComponent<UISprite>();
+            _resourceTooltip._labelResourceInfo = Label("Info", _window);
+            _resourceTooltip._defalutHeight = 120;
+            _resourceTooltip._addHeigt = 60;
+            OpenerNode("ResourceInfoButton", _window, Message("SetResourceTooltip", n => ResourcesData.GetResourcesBasicByCode(n)));
+
+            _window = Node("SkillRangeTooltip", null, false);
+            SkillRangeTooltip _skillTooltip = _window.AddComponent<SkillRangeTooltip>();
+            _skillTooltip._spriteBackground = Node("Background", _window).AddComponent<UISprite>();
+            _skillTooltip._labelRangeInfo = Label("Info", _window);
+            _skillTooltip._defalutHeight = 120;
+            _skillTooltip._addHeigt = 60;
+            _skillTooltip._showPosition = new Vector3[] { new Vector3(0f, 100f, 0f), new Vector3(0f, -100f, 0f) };
+            OpenerNode("SkillInfoButton", _window, Message("SetRangeTooltip", n => new SkillRangeTooltipData(SkillInfoData.GetSkillBasicByCode(n), 0)));
+
+            _window = Node("SoulItemTooltip", null, false);
+            SoulItemTooltip _soulTooltip = _window.AddComponent<SoulItemTooltip>();
+            _soulTooltip._transformIconParent = Node("Icon", _window).transform;
+            _soulTooltip._labelSoulItemName = Label("Name", _window);
+            _soulTooltip._labelSoulItemLevel = Label("Level", _window);
+            _soulTooltip._labelSoulItemCharName = Label("CharName", _window);
+            _soulTooltip._objectStat = Node("Stat", _window);
+            OpenerNode("SoulItemInfoButton", _window, Message("SetSoulItemTooltip", n => new SoulItemExtendsData(n)));
+
+            _window = Node("TerritoryBattleRewardInfoTooltip", null, false);
+            _window.AddComponent<TerritoryBattleRewardInfoTooltip>()._objectStarRewardInfo = Node("StarRewardInfo", _window);
+            Label("Title", _window, "Territory battle rewards");
+            // The territory is the one the battle was for: the chosen object index.
+            OpenerNode("TerritoryRewardButton", _window, Message("SetInfo", n =>
+            {
+                BattlePlayManager.SetTerritoryInvenBasic(new TerritoryInvenBasic { _objectIndex = n });
+                return null;
+            }));
+
+            _window = Label("DictinaryNewCharIcon", null, "New").gameObject;
+            _window.SetActive(false);
+            DictinaryNewCharIcon _newCharIcon = _window.AddComponent<DictinaryNewCharIcon>();
+            _newCharIcon._NewCharicon = Node("NewCharIcon", _window).AddComponent<UISprite>().gameObject;
+            _newCharIcon._NewCharlabel = Label("NewCharLabel", _window).gameObject;
+            OpenerNode("CharDictionaryTab", _window, Message("SetDicinarySortTabNewCharLabel", n => n));
         }
     }
 }

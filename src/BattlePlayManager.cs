@@ -14,4 +14,19 @@ public static class BattlePlayManager
     {
         return _battleModeType == BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT;
     }
+
+    private static TerritoryInvenBasic _territoryInvenBasic = null;
+
+    /// <summary>
+    /// The territory that the battle is for.
+    /// </summary>
+    public static void SetTerritoryInvenBasic(TerritoryInvenBasic _basic)
+    {
+        _territoryInvenBasic = _basic;
+    }
+
+    public static TerritoryInvenBasic GetTerritoryInvenBasic()
+    {
+        return _territoryInvenBasic;
+    }
 }

@@ -8,4 +8,7 @@ public enum ElementType
     ET_ESCORTSTONE,
     ET_MEDAL,
     ET_HONORPOINT,
+    ET_CHAR,
+    ET_EQUIP,
+    ET_RESOURCES,
 }

@@ -44,4 +44,17 @@ public class FindObjectManager : MonoBehaviour
         GameUtil.Log("FindObjectManager.GetObject " + _name + " not found");
         return null;
     }
+
+    /// <summary>
+    /// Opens the scene's scout effect window on the goods given, as a scout reveals a character.
+    /// </summary>
+    public void SetDefaultCharScoutEffect(DefaultCharScoutEffectData _data)
+    {
+        GameObject _effect = GetObject("DefaultCharScoutEffect");
+        if (_effect != null)
+        {
+            _effect.SetActive(true);
+            _effect.SendMessage("SetDefaultCharScoutEffect", _data);
+        }
+    }
 }

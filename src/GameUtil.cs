@@ -27,4 +27,9 @@ public static class GameUtil
             SoundManager.instance.PlayAudio(_type, _soundName);
         }
     }
+
+    public static void LogWarning(string _text)
+    {
+        Debug.LogWarning(_text);
+    }
 }

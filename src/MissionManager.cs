@@ -17,4 +17,12 @@ public static class MissionManager
         _progressList[_key] = _progress + _count;
         GameUtil.Log("CompleteMission " + _missionType + " " + _condition + " : " + _progressList[_key]);
     }
+
+    /// <summary>
+    /// The same for the callers that name the mission type by its number.
+    /// </summary>
+    public static void CompleteMission(int _missionType, int _condition, int _count)
+    {
+        CompleteMission((MissionType)_missionType, _condition, _count);
+    }
 }

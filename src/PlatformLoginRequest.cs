@@ -37,6 +37,7 @@ public class PlatformLoginRequest : WebRequestBasic
             _userData.LoadNewbieAttendancePlayerPrefs();
             _userData.LoadCollectionTutorialPlayerPrefs();
             UserDataManager.BattleSettingData.LoadData();
+            LoadInvenList(_json);
             return _result;
         }
 
@@ -46,5 +47,36 @@ public class PlatformLoginRequest : WebRequestBasic
             return _result;
         }
         return RequestComplete(_result);
+    }
+
+    /// <summary>
+    /// The user's owned characters, items and equipment, as the login reply lists them.
+    /// </summary>
+    void LoadInvenList(JSONObject _json)
+    {
+        CharInvenManager.ReGameInit();
+        ItemInvenManager.ReGameInit();
+        EquipInvenManager.ReGameInit();
+        foreach (JSONObject _char in ListOf(_json, "char_list"))
+        {
+            CharInvenManager.InsertInven(new CharInvenBasic(uint.Parse(GetJsonToString(_char, "inven_index")), int.Parse(GetJsonToString(_char, "code")), int.Parse(GetJsonToString(_char, "level")), 0, 0, 0, 0, 10, 0, 0, 0, 0, 0), false);
+        }
+        foreach (JSONObject _item in ListOf(_json, "item_list"))
+        {
+            ItemInvenManager.InsertInven(new ItemInvenBasic(uint.Parse(GetJsonToString(_item, "inven_index")), int.Parse(GetJsonToString(_item, "category")), int.Parse(GetJsonToString(_item, "code")), int.Parse(GetJsonToString(_item, "count"))));
+        }
+        foreach (JSONObject _equip in ListOf(_json, "equip_list"))
+        {
+            EquipInvenManager.InsertInven(new EquipInvenBasic(uint.Parse(GetJsonToString(_equip, "inven_index")), int.Parse(GetJsonToString(_equip, "code")), 0), false);
+        }
+    }
+
+    /// <summary>
+    /// The reply's list of that name; a reply without it lists nothing.
+    /// </summary>
+    static System.Collections.Generic.List<JSONObject> ListOf(JSONObject _json, string _name)
+    {
+        JSONObject _list = _json.GetField(_name);
+        return _list == null ? new System.Collections.Generic.List<JSONObject>() : _list.list;
     }
 }

@@ -4,4 +4,6 @@
 public class SoundExtendBasicList
 {
     public string _mainLobby; // lobby background music
+    public string _runeEquip; // equipment put on a character
+    public string _runeDetach; // equipment taken off a character
 }

@@ -22,4 +22,58 @@ public static class UserDataManager
     {
         get { return _battleSettingData; }
     }
+
+    /// <summary>
+    /// The shop's price type that names gold, as the deck slot and the equipment detach prices use
+    /// it.
+    /// </summary>
+    public const int CURRENCY_TYPE_GOLD = 7;
+
+    /// <summary>
+    /// Takes a price paid in this currency from the user's goods.
+    /// </summary>
+    public static void RemoveUserCurrencyByClient(int _currencyType, int _currencyIndex, int _count)
+    {
+        if (_currencyType == CURRENCY_TYPE_GOLD)
+        {
+            _userData.AddGoldByClient(-_count);
+        }
+        else
+        {
+            GameUtil.Log("RemoveUserCurrencyByClient unknown currency " + _currencyType + " " + _currencyIndex + " : " + _count);
+        }
+    }
+
+    /// <summary>
+    /// Adds goods that a reply hands out to where they are kept: currencies to the user data,
+    /// characters, equipment and resources to their inventories under the reply's index.
+    /// </summary>
+    public static void AddUserItemByClient(uint _invenIndex, int _type, int _code, int _count, bool _isNew)
+    {
+        switch ((ElementType)_type)
+        {
+            case ElementType.ET_GOLD:
+                _userData.AddGoldByClient(_count);
+                break;
+            case ElementType.ET_JEWELRY:
+                _userData.AddJewelryByClient(_count);
+                break;
+            case ElementType.ET_CHAR:
+                CharInvenManager.InsertInven(new CharInvenBasic(_invenIndex, _code, 1, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0), true);
+                break;
+            case ElementType.ET_EQUIP:
+                EquipInvenManager.InsertInven(new EquipInvenBasic(_invenIndex, _code, 0), true);
+                break;
+            case ElementType.ET_RESOURCES:
+                if (ItemInvenManager.GetItemInvenByIndex(_invenIndex) == null)
+                {
+                    ItemInvenManager.InsertInven(new ItemInvenBasic(_invenIndex, (int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _code, 0));
+                }
+                ItemInvenManager.AddInvenByClient(_code, (int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _count);
+                break;
+            default:
+                GameUtil.Log("AddUserItemByClient unknown type " + _type + " : " + _code);
+                break;
+        }
+    }
 }

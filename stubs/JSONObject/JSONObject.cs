@@ -113,6 +113,11 @@ public class JSONObject
         list.Add(_value);
     }
 
+    public bool HasField(string _name)
+    {
+        return keys.Contains(_name);
+    }
+
     public JSONObject GetField(string _name)
     {
         int _index = keys.IndexOf(_name);

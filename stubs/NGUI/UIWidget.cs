@@ -18,6 +18,14 @@ public class UILabel : UIWidget
         get { return mText; }
         set { mText = value ?? string.Empty; }
     }
+
+    public int fontSize = 20;
+
+    /// <summary>The label's height follows its text: one font size a line.</summary>
+    public void UpdateNGUIText()
+    {
+        height = (mText.Split('\n').Length) * fontSize;
+    }
 }
 
 public class UISprite : UIWidget

@@ -67,12 +67,12 @@ namespace UnityEngine
             }
         }
 
-        public void SetActive(bool _value)
+        public void SetActive(bool value)
         {
-            if (_activeSelf == _value)
+            if (_activeSelf == value)
                 return;
             bool _was = activeInHierarchy;
-            _activeSelf = _value;
+            _activeSelf = value;
             bool _now = activeInHierarchy;
             if (!_was && _now)
                 Engine.Activate(this);

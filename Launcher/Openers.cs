@@ -1,0 +1,88 @@
+// The parts of the lobby that the first commit opens its growth windows and tooltips from, and does
+// not hold (the character, inventory and equipment screens): as little as it takes for a typed line
+// "OBJECT Open VALUE" to open a window with the chosen character, item or equipment, as those
+// screens would.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace Launcher
+{
+    /// <summary>
+    /// Opens its window and sends it each message with the value that the missing screen would
+    /// send for the chosen number.
+    /// </summary>
+    public class Opener : MonoBehaviour
+    {
+        public GameObject _window;
+        public List<KeyValuePair<string, Func<int, object>>> _messageList = new List<KeyValuePair<string, Func<int, object>>>();
+
+        public void Open(int _number)
+        {
+            _window.SetActive(true);
+            foreach (KeyValuePair<string, Func<int, object>> _message in _messageList)
+            {
+                if (_message.Value == null)
+                    _window.SendMessage(_message.Key);
+                else
+                    _window.SendMessage(_message.Key, _message.Value(_number));
+            }
+        }
+    }
+
+    /// <summary>
+    /// The growth screen's list of characters or equipment to pick from: it shows the inventory
+    /// indexes that it is given, sorted by grade in the direction the window sets, and keeps the
+    /// picks that the window confirms.
+    /// </summary>
+    public class SelectItemList : MonoBehaviour
+    {
+        public UILabel _label;
+        public bool _isEquipment;
+        public List<uint> _indexList = new List<uint>();
+        public bool _isDescending;
+        public int _confirmCount;
+        public object _stuffList;
+
+        void SetSortType(SortInfoData _data)
+        {
+            _isDescending = _data._isDescending;
+        }
+
+        void SetSortType(EquipSortInfoData _data)
+        {
+            _isDescending = _data._isDescending;
+        }
+
+        void Initialize(List<uint> _list)
+        {
+            _indexList = new List<uint>(_list);
+            UpdateGridItem();
+        }
+
+        void SetStuffList(object _list)
+        {
+            _stuffList = _list;
+        }
+
+        int Grade(uint _index)
+        {
+            if (_isEquipment)
+                return EquipmentInfoData.GetEquipmentByCode(EquipInvenManager.GetEquipInvenByIndex(_index)._code)._subBasic._powerGrade;
+            return CharInvenManager.GetCharInvenByIndex(_index).GetGrade();
+        }
+
+        void UpdateGridItem()
+        {
+            // OrderBy keeps the given order among equal grades.
+            _indexList = _isDescending ? _indexList.OrderByDescending(Grade).ToList() : _indexList.OrderBy(Grade).ToList();
+            _label.text = string.Join("\n", _indexList.Select(x => x + " grade " + Grade(x)));
+        }
+
+        void UpdateTargetList()
+        {
+            ++_confirmCount;
+        }
+    }
+}

@@ -1,0 +1,5 @@
+public enum CharCombiantionWindowType
+{
+    CCWT_CHAR,
+    CCWT_RESOURCE,
+}

@@ -1,0 +1,5 @@
+public enum CombinationType
+{
+    CT_NONE,
+    CT_EVENT,
+}

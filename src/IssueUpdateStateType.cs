@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether a change of the inventory leaves something new for the lobby to mark.
+/// </summary>
+public enum IssueUpdateStateType
+{
+    NONE,
+    UPDATE,
+}

@@ -1,0 +1,13 @@
+public static class ResourcesData
+{
+    private static ResourcesBasicList _resourcesBasicList;
+
+    public static ResourcesBasic GetResourcesBasicByCode(int _code)
+    {
+        if (_resourcesBasicList == null)
+        {
+            _resourcesBasicList = XmlManager.LoadXML("ResourcesBasicList", typeof(ResourcesBasicList)) as ResourcesBasicList;
+        }
+        return _resourcesBasicList._itemList.Find(x => x._code == _code);
+    }
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// A skill of the skill table: its kind, range shape and size, cool time and target search.
+/// </summary>
+public class SkillBasic
+{
+    public int _code;
+    public int _type;
+    public int _actionType;
+    public int _actionTypeValue;
+    public int _coolTimeCount;
+    public int _searchType;
+}

@@ -1,0 +1,4 @@
+public enum ViewerCardType
+{
+    CARD_RANDOM_INFO = 100,
+}
