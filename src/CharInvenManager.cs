@@ -56,7 +56,8 @@ public static class CharInvenManager
     }
 
     /// <summary>
-    /// Removes the characters used up by a growth or combination; 0 is an empty slot.
+    /// Removes the characters used up by a growth or combination; 0 is an empty slot. A state other
+    /// than NONE marks the change.
     /// </summary>
     public static void RemoveInvenByClient(List<uint> _invenIndexList, IssueUpdateStateType _state)
     {
@@ -67,7 +68,10 @@ public static class CharInvenManager
                 _invenList.RemoveAll(x => x._invenIndex == _invenIndexList[i]);
             }
         }
-        _issueUpdateState = _state;
+        if (_state != IssueUpdateStateType.NONE)
+        {
+            _issueUpdateState = _state;
+        }
     }
 
     /// <summary>
