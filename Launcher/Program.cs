@@ -78,7 +78,7 @@ namespace Launcher
             string[] _parts = _line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (_parts.Length < 2)
             {
-                Console.WriteLine("Type: OBJECT METHOD");
+                Console.WriteLine("Type: OBJECT METHOD [VALUE]");
                 return true;
             }
             GameObject _object = GameObject.Find(_parts[0]);
