@@ -6,12 +6,10 @@ using System.Collections.Generic;
 public static class EquipInvenManager
 {
     private static List<EquipInvenBasic> _invenList = new List<EquipInvenBasic>();
-    private static IssueUpdateStateType _issueUpdateState = IssueUpdateStateType.NONE;
 
     public static void ReGameInit()
     {
         _invenList.Clear();
-        _issueUpdateState = IssueUpdateStateType.NONE;
     }
 
     public static List<EquipInvenBasic> GetInvenList()
@@ -25,14 +23,10 @@ public static class EquipInvenManager
     }
 
     /// <summary>
-    /// Adds the equipment; a new one (not from the login) marks the inventory.
+    /// Adds the equipment, new (from a reply) or not (from the login).
     /// </summary>
     public static void InsertInven(EquipInvenBasic _basic, bool _isNew)
     {
         _invenList.Add(_basic);
-        if (_isNew)
-        {
-            _issueUpdateState = IssueUpdateStateType.UPDATE;
-        }
     }
 }

@@ -1,8 +1,7 @@
 /// <summary>
-/// An equipment's name and kind.
+/// An equipment's name.
 /// </summary>
 public class EquipmentMainBasic
 {
     public string _name;
-    public int _slotType;
 }

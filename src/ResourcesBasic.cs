@@ -6,6 +6,5 @@ public class ResourcesBasic
     public int _code;
     public string _nameNoneBB;
     public string _tooltipHelp;
-    public float _magicValue1;
     public float _magicValue2;
 }

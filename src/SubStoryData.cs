@@ -20,9 +20,4 @@ public static class SubStoryData
             }
         }
     }
-
-    public static bool IsRead(int _code)
-    {
-        return _readList.Contains(_code);
-    }
 }

@@ -1,8 +1,7 @@
 /// <summary>
-/// A territory that the user battles for: its object index and the stars' rewards.
+/// A territory that the user battles for, by its object index.
 /// </summary>
 public class TerritoryInvenBasic
 {
     public int _objectIndex;
-    public int _rewardGold;
 }

@@ -48,7 +48,7 @@ public static class UserDataManager
     /// Adds goods that a reply hands out to where they are kept: currencies to the user data,
     /// characters, equipment and resources to their inventories under the reply's index.
     /// </summary>
-    public static void AddUserItemByClient(uint _invenIndex, int _type, int _code, int _count, bool _isNew)
+    public static void AddUserItemByClient(uint _invenIndex, int _type, int _code, int _count, bool _isEffect)
     {
         switch ((ElementType)_type)
         {
