@@ -65,11 +65,15 @@ public static class UserDataManager
                 EquipInvenManager.InsertInven(new EquipInvenBasic(_invenIndex, _code, 0), true);
                 break;
             case ElementType.ET_RESOURCES:
-                if (ItemInvenManager.GetItemInvenByIndex(_invenIndex) == null)
+                ItemInvenBasic _item = ItemInvenManager.GetItemInvenByIndex(_invenIndex);
+                if (_item == null)
                 {
-                    ItemInvenManager.InsertInven(new ItemInvenBasic(_invenIndex, (int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _code, 0));
+                    ItemInvenManager.InsertInven(new ItemInvenBasic(_invenIndex, (int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _code, _count));
                 }
-                ItemInvenManager.AddInvenByClient(_code, (int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _count);
+                else
+                {
+                    _item._count += _count;
+                }
                 break;
             default:
                 GameUtil.Log("AddUserItemByClient unknown type " + _type + " : " + _code);
