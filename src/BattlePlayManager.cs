@@ -92,4 +92,19 @@ public static class BattlePlayManager
     {
         return _isBattleStart;
     }
+
+    private static TerritoryInvenBasic _territoryInvenBasic = null;
+
+    /// <summary>
+    /// The territory that the battle is for.
+    /// </summary>
+    public static void SetTerritoryInvenBasic(TerritoryInvenBasic _basic)
+    {
+        _territoryInvenBasic = _basic;
+    }
+
+    public static TerritoryInvenBasic GetTerritoryInvenBasic()
+    {
+        return _territoryInvenBasic;
+    }
 }

@@ -55,4 +55,17 @@ public class FindObjectManager : MonoBehaviour
         _objectViewer.SetActive(true);
         _objectViewer.SendMessage("SetViewer", _info);
     }
+
+    /// <summary>
+    /// Opens the scene's scout effect window on the goods given, as a scout reveals a character.
+    /// </summary>
+    public void SetDefaultCharScoutEffect(DefaultCharScoutEffectData _data)
+    {
+        GameObject _effect = GetObject("DefaultCharScoutEffect");
+        if (_effect != null)
+        {
+            _effect.SetActive(true);
+            _effect.SendMessage("SetDefaultCharScoutEffect", _data);
+        }
+    }
 }

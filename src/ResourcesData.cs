@@ -1,6 +1,3 @@
-/// <summary>
-/// The resource item table.
-/// </summary>
 public static class ResourcesData
 {
     private static ResourcesBasicList _resourcesBasicList;
@@ -11,6 +8,6 @@ public static class ResourcesData
         {
             _resourcesBasicList = XmlManager.LoadXML("ResourcesBasicList", typeof(ResourcesBasicList)) as ResourcesBasicList;
         }
-        return _resourcesBasicList._itemList.Find(r => r._code == _code);
+        return _resourcesBasicList._itemList.Find(x => x._code == _code);
     }
 }

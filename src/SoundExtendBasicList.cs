@@ -7,4 +7,6 @@ public class SoundExtendBasicList
 
     public string _modeArena; // arena background music
     public string _arenaMatchingOK; // an arena opponent found
+    public string _runeEquip; // equipment put on a character
+    public string _runeDetach; // equipment taken off a character
 }

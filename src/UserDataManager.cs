@@ -24,25 +24,62 @@ public static class UserDataManager
     }
 
     /// <summary>
-    /// Adds goods that the server granted, without waiting for a reload: gold (type 7) and jewelry
-    /// (type 8) to the user data, honour points (type 10) likewise; other goods belong to the
-    /// inventories and are logged. The index is the inventory index that the server gave them.
+    /// Takes a price paid in this currency (an element type: 7 is gold, as the deck slot and the
+    /// equipment detach prices name it) from the user's goods.
     /// </summary>
-    public static void AddUserItemByClient(uint _index, int _type, int _code, int _count, bool _isCash)
+    public static void RemoveUserCurrencyByClient(int _currencyType, int _currencyIndex, int _count)
     {
-        switch ((CURRENCY_TYPE)_type)
+        if (_currencyType == (int)ElementType.ET_GOLD)
         {
-            case CURRENCY_TYPE.CT_GOLD:
+            _userData.AddGoldByClient(-_count);
+        }
+        else if (_currencyType == (int)ElementType.ET_JEWELRY)
+        {
+            _userData.AddJewelryByClient(-_count);
+        }
+        else
+        {
+            GameUtil.Log("RemoveUserCurrencyByClient unknown currency " + _currencyType + " " + _currencyIndex + " : " + _count);
+        }
+    }
+
+    /// <summary>
+    /// Adds goods that a reply hands out to where they are kept, without waiting for a reload:
+    /// currencies to the user data, characters, equipment and resources to their inventories under
+    /// the reply's index.
+    /// </summary>
+    public static void AddUserItemByClient(uint _invenIndex, int _type, int _code, int _count, bool _isCash)
+    {
+        switch ((ElementType)_type)
+        {
+            case ElementType.ET_GOLD:
                 _userData.AddGoldByClient(_count);
                 break;
-            case CURRENCY_TYPE.CT_JEWELRY:
+            case ElementType.ET_JEWELRY:
                 _userData.AddJewelryByClient(_count, _isCash);
                 break;
-            case CURRENCY_TYPE.CT_HONOR:
+            case ElementType.ET_HONORPOINT:
                 _userData.AddHonorPointByClient(_count);
                 break;
+            case ElementType.ET_CHAR:
+                CharInvenManager.InsertInven(new CharInvenBasic(_invenIndex, _code, 1, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0), true);
+                break;
+            case ElementType.ET_EQUIP:
+                EquipInvenManager.InsertInven(new EquipInvenBasic(_invenIndex, _code, 0), true);
+                break;
+            case ElementType.ET_RESOURCES:
+                ItemInvenBasic _item = ItemInvenManager.GetItemInvenByIndex(_invenIndex);
+                if (_item == null)
+                {
+                    ItemInvenManager.InsertInven(new ItemInvenBasic(_invenIndex, (int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _code, _count));
+                }
+                else
+                {
+                    _item._count += _count;
+                }
+                break;
             default:
-                GameUtil.Log("AddUserItemByClient " + _index + " type " + _type + " code " + _code + " count " + _count);
+                GameUtil.Log("AddUserItemByClient unknown type " + _type + " : " + _code);
                 break;
         }
     }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// What the card viewer shows: goods of a type, code and count (or the equipment slot, for the
-/// equipment requests), the inventory indexes it concerns, and whom to tell when it closes.
+/// What a card viewer or an equip request is about: the goods' type, code and count (an
+/// equipment's slot), the character and the other inventory index, and whom to tell on close.
 /// </summary>
 public class ViewerCardInfo
 {
@@ -11,34 +11,29 @@ public class ViewerCardInfo
     private int _count;
     private uint _charInvenIndex;
     private uint _otherInvenIndex;
-    private GameObject _objectEventTrigger;
-    private string _eventFunctionName;
+    private GameObject _objectParent;
+    private GameObject _objectTarget;
+    private string _functionName;
+    private bool _isClose;
+    private int _value;
 
-    public ViewerCardInfo(int _type, int _code, int _count, uint _charInvenIndex = 0, uint _otherInvenIndex = 0, object _data = null,
-        GameObject _objectEventTrigger = null, string _eventFunctionName = "", bool _isShowButton = true, int _value = 0)
+    public ViewerCardInfo(int _type, int _code, int _count, uint _charInvenIndex = 0, uint _otherInvenIndex = 0, GameObject _objectParent = null, GameObject _objectTarget = null, string _functionName = null, bool _isClose = true, int _value = 0)
     {
         this._type = _type;
         this._code = _code;
         this._count = _count;
         this._charInvenIndex = _charInvenIndex;
         this._otherInvenIndex = _otherInvenIndex;
-        this._objectEventTrigger = _objectEventTrigger;
-        this._eventFunctionName = _eventFunctionName;
+        this._objectParent = _objectParent;
+        this._objectTarget = _objectTarget;
+        this._functionName = _functionName;
+        this._isClose = _isClose;
+        this._value = _value;
     }
 
-    public int GetCardType()
+    public ViewerCardInfo(ViewerCardType _type, int _code, int _count, uint _charInvenIndex = 0, uint _otherInvenIndex = 0, GameObject _objectParent = null, GameObject _objectTarget = null, string _functionName = null, bool _isClose = true, int _value = 0)
+        : this((int)_type, _code, _count, _charInvenIndex, _otherInvenIndex, _objectParent, _objectTarget, _functionName, _isClose, _value)
     {
-        return _type;
-    }
-
-    public int GetCode()
-    {
-        return _code;
-    }
-
-    public int GetCount()
-    {
-        return _count;
     }
 
     public uint GetCharInvenIndex()
@@ -51,14 +46,29 @@ public class ViewerCardInfo
         return _otherInvenIndex;
     }
 
+    public int GetCount()
+    {
+        return _count;
+    }
+
+    public int GetCardType()
+    {
+        return _type;
+    }
+
+    public int GetCode()
+    {
+        return _code;
+    }
+
     /// <summary>
-    /// Tells the trigger that the viewer closed, when one was given.
+    /// Tells the target that the viewer closed, when one was given.
     /// </summary>
     public void OnClose()
     {
-        if (_objectEventTrigger != null && !string.IsNullOrEmpty(_eventFunctionName))
+        if (_objectTarget != null && !string.IsNullOrEmpty(_functionName))
         {
-            _objectEventTrigger.SendMessage(_eventFunctionName);
+            _objectTarget.SendMessage(_functionName);
         }
     }
 }

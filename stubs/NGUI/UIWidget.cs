@@ -32,6 +32,12 @@ public class UILabel : UIWidget
         width = _longest * fontSize / 2;
         height = _lines.Length * fontSize;
     }
+
+    /// <summary>The label's height follows its text: one font size a line.</summary>
+    public void UpdateNGUIText()
+    {
+        height = (mText.Split('\n').Length) * fontSize;
+    }
 }
 
 public class UISprite : UIWidget

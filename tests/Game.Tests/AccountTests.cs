@@ -42,8 +42,8 @@ namespace Game.Tests
             Tap("GoogleGearingButton", "OnClickPlatfomrGearingButton");
             RunUntil(() => Find("AccountGearingWindow") != null);
             Assert.Equal("Link a Google account", LabelText("AccountGearingWindow/Contents/Title"));
-            Assert.Equal("Nickname Knight77  Level 35\nJewels (free and paid) 1250", LabelText("AccountGearingWindow/Contents/PrevInfo"));
-            Assert.StartsWith("Nickname Guest100245  Level " + UserDataManager.UserData.GetLevel() + "\n", LabelText("AccountGearingWindow/Contents/CurrentInfo"));
+            Assert.Equal("Nickname Knight77  Lv.35\nJewels 1250", LabelText("AccountGearingWindow/Contents/PrevInfo"));
+            Assert.StartsWith("Nickname Guest100245  Lv." + UserDataManager.UserData.GetLevel() + "\n", LabelText("AccountGearingWindow/Contents/CurrentInfo"));
             Assert.Equal(1f, Find("AccountGearingWindow/Contents/CurrentInfo").GetComponent<UILabel>().color.r);
 
             Tap("AccountGearingWindow", "OnClickOk");
@@ -90,7 +90,7 @@ namespace Game.Tests
             Tap("ChangeNickName", "OnOK");
             RunUntil(() => Find("ChangeNickName") == null);
             Assert.Equal("Alice", UserDataManager.UserData.GetID());
-            Assert.Equal(1, ItemInvenManager.GetItemInvenByIndex(1).GetCount());
+            Assert.Equal(1, ItemInvenManager.GetItemInvenByIndex(1)._count);
         }
 
         [Fact]
@@ -114,7 +114,7 @@ namespace Game.Tests
             for (int i = 0; i < 10; ++i)
                 Engine.Frame();
             Assert.NotNull(Find("ChangeNickName"));
-            Assert.Equal(2, ItemInvenManager.GetItemInvenByIndex(1).GetCount());
+            Assert.Equal(2, ItemInvenManager.GetItemInvenByIndex(1)._count);
         }
 
         [Fact]

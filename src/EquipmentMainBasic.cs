@@ -1,0 +1,7 @@
+/// <summary>
+/// An equipment's name.
+/// </summary>
+public class EquipmentMainBasic
+{
+    public string _name;
+}
