@@ -71,7 +71,10 @@ namespace Launcher
             return 0;
         }
 
-        /// <summary>Sends the typed method to the named object once it is active.</summary>
+        /// <summary>
+        /// Sends the typed method to the named object once it is active, with the typed value (a
+        /// number as an int) as its argument.
+        /// </summary>
         static bool Tap(string _line)
         {
             string[] _parts = _line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
@@ -84,17 +87,13 @@ namespace Launcher
             if (_object == null)
                 return false;
             Console.WriteLine("> " + _line);
-            if (_parts.Length == 3)
-            {
-                // The value is the message's argument, a number as an int, as the opener or the
-                // keyboard would send it.
-                int _number;
-                _object.SendMessage(_parts[1], int.TryParse(_parts[2], out _number) ? (object)_number : _parts[2]);
-            }
-            else
-            {
+            int _number;
+            if (_parts.Length < 3)
                 _object.SendMessage(_parts[1]);
-            }
+            else if (int.TryParse(_parts[2], out _number))
+                _object.SendMessage(_parts[1], _number);
+            else
+                _object.SendMessage(_parts[1], _parts[2]);
             return true;
         }
 

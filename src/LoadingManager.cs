@@ -33,4 +33,12 @@ public static class LoadingManager
         _loadLevel = _level;
         SceneManager.LoadScene(_level);
     }
+
+    /// <summary>
+    /// The scene last asked for.
+    /// </summary>
+    public static int GetLoadLevel()
+    {
+        return _loadLevel;
+    }
 }
