@@ -73,9 +73,11 @@ namespace Launcher
 
         /// <summary>
         /// Sends the typed method to the named object once it is active, with the typed value (a
-        /// number as an int) as its argument.
+        /// number as an int, true or false as a bool) as its argument. As NGUI's touch would, an
+        /// object whose collider is off takes no tap, and an active child with a collider of its
+        /// own, drawn over the object, takes the tap instead.
         /// </summary>
-        static bool Tap(string _line)
+        public static bool Tap(string _line)
         {
             string[] _parts = _line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (_parts.Length < 2)
@@ -87,11 +89,23 @@ namespace Launcher
             if (_object == null)
                 return false;
             Console.WriteLine("> " + _line);
+            if (_object.GetComponent<Collider>() != null && !_object.GetComponent<Collider>().enabled)
+                return true;
+            Transform _tapped = _object.transform;
+            for (int i = 0; i < _tapped.childCount; ++i)
+            {
+                Transform _child = _tapped.GetChild(i);
+                if (_child.gameObject.activeSelf && _child.GetComponent<Collider>() != null && _child.GetComponent<Collider>().enabled)
+                    _object = _child.gameObject;
+            }
             int _number;
+            bool _flag;
             if (_parts.Length < 3)
                 _object.SendMessage(_parts[1]);
             else if (int.TryParse(_parts[2], out _number))
                 _object.SendMessage(_parts[1], _number);
+            else if (bool.TryParse(_parts[2], out _flag))
+                _object.SendMessage(_parts[1], _flag);
             else
                 _object.SendMessage(_parts[1], _parts[2]);
             return true;

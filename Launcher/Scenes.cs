@@ -217,6 +217,8 @@ namespace Launcher
 
             SettingWindow(_lobbyCreator._transformTopBlind[0].gameObject, _windowManager);
             ArchivesWindow(_bottom, _windowManager);
+            CampaignWindows(_bottom, _windowManager, _lobbyCreator._objectUiMoveController);
+            StoryModeWindows(_bottom, _windowManager);
 
             GameObject _promotion = Node("PromotionInfoPopup", null, false);
             _promotion.AddComponent<PromotionInfoPopup>()._labelGoodsName = Label("GoodsName", _promotion);
@@ -453,6 +455,222 @@ namespace Launcher
                 _connectButton._data = GearingData(_type, _button, _gearing);
                 _connectButton._objectParentWindow = _setting;
             }
+        }
+            /// <summary>The scene's top object of that name, active or not.</summary>
+        static GameObject Root(string _name)
+        {
+            return Engine.RootObjects().Find(x => x.name == _name);
+        }
+
+        static GameObject SpriteNode(string _name, GameObject _parent, bool _active = true)
+        {
+            GameObject _object = Node(_name, _parent, _active);
+            _object.AddComponent<UISprite>();
+            _object.AddComponent<SpriteChanger>();
+            return _object;
+        }
+
+        /// <summary>
+        /// The prefabs that the campaign window instantiates: a chapter tile of the map and a stage
+        /// item of the chosen chapter, each a button that reports itself.
+        /// </summary>
+        static void CampaignPrefabs()
+        {
+            GameObject _holder = Node("CampaignPrefabs", null, false);
+
+            GameObject _tile = Node("CampaignModeTile", _holder);
+            CampaignModeTile _modeTile = _tile.AddComponent<CampaignModeTile>();
+            _modeTile._objectFocurs = Label("Focus", _tile, "Current").gameObject;
+            _modeTile._objectFieldSprite = SpriteNode("Field", _tile);
+            _modeTile._labelChapterNum = Label("ChapterNum", _tile);
+            _modeTile._objectStars = new GameObject[] { SpriteNode("NormalStar", _tile), SpriteNode("HardStar", _tile) };
+            _modeTile._unClearColorTop = Color.gray;
+            _modeTile._unClearColorBot = Color.gray;
+            _modeTile._clearColorTop = Color.white;
+            _modeTile._clearColorBot = new Color(1f, 0.9f, 0.5f);
+            UIButtonMessage _tileButton = _tile.AddComponent<UIButtonMessage>();
+            _tileButton.target = _tile;
+            _tileButton.functionName = "OnClickChapter";
+            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignModeTile", _tile);
+
+            GameObject _item = Node("CampaignStageListItem", _holder);
+            CampaignStageGridItem _gridItem = _item.AddComponent<CampaignStageGridItem>();
+            _gridItem._objectCharacter = SpriteNode("Boss", _item);
+            GameObject _title = Node("StageTitle", _item);
+            CampaignStageTitle _stageTitle = _title.AddComponent<CampaignStageTitle>();
+            _stageTitle._objectTitle = TextNode("Title", _title);
+            _stageTitle._objectBossTitle = Label("BossTitle", _title, "Boss").gameObject;
+            _stageTitle._objectStars = new GameObject[] { Label("Star1", _title, "*").gameObject, Label("Star2", _title, "*").gameObject, Label("Star3", _title, "*").gameObject };
+            _gridItem._objectStageTitle = _title;
+            _gridItem._objectNext = SpriteNode("Next", _item);
+            _gridItem._objectNext.AddComponent<UILabel>().text = "Next";
+            _gridItem._objectChance = SpriteNode("Chance", _item);
+            _gridItem._objectFirstReward = SpriteNode("FirstReward", _item);
+            _gridItem._objectLock = SpriteNode("Lock", _item);
+            _gridItem._objectLock.AddComponent<UILabel>().text = "Locked";
+            _gridItem._objectBackground = SpriteNode("Background", _item);
+            _gridItem._disableColor = Color.gray;
+            _gridItem._colorStageLevel = new Color[] { new Color(0.3f, 0.8f, 1f), new Color(1f, 0.3f, 0.3f) };
+            _gridItem._spriteStageLevelBackgroundName = new string[] { "CampaignGUI1*stage_normal", "CampaignGUI1*stage_hard" };
+            _gridItem._rewardScale = Vector3.one;
+            _gridItem._rewardScaleHalf = new Vector3(0.5f, 0.5f, 1f);
+            _gridItem._rewardPos = new Vector3(0f, 60f, 0f);
+            _gridItem._rewardPosHalf = new Vector3(0f, 40f, 0f);
+            UIButtonMessage _itemButton = _item.AddComponent<UIButtonMessage>();
+            _itemButton.target = _item;
+            _itemButton.functionName = "OnClickStage";
+            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignStageListItem", _item);
+        }
+
+        static GameObject TabButton(string _name, GameObject _parent, string _text, StageLevelValue _level, GameObject _contain)
+        {
+            UILabel _label = Label(_name, _parent, _text);
+            _label.gameObject.AddComponent<Collider>();
+            CampaignTabButton _tab = _label.gameObject.AddComponent<CampaignTabButton>();
+            _tab._backButton = Node("Back", _label.gameObject).AddComponent<UISprite>();
+            _tab._labelTitle = _label;
+            _tab._containObejct = _contain;
+            _tab._uniqueIndex = _level;
+            _tab._normalName = "tab_normal";
+            _tab._normalSize = new Vector2(160f, 50f);
+            _tab._normalColor1 = Color.gray;
+            _tab._normalColor2 = Color.gray;
+            _tab._normalFontSize = 20;
+            _tab._selectName = "tab_select";
+            _tab._selectSize = new Vector2(180f, 60f);
+            _tab._selectColor1 = Color.white;
+            _tab._selectColor2 = Color.white;
+            _tab._selectFontSize = 24;
+            return _label.gameObject;
+        }
+
+        /// <summary>
+        /// The campaign: the Campaign button on the bottom blind opens the campaign window, whose
+        /// map (CampaignModeGUI) shows a season's chapters and stages under the level tabs, with the
+        /// NPC's speech balloon and the quick start; the stage starter and the lobby's move
+        /// controller start a stage, and the new chapter box announces an opened chapter.
+        /// </summary>
+        static void CampaignWindows(GameObject _bottom, GameObject _windowManager, GameObject _uiMoveController)
+        {
+            CampaignPrefabs();
+            GameObject _talk = Root("LargeTalkWindow");
+            FindObjectManager _findObjectManager = GameObject.Find("FindObjectManager").GetComponent<FindObjectManager>();
+            _findObjectManager._objectLargeTalkWindow = _talk;
+
+            GameObject _window = MainWindow("CampaignWindow", _windowManager, "Campaign", 90);
+            GameObject _contents = _window.GetComponent<LobbyMainWindow>()._objectContents;
+            OpenButton("CampaignButton", _bottom, "Campaign", _window);
+
+            GameObject _gui = Node("CampaignModeGUI", _contents, false);
+            CampaignModeGUI _modeGUI = _gui.AddComponent<CampaignModeGUI>();
+            _modeGUI._labelSeasonTitle = Label("SeasonTitle", _gui);
+            _modeGUI._objectTileParent = Node("Map", _gui);
+            _modeGUI._labelChapterTitle = Label("ChapterTitle", _gui);
+            _modeGUI._objectStageGrid = Node("StageGrid", _gui);
+            _modeGUI._objectRewardParent = Node("RewardParent", _gui);
+
+            GameObject _tabs = Node("CampaignTabWindow", _contents, false);
+            CampaignTabWindow _tabWindow = _tabs.AddComponent<CampaignTabWindow>();
+            _tabWindow._objectModal = _window;
+            _tabWindow._objectMessageBox = _findObjectManager._objectMessageBox;
+            _tabWindow._objectButtonList = new GameObject[] { TabButton("NormalTab", _tabs, "Normal", StageLevelValue.SLV_LEVEL0, _gui), TabButton("HardTab", _tabs, "Hard", StageLevelValue.SLV_LEVEL2, _gui) };
+            _modeGUI._objectTabWindow = _tabs;
+            _tabs.SetActive(true);
+            _gui.SetActive(true);
+
+            GameObject _npc = Node("Npc", _gui);
+            CampaignNpcController _npcController = _npc.AddComponent<CampaignNpcController>();
+            _npcController._curNpcObject = SpriteNode("NpcSprite", _npc);
+            GameObject _balloon = Node("SpeechBalloon", _npc);
+            CampaignSpeechBalloon _speechBalloon = _balloon.AddComponent<CampaignSpeechBalloon>();
+            _speechBalloon._backGroundSprite = _balloon.AddComponent<UISprite>();
+            _speechBalloon._backGroundSprite.width = 400;
+            _speechBalloon._backGroundSprite.border = new Vector4(10f, 12f, 10f, 12f);
+            _speechBalloon._curLabelNpcName = Label("NpcName", _balloon);
+            _speechBalloon._contentLabel = Label("Content", _balloon);
+            _speechBalloon._contentLabel.width = 360;
+            _speechBalloon._contentLabel.transform.localPosition = new Vector3(20f, -20f, 0f);
+            _npcController._objcetStaroy = _balloon;
+            _modeGUI._objectNpc = _npc;
+
+            GameObject _starter = Node("CampaignStageStarter");
+            CampaignStageStarter _stageStarter = _starter.AddComponent<CampaignStageStarter>();
+            _stageStarter._objectLargeTalkWindow = _talk;
+            _stageStarter._objectUiMoveController = _uiMoveController;
+            _modeGUI._objectStageStarter = _starter;
+
+            GameObject _quick = MessageButton("QuickStartButton", _gui, "", _starter, "QuickStart");
+            CampaignQuickStartButton _quickStart = _quick.AddComponent<CampaignQuickStartButton>();
+            _quickStart._objectEff = Node("Effect", _quick, false);
+            _quickStart._objectNum = TextNode("Number", _quick);
+            _quickStart._objectCampaignModeGUI = _gui;
+            _quick.SetActive(false);
+            _modeGUI._objectQuickStartButton = _quick;
+
+            UIMoveController _moveController = _uiMoveController.AddComponent<UIMoveController>();
+            _moveController._objectCampaignWindow = _window;
+            _moveController._objectCampaignModeGUI = _gui;
+
+            GameObject _box = Node("NewChapterMessageBox", null, false);
+            NewChapterMessageBox _chapterBox = _box.AddComponent<NewChapterMessageBox>();
+            _box.AddComponent<PopupFadeProcess>();
+            _chapterBox._background = Node("Background", _box);
+            _chapterBox._labelChapterNum = Label("ChapterNum", _box);
+            _chapterBox._labelChapterName = Label("ChapterName", _box);
+            _chapterBox._labelMent = Label("Ment", _box);
+            _chapterBox._spriteUiEffect = Node("Effect", _box).AddComponent<UISprite>();
+            _chapterBox._colorEffect = new Color[] { Color.white, new Color(1f, 0.3f, 0.3f), new Color(0.7f, 0.3f, 1f), new Color(1f, 0.9f, 0.3f), new Color(0.3f, 1f, 0.5f) };
+            _chapterBox._colorLabelTop = new Color[] { Color.white, new Color(1f, 0.6f, 0.6f), new Color(0.8f, 0.6f, 1f), new Color(1f, 1f, 0.6f), new Color(0.6f, 1f, 0.7f) };
+            _chapterBox._colorLabelBot = new Color[] { Color.gray, new Color(0.8f, 0.1f, 0.1f), new Color(0.5f, 0.1f, 0.8f), new Color(0.9f, 0.7f, 0.1f), new Color(0.1f, 0.7f, 0.3f) };
+            _chapterBox._objectIcon = SpriteNode("Icon", _box, false);
+            _chapterBox._iconPath = new string[] { "CampaignGUI1*season1_icon", "CampaignGUI1*season2_icon" };
+            Label("ButtonOk", _box, "OK");
+            _modeGUI._objectNewChapterMessageBox = _box;
+            Reachable(_box);
+        }
+
+        /// <summary>
+        /// The story book: the Story button on the bottom blind opens its window, whose season tabs
+        /// show the book grid (rows of four books) and whose books play their talk in the large talk
+        /// window. A locked book's notice lies over it and takes its taps.
+        /// </summary>
+        static void StoryModeWindows(GameObject _bottom, GameObject _windowManager)
+        {
+            GameObject _holder = Node("StoryModePrefabs", null, false);
+            GameObject _row = Node("StoryModeItemx4", _holder);
+            GridItemListOut _listOut = _row.AddComponent<GridItemListOut>();
+            _listOut._objectItemList = new GameObject[4];
+            for (int i = 0; i < 4; ++i)
+            {
+                GameObject _book = Node("Book" + (i + 1), _row);
+                StoryModeItem _item = _book.AddComponent<StoryModeItem>();
+                _item._objectThumb = SpriteNode("Thumb", _book);
+                _item._labelName = Label("Name", _book);
+                _item._objectNewTitle = Node("NewTitle", _book, false);
+                _item._objectLock = TextNode("Lock", _book, false);
+                _item._objectLock.AddComponent<Collider>();
+                UIButtonMessage _button = _book.AddComponent<UIButtonMessage>();
+                _button.target = _book;
+                _button.functionName = "OnClickStoryModeItem";
+                _listOut._objectItemList[i] = _book;
+            }
+            Engine.RegisterResource("Prefabs/StoryMode/StoryModeItemx4", _row);
+
+            GameObject _window = MainWindow("StoryModeWindow", _windowManager, "Story", 100);
+            GameObject _contents = _window.GetComponent<LobbyMainWindow>()._objectContents;
+            OpenButton("StoryButton", _bottom, "Story", _window);
+
+            GameObject _contain = Node("StoryBookContain", _contents);
+            StoryModeContain _modeContain = _contain.AddComponent<StoryModeContain>();
+            _modeContain._objectStoryGridPanel = Node("GridPanel", _contain, false);
+            _modeContain._objectStoryGridList = Node("GridList", _contain, false);
+            _modeContain._objectStoryGridList.AddComponent<UIWrapContent>().itemSize = 100;
+            _modeContain._objectStoryGridList.AddComponent<StoryModeGridList>()._ownerWindow = _contain;
+
+            StoryModeTabWindow _tabWindow = _window.AddComponent<StoryModeTabWindow>();
+            MessageButton("Season1Tab", _contents, "Season 1", _contain, "SelectWindow");
+            _tabWindow._objectSeason2TabButton = MessageButton("Season2Tab", _contents, "Season 2", _contain, "SelectWindow");
+            _tabWindow._objectSpinoffTabButton = Label("SpinoffTab", _contents, "Spin-off").gameObject;
         }
     }
 }

@@ -48,4 +48,13 @@ public static class AppLocaleData
     {
         return GetSetting("Region") == "KOR";
     }
+    /// <summary>
+    /// The region that the settings choose by number ("SelectRegion"); 0 when they choose none.
+    /// </summary>
+    public static int GetSelectRegion()
+    {
+        int _region;
+        int.TryParse(GetSetting("SelectRegion"), out _region);
+        return _region;
+    }
 }

@@ -7,4 +7,8 @@ public static class AppsflyerTrackingManager
     {
         GameUtil.Log("TrackEvent : " + _eventName);
     }
+    public static void OnTrackEvent(TrackingEventType _type, float _value1, float _value2)
+    {
+        GameUtil.Log("TrackEvent : " + _type + " " + _value1 + " " + _value2);
+    }
 }

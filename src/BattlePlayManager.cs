@@ -92,4 +92,64 @@ public static class BattlePlayManager
     {
         return _isBattleStart;
     }
+    private static CampaignModeBattleBasic _campaignModeBattleBasic = null;
+    private static StageLevelValue _campaignStageLevel = StageLevelValue.SLV_LEVEL0;
+    private static int _enemyBattleIndex = 0;
+    private static int _enemyBattleLevel = 0;
+    private static float _simulationSeconds = 0f;
+
+    /// <summary>
+    /// The campaign stage chosen in its season's selected level becomes the play data: the stage,
+    /// the level, and that level's enemy formation and battle level; the arena's opponent is
+    /// cleared.
+    /// </summary>
+    public static void SetPlayDataByCampaignSelecter(CampaignModeBattleBasic _basic)
+    {
+        _campaignModeBattleBasic = _basic;
+        _campaignStageLevel = UserCampaignManager.GetSelectChapterLevel(_basic._seasonType);
+        _enemyBattleIndex = _basic.GetBattleIndex(_campaignStageLevel);
+        _enemyBattleLevel = _basic.GetBattleLevel(_campaignStageLevel);
+        _enemyDeckList = new List<SimpleBattleData>();
+        _enemyName = string.Empty;
+        _enemyRating = 0;
+    }
+
+    public static CampaignModeBattleBasic GetCampaignModeBattleBasic()
+    {
+        return _campaignModeBattleBasic;
+    }
+
+    public static StageLevelValue GetCampaignStageLevel()
+    {
+        return _campaignStageLevel;
+    }
+
+    public static int GetEnemyBattleIndex()
+    {
+        return _enemyBattleIndex;
+    }
+
+    public static int GetEnemyBattleLevel()
+    {
+        return _enemyBattleLevel;
+    }
+
+    /// <summary>
+    /// The seconds of battle that are simulated before the battle shows (0 to play it from the
+    /// start).
+    /// </summary>
+    public static void SetSimulationSeconds(float _seconds)
+    {
+        _simulationSeconds = _seconds;
+    }
+
+    public static float GetSimulationSeconds()
+    {
+        return _simulationSeconds;
+    }
+
+    public static bool IsCampaignBattleModeAllSeason()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1 || _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON2;
+    }
 }

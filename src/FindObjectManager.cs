@@ -55,4 +55,45 @@ public class FindObjectManager : MonoBehaviour
         _objectViewer.SetActive(true);
         _objectViewer.SendMessage("SetViewer", _info);
     }
+    /// <summary>
+    /// The large talk window, which OpenLargeTalkWindowByLargeTalkValue opens.
+    /// </summary>
+    public GameObject _objectLargeTalkWindow;
+
+    /// <summary>
+    /// A copy of the prefab at that path, under the parent; null when there is no such prefab.
+    /// </summary>
+    public GameObject ObjectResourcesLoad(string _path, GameObject _parent)
+    {
+        GameObject _prefab = Resources.Load(_path, typeof(GameObject)) as GameObject;
+        if (_prefab == null)
+        {
+            GameUtil.Log("FindObjectManager.ObjectResourcesLoad " + _path + " not found");
+            return null;
+        }
+        GameObject _object = Instantiate(_prefab, Vector3.zero, Quaternion.identity) as GameObject;
+        if (_parent != null)
+        {
+            _object.transform.parent = _parent.transform;
+        }
+        _object.transform.localScale = Vector3.one;
+        return _object;
+    }
+
+    /// <summary>
+    /// Closes the message box, so that another box shows alone.
+    /// </summary>
+    public void OnCloseOtherMessageBox()
+    {
+        if (_objectMessageBox != null)
+        {
+            _objectMessageBox.SetActive(false);
+        }
+    }
+
+    public void OpenLargeTalkWindowByLargeTalkValue(LargeTalkValue _value)
+    {
+        _objectLargeTalkWindow.SetActive(true);
+        _objectLargeTalkWindow.SendMessage("SetTalkValue", _value);
+    }
 }

@@ -61,4 +61,32 @@ public static class GameUtil
     {
         _dontDestroyObjectList.Add(_object);
     }
+    public static void LogWarning(string _text)
+    {
+        Debug.LogWarning(_text);
+    }
+
+    /// <summary>
+    /// The object's component of that type, or null for a missing object or component.
+    /// </summary>
+    public static T GetSafeComponent<T>(GameObject _object) where T : Component
+    {
+        if (_object == null)
+            return null;
+        return _object.GetComponent<T>();
+    }
+
+    /// <summary>
+    /// The position that a table writes as "x,y,z" (a missing part is 0).
+    /// </summary>
+    public static Vector3 GetStringByVector(string _text)
+    {
+        float[] _values = new float[3];
+        string[] _parts = (_text ?? string.Empty).Split(',');
+        for (int i = 0; i < _parts.Length && i < 3; ++i)
+        {
+            float.TryParse(_parts[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _values[i]);
+        }
+        return new Vector3(_values[0], _values[1], _values[2]);
+    }
 }

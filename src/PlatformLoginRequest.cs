@@ -40,6 +40,7 @@ public class PlatformLoginRequest : WebRequestBasic
             _userData.SetJewelryCash(int.Parse(GetJsonToString(_json, "jewelry_cash")));
             _userData.SetMovement(int.Parse(GetJsonToString(_json, "movement")));
             ItemInvenManager.SetItemInvenList(_json.GetField("item_inven"));
+            UserCampaignManager.SetCampaignData(_json);
             // What this device keeps for the user is read once the user index is known.
             _userData.LoadNewbieAttendancePlayerPrefs();
             _userData.LoadCollectionTutorialPlayerPrefs();

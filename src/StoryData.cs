@@ -20,4 +20,25 @@ public static class StoryData
         }
         return null;
     }
+    /// <summary>
+    /// The text of the story of that code, or an empty text when the table holds none.
+    /// </summary>
+    public static string GetStroyDataListText(int _code)
+    {
+        StoryDataBasic _basic = GetStoryDataBasicByCode(_code);
+        return _basic == null ? string.Empty : _basic._storyDescription;
+    }
+
+    /// <summary>
+    /// The stage's story when it has a large talk before the battle, or null.
+    /// </summary>
+    public static StoryDataBasic GetCampaignStoryByLargeStory(CampaignModeBattleBasic _battleBasic)
+    {
+        StoryDataBasic _basic = GetStoryDataBasicByCode(_battleBasic._storyDataListCode);
+        if (_basic == null || _basic._startTalkStartCode == 0)
+        {
+            return null;
+        }
+        return _basic;
+    }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
 
 /// <summary>
 /// Recycles a fixed pool of row objects through UIWrapContent. Each row shows _itemInMaxItem books.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
 
 /// <summary>
 /// One book cell. It shows the thumbnail, the name, an optional new title, and a lock notice from

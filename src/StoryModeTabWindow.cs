@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 
 /// <summary>
 /// Shows the season 2 and spinoff tabs only when their open flag is nonzero, then re-sorts the

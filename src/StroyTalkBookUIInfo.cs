@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 
 /// <summary>
 /// View data for a main season chapter, taking its name from the campaign data.

@@ -7,6 +7,7 @@ public class UIWidget : MonoBehaviour
     public int width = 100;
     public int height = 100;
     public Color color = Color.white;
+    public int depth = 0;
 }
 
 public class UILabel : UIWidget
@@ -18,11 +19,36 @@ public class UILabel : UIWidget
         get { return mText; }
         set { mText = value ?? string.Empty; }
     }
+
+    public int fontSize = 20;
+    public Color gradientTop = Color.white;
+    public Color gradientBottom = Color.white;
+
+    /// <summary>
+    /// The size of the printed text: a line of fontSize per line, half a fontSize a character,
+    /// wrapped at the label's width.
+    /// </summary>
+    public Vector2 printedSize
+    {
+        get
+        {
+            int _lines = 0;
+            float _width = 0f;
+            foreach (string _line in mText.Split('\n'))
+            {
+                float _lineWidth = _line.Length * fontSize * 0.5f;
+                _lines += System.Math.Max(1, (int)System.Math.Ceiling(_lineWidth / width));
+                _width = System.Math.Max(_width, System.Math.Min(_lineWidth, width));
+            }
+            return new Vector2(_width, _lines * fontSize);
+        }
+    }
 }
 
 public class UISprite : UIWidget
 {
     public string spriteName;
+    public Vector4 border;
 }
 
 /// <summary>A button that turns its target on or off when clicked.</summary>

@@ -1,0 +1,8 @@
+/// <summary>
+/// One random box of the random box table: its index and the image that a stage shows for it.
+/// </summary>
+public class RandomBoxBasic
+{
+	public int _index;
+	public string _imageObjectExtend;
+}
