@@ -36,6 +36,7 @@ public static class UserCampaignManager
 		}
 		_stageNumber = new int[_seasonCount, _levelCount];
 		_stageClearStar = new Dictionary<int, int>[_seasonCount, _levelCount];
+		_clearLargeTalk = new List<int>[_seasonCount];
 		for (int i = 0; i < _list.Count; ++i)
 		{
 			JSONObject _item = _list[i];
