@@ -129,6 +129,16 @@ namespace Game.Tests
             Tap("Stage1 OnClickStage");
             RunUntil(() => Engine.LoadedScene == 7, () => Assert.Null(Find("LargeTalkWindow")));
             Assert.Equal(4, BattlePlayManager.GetCampaignModeBattleBasic()._index);
+
+            // The quick start starts the stage last played, in its level, through the lobby's move
+            // controller.
+            OpenCampaign(Progress(4, "3*3*3*", 2, "2*"));
+            Tap("HardTab OnPress true");
+            Assert.Equal("Quick start [Normal]2-1", LabelText(Gui + "QuickStartButton/Number"));
+            Tap("QuickStartButton OnClick");
+            RunUntil(() => Engine.LoadedScene == 7);
+            Assert.Equal(4, BattlePlayManager.GetCampaignModeBattleBasic()._index);
+            Assert.Equal(104, BattlePlayManager.GetEnemyBattleIndex());
         }
 
         [Fact]
