@@ -147,9 +147,4 @@ public static class BattlePlayManager
     {
         return _simulationSeconds;
     }
-
-    public static bool IsCampaignBattleModeAllSeason()
-    {
-        return _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1 || _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON2;
-    }
 }

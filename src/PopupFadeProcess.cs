@@ -10,11 +10,6 @@ public class PopupFadeProcess : MonoBehaviour
 	private float _alpha = 1f;
 	private float _fadeTime = 0f;
 
-	public float GetAlpha()
-	{
-		return _alpha;
-	}
-
 	void SetColor(float _value)
 	{
 		_alpha = _value;

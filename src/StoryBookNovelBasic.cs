@@ -1,8 +1,7 @@
 /// <summary>
-/// One page of a novel book: the book's scene code and the page's text.
+/// One page of a novel book, under the book's scene code.
 /// </summary>
 public class StoryBookNovelBasic
 {
     public int _sceneCode;
-    public string _text;
 }
