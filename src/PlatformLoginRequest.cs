@@ -39,6 +39,7 @@ public class PlatformLoginRequest : WebRequestBasic
             _userData.SetJewelryFree(int.Parse(GetJsonToString(_json, "jewelry_free")));
             _userData.SetJewelryCash(int.Parse(GetJsonToString(_json, "jewelry_cash")));
             _userData.SetMovement(int.Parse(GetJsonToString(_json, "movement")));
+            UserCampaignManager.SetCampaignData(_json);
             // What this device keeps for the user is read once the user index is known.
             _userData.LoadNewbieAttendancePlayerPrefs();
             _userData.LoadCollectionTutorialPlayerPrefs();
