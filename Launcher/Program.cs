@@ -111,7 +111,7 @@ namespace Launcher
             return true;
         }
 
-        /// <summary>The text of every active label, in the order of the hierarchy.</summary>
+        /// <summary>The text of every active label (and 2D Toolkit text mesh), in the order of the hierarchy.</summary>
         static string ScreenText()
         {
             System.Text.StringBuilder _builder = new System.Text.StringBuilder();
@@ -127,6 +127,9 @@ namespace Launcher
             UILabel _label = _transform.GetComponent<UILabel>();
             if (_label != null && _label.text.Length > 0)
                 _builder.Append(_transform.name).Append(": ").AppendLine(_label.text.Replace("\n", " / "));
+            tk2dTextMesh _textMesh = _transform.GetComponent<tk2dTextMesh>();
+            if (_textMesh != null && _textMesh.text.Length > 0)
+                _builder.Append(_transform.name).Append(": ").AppendLine(_textMesh.text);
             for (int i = 0; i < _transform.childCount; ++i)
                 AppendLabels(_transform.GetChild(i), _builder);
         }

@@ -15,6 +15,7 @@ namespace Launcher
             Engine.RegisterScene((int)ESceneIndex.APP_PATCH, "AppPatch", BuildAppPatch);
             Engine.RegisterScene((int)ESceneIndex.GAME_TITLE, "GameTitle", BuildGameTitle);
             Engine.RegisterScene((int)ESceneIndex.GAME_LOBBY, "GameLobby", BuildGameLobby);
+            Engine.RegisterScene(7, "BattleView", BuildBattleView);
         }
 
         static GameObject Node(string _name, GameObject _parent = null, bool _active = true)
@@ -845,6 +846,184 @@ namespace Launcher
             MessageButton("Season1Tab", _contents, "Season 1", _contain, "SelectWindow");
             _tabWindow._objectSeason2TabButton = MessageButton("Season2Tab", _contents, "Season 2", _contain, "SelectWindow");
             _tabWindow._objectSpinoffTabButton = Label("SpinoffTab", _contents, "Spin-off").gameObject;
+        }
+
+        /// <summary>
+        /// Scene 7, the battle (LoadingManager's LT_BATTLE_VIEW): the battle stand-in "Battle" with
+        /// the two teams' sides, the battle UI, and the result steps' GameResultStepManager with its
+        /// talk window, star and illustration holders, result window and received goods list, the
+        /// level-up window and the new chapter box.
+        /// </summary>
+        static void BuildBattleView()
+        {
+            MessageBox();
+            BattlePrefabs();
+            Node("BackButtonChecker").AddComponent<BackButtonChecker>();
+
+            GameObject _battleUI = Node("BattleUI");
+            Label("Info", _battleUI, "Battle: type Battle Win or Battle Lose");
+            Node("TurnIcon", _battleUI).AddComponent<NguiAtlasAttach>();
+            _battleUI.transform.Find("TurnIcon").GetComponent<NguiAtlasAttach>()._atlasName = "BattleUI";
+            _battleUI.transform.Find("TurnIcon").GetComponent<NguiAtlasAttach>()._spriteName = "icon_turn";
+
+            GameObject _result = Node("GameResult");
+            GameResultStepManager _manager = _result.AddComponent<GameResultStepManager>();
+            _manager._objectFadeOut = Node("FadeOut", _result, false);
+            _manager._transformMainCamera = Node("MainCamera").transform;
+            _manager._transformPanel30 = Node("Panel30", _result).transform;
+            _manager._transformBattleResultAniStar = Node("ResultStar", _result, false).transform;
+            _manager._transformBattleResultAniChar = Node("ResultChar", _result, false).transform;
+            _manager._objectInActiveArray = new GameObject[] { _battleUI };
+
+            GameObject _script = Node("BattleScriptWindow", null, false);
+            BattleScriptWindow _scriptWindow = _script.AddComponent<BattleScriptWindow>();
+            _scriptWindow._labelName = Label("Name", _script);
+            _scriptWindow._labelText = Label("Text", _script);
+            _manager._objectBattleScriptWindow = _script;
+
+            GameObject _window = Node("ResultWindow", null, false);
+            GameResultWindow _resultWindow = _window.AddComponent<GameResultWindow>();
+            _resultWindow._objectGameResultStepManager = _result;
+            _resultWindow._labelResult = Label("Result", _window);
+            _resultWindow._labelCurrency = Label("Currency", _window);
+            GameObject _banner = Node("ResultBanner", _window);
+            SpriteAttach _bannerAttach = _banner.AddComponent<SpriteAttach>();
+            _bannerAttach._spr = _banner.AddComponent<UISprite>();
+            _bannerAttach._spriteKor = "BattleUI*result_banner_kor";
+            _bannerAttach._spriteGL = "BattleUI*result_banner_gl";
+            _resultWindow._objectLobbyButton = MessageButton("LobbyButton", _window, "Lobby", _result, "LoadLobby");
+            _resultWindow._objectLobbyButton.SetActive(false);
+            _manager._objectResultWindow = _window;
+
+            GameObject _rewards = Node("AllReciveResult", _window);
+            _rewards.AddComponent<AllReciveResult>()._objectGrid = Node("Grid", _rewards);
+            _rewards.GetComponent<AllReciveResult>()._objectGrid.AddComponent<UIWrapContent>().itemSize = 60;
+            _rewards.GetComponent<AllReciveResult>()._objectGrid.AddComponent<AllReciveResultGrid>();
+            _rewards.AddComponent<GameResultReward>()._objectGameResultStepManager = _result;
+            Label("ButtonOk", _rewards, "OK");
+            _manager._objectResultResward = _rewards;
+
+            GameObject _levelUp = Node("LevelUpWindow");
+            LevelUpWindow _levelUpWindow = _levelUp.AddComponent<LevelUpWindow>();
+            _levelUpWindow._objectView = Node("View", _levelUp, false);
+            Label("Title", _levelUpWindow._objectView, "Level up!");
+            _levelUpWindow._labelLevel = Label("Level", _levelUpWindow._objectView);
+            Label("ButtonOk", _levelUpWindow._objectView, "OK");
+
+            GameObject _box = Node("NewChapterMessageBox", null, false);
+            NewChapterMessageBox _chapterBox = _box.AddComponent<NewChapterMessageBox>();
+            _box.AddComponent<PopupFadeProcess>();
+            _chapterBox._background = Node("Background", _box);
+            _chapterBox._labelChapterNum = Label("ChapterNum", _box);
+            _chapterBox._labelChapterName = Label("ChapterName", _box);
+            _chapterBox._labelMent = Label("Ment", _box);
+            _chapterBox._spriteUiEffect = Node("Effect", _box).AddComponent<UISprite>();
+            _chapterBox._colorEffect = new Color[] { Color.white, Color.white, Color.white, Color.white, Color.white };
+            _chapterBox._colorLabelTop = _chapterBox._colorEffect;
+            _chapterBox._colorLabelBot = _chapterBox._colorEffect;
+            _chapterBox._objectIcon = SpriteNode("Icon", _box, false);
+            _chapterBox._iconPath = new string[] { "CampaignGUI1*season1_icon", "CampaignGUI1*season2_icon" };
+            Label("ButtonOk", _box, "OK");
+            Reachable(_box);
+
+            GameObject _battle = Node("Battle");
+            BattleStandIn _standIn = _battle.AddComponent<BattleStandIn>();
+            _standIn._transformBlueTeam = Node("BlueTeam", _battle).transform;
+            _standIn._transformRedTeam = Node("RedTeam", _battle).transform;
+            _standIn._objectGameResult = _result;
+        }
+
+        /// <summary>
+        /// What the battle scene loads as the asset bundles would hold it: the battle character
+        /// (its clips' Animation, bone parent, additive image, buff icon with its turn and magic
+        /// counts, a shadow from a sprite collection), the bones and clips that the character table
+        /// names, the result stars and effects, the stages' result illustrations, the received goods
+        /// row with its icons, and the atlases and sprite collections that the attach scripts read.
+        /// </summary>
+        static void BattlePrefabs()
+        {
+            GameObject _holder = Node("BattlePrefabs", null, false);
+
+            GameObject _char = Node("BattleChar", _holder);
+            Label("Name", _char);
+            BattleCharAnim _anim = _char.AddComponent<BattleCharAnim>();
+            _anim._animationParent = Node("Anim", _char).AddComponent<Animation>();
+            BattleCharBone _bone = _char.AddComponent<BattleCharBone>();
+            _bone._objectBoneParent = Node("Bone", _char);
+            _bone._objectCharAdditive = Node("Additive", _char, false);
+            BattleCharBuff _buff = _char.AddComponent<BattleCharBuff>();
+            _buff._objectBuff = SpriteNode("Buff", _char, false);
+            _buff._objectDeBuff = SpriteNode("DeBuff", _char, false);
+            _buff._objectBuffCount = Node("BuffCount", _char, false);
+            _buff._tk2dTextMeshBuffCount = Node("Turns", _buff._objectBuffCount).AddComponent<tk2dTextMesh>();
+            _buff._tk2dTextMeshMagicValueCount = Node("Magic", _buff._objectBuffCount).AddComponent<tk2dTextMesh>();
+            _buff._objectBuffInfinity = Label("Infinity", _buff._objectBuffCount, "oo").gameObject;
+            _buff._objectBuffInfinity.SetActive(false);
+            AtlasAttach _shadow = Node("Shadow", _char).AddComponent<AtlasAttach>();
+            _shadow._atlasName = "BattleEffect";
+            _shadow._spriteName = "shadow";
+            Engine.RegisterResource("Prefabs/Battle/BattleChar", _char);
+
+            foreach (string _name in new string[] { "bone_knight", "bone_mage", "bone_beast" })
+            {
+                Node(_name, _holder).AddComponent<Animation>();
+                Engine.RegisterResource("Prefab/" + _name, _holder.transform.Find(_name).gameObject);
+            }
+            foreach (string _name in new string[] { "anim_idle", "anim_idle_red", "anim_cast", "anim_die", "anim_dodge", "anim_escape" })
+            {
+                AnimationClip _clip = new AnimationClip();
+                _clip.name = _name;
+                _clip.wrapMode = _name.StartsWith("anim_idle") ? WrapMode.Loop : WrapMode.Once;
+                Engine.RegisterResource("Anim/" + _name, _clip);
+            }
+            string[][] _effects = new string[][]
+            {
+                new string[] { "result_effect_star_1", "1 star" }, new string[] { "result_effect_star_2", "2 stars" },
+                new string[] { "result_effect_star_3", "3 stars" }, new string[] { "result_effect_win", "Win" },
+                new string[] { "result_effect_lose", "Lose" }, new string[] { "result_effect_battle_end", "Battle end" },
+                new string[] { "result_particle_win", "" }, new string[] { "result_particle_lose", "" },
+            };
+            foreach (string[] _effect in _effects)
+                Engine.RegisterResource("Prefab/" + _effect[0], Label(_effect[0], _holder, _effect[1]).gameObject);
+            foreach (string _name in new string[] { "result_illust_char_elin1", "result_illust_char_elin2", "result_illust_char_elin3", "result_illust_char_elin_lose" })
+                Engine.RegisterResource("Prefabs/Npc/" + _name, Label(_name, _holder, "Captain Elin").gameObject);
+
+            GameObject _row = Node("AllReciveResultGridItem", _holder);
+            AllReciveResultGridItem _item = _row.AddComponent<AllReciveResultGridItem>();
+            _item._labelItemInfo = Label("Info", _row);
+            _item._iconScale = Enumerable.Repeat(Vector3.one, 21).ToArray();
+            UIButtonMessage _show = _row.AddComponent<UIButtonMessage>();
+            _show.target = _row;
+            _show.functionName = "OnClickShow";
+            Engine.RegisterResource("Prefabs/AllReciveResult/AllReciveResultGridItem", _row);
+
+            GameObject _charIcon = Node("CharSimpleIcon", _holder);
+            CharIcon _charIconScript = _charIcon.AddComponent<CharIcon>();
+            _charIconScript._spriteChar = _charIcon.AddComponent<UISprite>();
+            _charIconScript._spriteType = Node("Type", _charIcon).AddComponent<UISprite>();
+            _charIconScript._labelName = Label("Name", _charIcon);
+            _charIconScript._objectLevel = Label("Level", _charIcon, "Lv").gameObject;
+            Engine.RegisterResource("Prefabs/Icon/CharSimpleIcon", _charIcon);
+            GameObject _currencyIcon = Node("CurrencyIcon", _holder);
+            CurrencyIcon _currency = _currencyIcon.AddComponent<CurrencyIcon>();
+            _currency._spriteIcon = _currencyIcon.AddComponent<UISprite>();
+            _currency._labelCount = Label("Count", _currencyIcon);
+            Engine.RegisterResource("Prefabs/Icon/CurrencyIcon", _currencyIcon);
+            GameObject _itemIcon = Node("ItemIcon", _holder);
+            _itemIcon.AddComponent<ItemIcon>()._labelCount = Label("Count", _itemIcon);
+            Engine.RegisterResource("Prefabs/Icon/ItemIcon", _itemIcon);
+            Engine.RegisterResource("Prefabs/Icon/EquipIcon", Node("EquipIcon", _holder));
+            Engine.RegisterResource("Prefabs/Icon/SoulItemIcon", Node("SoulItemIcon", _holder));
+
+            GameObject _collection = Node("BattleEffect", _holder);
+            _collection.AddComponent<tk2dSpriteCollectionData>().spriteNames = new List<string> { "shadow" };
+            Engine.RegisterResource("Atlas/BattleEffect/BattleEffect", _collection);
+            GameObject _dummy = Node("EffectDummy", _holder);
+            _dummy.AddComponent<tk2dSpriteCollectionData>().spriteNames = new List<string> { "dummy" };
+            Engine.RegisterResource("Atlas/EffectDummy/EffectDummy", _dummy);
+            GameObject _atlas = Node("BattleUIAtlas", _holder);
+            _atlas.AddComponent<UIAtlas>().spriteNames = new List<string> { "icon_turn", "result_banner_kor", "result_banner_gl" };
+            Engine.RegisterResource("Atlas/BattleUI/BattleUI", _atlas);
         }
     }
 }

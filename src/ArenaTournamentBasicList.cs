@@ -12,4 +12,6 @@ public class ArenaTournamentBasicList
 
     [XmlElement(Type = typeof(ArenaTournamentStepBasic))]
     public List<ArenaTournamentStepBasic> _stepList;
+
+    public string _observerBattleResultAnimPrefab; // the illustration at the end of an observed match
 }

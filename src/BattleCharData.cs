@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
 /// A character set up for battle or for the character windows: code, level, skill level, the two
 /// equipment slots, transcendence and costume.
@@ -31,5 +34,71 @@ public class BattleCharData
     public CharDesignBasic GetCharDesignBasic()
     {
         return GetCharBasic().GetCharDesignBasic(_costumeCode);
+    }
+
+    private GameObject _objectChar = null;
+    private int _prevCostumeCode = -1;
+    private bool _isDie = false;
+    private List<BuffParent> _buffList = new List<BuffParent>();
+
+    public CharBasic GetChar()
+    {
+        return GetCharBasic();
+    }
+
+    /// <summary>
+    /// The character's object on the battle field.
+    /// </summary>
+    public void SetCharObject(GameObject _object)
+    {
+        _objectChar = _object;
+    }
+
+    public GameObject GetCharObject()
+    {
+        return _objectChar;
+    }
+
+    /// <summary>
+    /// The costume worn before a costume change in battle; -1 when none changed.
+    /// </summary>
+    public int GetPrevCostumeCode()
+    {
+        return _prevCostumeCode;
+    }
+
+    public void SetDie(bool _die)
+    {
+        _isDie = _die;
+    }
+
+    public bool IsDie()
+    {
+        return _isDie;
+    }
+
+    public void AddBuff(BuffParent _parent)
+    {
+        _buffList.Add(_parent);
+    }
+
+    public void RemoveBuff(BuffParent _parent)
+    {
+        _buffList.Remove(_parent);
+    }
+
+    /// <summary>
+    /// True when a buff on the character, other than the one given, holds its idle pose still.
+    /// </summary>
+    public bool IsBuffBoneAnimPause(BuffParent _except)
+    {
+        for (int i = 0; i < _buffList.Count; ++i)
+        {
+            if (_buffList[i] != _except && _buffList[i].GetBuffBasic()._boneAnimPause == 1)
+            {
+                return true;
+            }
+        }
+        return false;
     }
 }

@@ -33,6 +33,7 @@ public static class BattlePlayManager
     {
         _battleModeType = _modeType;
         _isBattleStart = false;
+        _isBattlePlay = _isPlay;
     }
 
     public static BattleModeType GetBattleModeType()
@@ -128,6 +129,7 @@ public static class BattlePlayManager
         _enemyDeckList = new List<SimpleBattleData>();
         _enemyName = string.Empty;
         _enemyRating = 0;
+        _ownerTeam = (int)TeamType.TEAM_BLUE;
     }
 
     public static CampaignModeBattleBasic GetCampaignModeBattleBasic()
@@ -162,5 +164,116 @@ public static class BattlePlayManager
     public static float GetSimulationSeconds()
     {
         return _simulationSeconds;
+    }
+
+    private static bool _isBattlePlay = true;
+    private static ResultType _winTeam = ResultType.RESULT_NONE;
+    private static BattlePlayStateType _battlePlayStateType = BattlePlayStateType.BPST_NONE;
+    private static List<BattleCharData> _ownerBattleCharList = new List<BattleCharData>();
+
+    /// <summary>
+    /// The result of the battle being played: its goods and currencies, from the clear reply.
+    /// </summary>
+    public static ResultData ResultData = new ResultData(false);
+
+    /// <summary>
+    /// The side that the user plays: blue, or red when the arena match puts the user there.
+    /// </summary>
+    public static TeamType GetOwnerTeamType()
+    {
+        return (TeamType)_ownerTeam;
+    }
+
+    public static void SetWinTeam(ResultType _resultType)
+    {
+        _winTeam = _resultType;
+    }
+
+    public static ResultType GetWinTeam()
+    {
+        return _winTeam;
+    }
+
+    public static bool IsOwnerWin()
+    {
+        if (GetOwnerTeamType() == TeamType.TEAM_RED)
+        {
+            return _winTeam == ResultType.RESULT_RED_WIN;
+        }
+        return _winTeam == ResultType.RESULT_BLUE_WIN;
+    }
+
+    /// <summary>
+    /// A battle that the user only watches (a replay, a tournament match observed) ends without a
+    /// winner for the user: its result is the battle's end.
+    /// </summary>
+    public static bool IsGameResultBattleEnd()
+    {
+        return _isBattlePlay == false;
+    }
+
+    public static void SetBattlePlayStateType(BattlePlayStateType _stateType)
+    {
+        _battlePlayStateType = _stateType;
+    }
+
+    public static BattlePlayStateType GetBattlePlayStateType()
+    {
+        return _battlePlayStateType;
+    }
+
+    /// <summary>
+    /// The user's characters on the field, as the battle scene set them up.
+    /// </summary>
+    public static void SetOwnerBattleCharList(List<BattleCharData> _list)
+    {
+        _ownerBattleCharList = _list;
+    }
+
+    public static List<BattleCharData> GetOwnerBattleCharList()
+    {
+        return _ownerBattleCharList;
+    }
+
+    public static bool IsArenaBattleMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_AI_ARENA || _battleModeType == BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT;
+    }
+
+    public static bool IsCampaignBattleModeAllSeason()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1 || _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON2;
+    }
+
+    public static bool IsArenaTournamentObserverMode()
+    {
+        return IsArenaTournamentMode() && _isBattlePlay == false;
+    }
+
+    public static bool IsEscortMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_ESCORT;
+    }
+
+    public static bool IsTerritorialHistory()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_TERRITORIAL_HISTORY;
+    }
+
+    public static bool IsCampaignSpinoffBattleMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SPINOFF;
+    }
+
+    /// <summary>
+    /// The spin-off stage being played; none outside a spin-off battle.
+    /// </summary>
+    public static CampaignSpinoffBattleBasic GetCampaignSpinoffBattleBasic()
+    {
+        if (IsCampaignSpinoffBattleMode() == false)
+        {
+            return null;
+        }
+        return UserCampaignSpinoffManager.GetSelectBattleBasic();
     }
 }

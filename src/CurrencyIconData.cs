@@ -11,4 +11,15 @@ public class CurrencyIconData
         this._type = _type;
         this._count = _count;
     }
+
+    public IconCount _iconCount = IconCount.SHOW;
+
+    /// <summary>
+    /// The currency of that goods type, its count shown or not as the icon count says.
+    /// </summary>
+    public CurrencyIconData(int _type, IconCount _iconCount)
+    {
+        this._type = (CURRENCY_TYPE)_type;
+        this._iconCount = _iconCount;
+    }
 }

@@ -2,14 +2,14 @@
 /// Kinds of goods that the server names by number. 0 names none, so an unset type counts nothing.
 /// The currencies share their numbers with CURRENCY_TYPE: the first commit sends gold as 7 and
 /// jewelry as 8 (the tournament rewards, the gold prices), a ticket item as 6 and a random box
-/// card as 5.
+/// card as 5; a soul item is 19, as the received goods rows index their icons.
 /// </summary>
 public enum ElementType
 {
     ET_NONE = 0,
     ET_CHAR = 1,
     ET_EQUIP = 2,
-    ET_SOUL_ITEM = 3,
+    ET_CASH = 3,
     ET_COSTUME = 4,
     ET_RANDOM_BOX = 5,
     ET_RESOURCES = 6,
@@ -25,7 +25,7 @@ public enum ElementType
     ET_NEWSTAR_DUELSWORD = 16,
     ET_MONSTER_HORN = 17,
     ET_EXP = 18,
-    ET_CASH = 19,
+    ET_SOUL_ITEM = 19,
     ET_COSTUME_DUNGEON_TICKET = 20,
     ET_RUNE_DUNGEON_TICKET = 21,
     ET_EX_ARENA_TIER = 101,

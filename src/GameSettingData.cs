@@ -17,4 +17,12 @@ public class GameSettingData
     {
         return (VoiceType)PlayerPrefs.GetInt(_voiceKey, (int)VoiceType.KOREAN_DEFAULT);
     }
+
+    /// <summary>
+    /// Whether the switch setting is on; every switch is on until the player turns it off.
+    /// </summary>
+    public bool IsSwitchOption(GameSettingSwitchType _switchType)
+    {
+        return PlayerPrefs.GetInt("GameSettingSwitch" + (int)_switchType, 1) == 1;
+    }
 }

@@ -91,4 +91,12 @@ public static class GameUtil
         }
         return new Vector3(_values[0], _values[1], _values[2]);
     }
+
+    /// <summary>
+    /// The sprite collection's prefab at that path, as the asset bundles hold it; null when none.
+    /// </summary>
+    public static GameObject LoadSpriteCollection(string _path)
+    {
+        return Resources.Load(_path, typeof(GameObject)) as GameObject;
+    }
 }

@@ -40,4 +40,36 @@ public class LevelUpWindow : MonoBehaviour
             gameObject.SetActive(true);
         }
     }
+
+    /// <summary>
+    /// What the window shows when the result steps open it: the level before and the level now.
+    /// The window object stays on (it holds the instance); this view opens and closes.
+    /// </summary>
+    public GameObject _objectView;
+    public UILabel _labelLevel;
+
+    /// <summary>
+    /// True when a level-up waits to be shown.
+    /// </summary>
+    public bool IsLevelUp()
+    {
+        return _startLevel >= 0;
+    }
+
+    public void StartLevelUpEventProcess()
+    {
+        _objectView.SetActive(true);
+        _labelLevel.text = "Lv " + (_startLevel) + " > Lv " + UserDataManager.UserData.GetLevel();
+    }
+
+    public bool IsWindowLive()
+    {
+        return _objectView.activeSelf;
+    }
+
+    void OnClose()
+    {
+        _objectView.SetActive(false);
+        _startLevel = -1;
+    }
 }

@@ -5,4 +5,5 @@ public class RandomBoxBasic
 {
 	public int _index;
 	public string _imageObjectExtend;
+	public string _nameNoneBB = string.Empty; // the box's name without markup
 }

@@ -9,4 +9,7 @@ public class SkillBasic
     public int _actionTypeValue;
     public int _coolTimeCount;
     public int _searchType;
+
+    // The buffs that the skill adds; the fourth is the awakened character's buff.
+    public int _addBuff4;
 }

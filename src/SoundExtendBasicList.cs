@@ -9,4 +9,9 @@ public class SoundExtendBasicList
     public string _arenaMatchingOK; // an arena opponent found
     public string _runeEquip; // equipment put on a character
     public string _runeDetach; // equipment taken off a character
+
+    public string _battleResultWin; // a battle won, at the result stars
+    public string _battleResultLose; // a battle lost
+    public string _battleResultWinBGM; // result screen music after a win
+    public string _battleResultLoseBGM; // result screen music after a loss
 }

@@ -58,4 +58,12 @@ public class SoundManager : MonoBehaviour
             GameUtil.Log("PlayAudio " + _type + " : " + _soundName);
         }
     }
+
+    /// <summary>
+    /// Stops the music that plays.
+    /// </summary>
+    public void StopAudio()
+    {
+        StopBGM();
+    }
 }

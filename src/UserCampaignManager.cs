@@ -230,4 +230,32 @@ public static class UserCampaignManager
 	{
 		_newSeason[_seasonType] = _value;
 	}
+
+	private static List<int>[] _clearSmallTalk = new List<int>[_seasonCount];
+
+	/// <summary>
+	/// Whether the battle talk that starts at that step has played in the season this session.
+	/// </summary>
+	public static bool IsSmallTalkClear(int _seasonType, int _code)
+	{
+		return GetClearSmallTalk(_seasonType).Contains(_code);
+	}
+
+	public static void AddSmallTalkClear(int _seasonType, int _code, bool _isStart)
+	{
+		if (IsSmallTalkClear(_seasonType, _code))
+		{
+			return;
+		}
+		GetClearSmallTalk(_seasonType).Add(_code);
+	}
+
+	static List<int> GetClearSmallTalk(int _seasonType)
+	{
+		if (_clearSmallTalk[_seasonType] == null)
+		{
+			_clearSmallTalk[_seasonType] = new List<int>();
+		}
+		return _clearSmallTalk[_seasonType];
+	}
 }

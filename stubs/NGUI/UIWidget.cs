@@ -68,6 +68,7 @@ public class UISprite : UIWidget
 {
     public string spriteName;
     public Vector4 border;
+    public UIAtlas atlas;
 }
 
 /// <summary>A button that turns its target on or off when clicked.</summary>

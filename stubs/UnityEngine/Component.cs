@@ -68,6 +68,14 @@ namespace UnityEngine
         public Vector3 localPosition = Vector3.zero;
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
+        [NonSerialized] private Vector3 _localEulerAngles = Vector3.zero;
+
+        /// <summary>The rotation as angles in degrees, as last set.</summary>
+        public Vector3 localEulerAngles
+        {
+            get { return _localEulerAngles; }
+            set { _localEulerAngles = value; localRotation = Quaternion.Euler(value.x, value.y, value.z); }
+        }
 
         public Transform parent
         {

@@ -115,7 +115,7 @@ namespace Game.Tests
 
             // Veteran Guard: code 20 + rating 1400 + 7 wins + 3 losses.
             List<SimpleBattleData> _deck = BattleDeckGeneratorData.GetGeneratorDeckList((int)FESTIVAL_MODE_TYPE.FMT_PVP_ARENA, 20, 1430, 1);
-            // Scene 7, the battle scene, is asked for; a later issue builds it.
+            // Scene 7, the battle scene, is asked for and loads.
             Assert.Equal(7, Engine.LoadedScene);
             Assert.Equal(BattleModeType.BATTLE_MODE_AI_ARENA, BattlePlayManager.GetBattleModeType());
             Assert.True(BattlePlayManager.IsBattleStart());

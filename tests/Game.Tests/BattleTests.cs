@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The battle scene (jobs 13 and 22): a campaign stage started from the lobby sets up both
+    /// teams, a typed result ends it, and the result steps run to the lobby. The user is level 4
+    /// with 280 of 300 experience and owns characters 10011 and 1063; stage 2-1 (index 4) draws
+    /// Fenrir, Celine and Gwen (in the seed's order) from pool 104.
+    /// </summary>
+    public class BattleTests : GameTest
+    {
+        const string Gui = "CampaignWindow/Contents/CampaignModeGUI/";
+
+        public BattleTests()
+        {
+            UserCampaignManager.SetSelectChapterLevel(0, StageLevelValue.SLV_LEVEL0);
+            UserCampaignManager.SetCampaignData(new JSONObject("{\"campaign_list\":[]}"));
+            UserDataManager.UserData.SetLevel((short)4);
+            UserDataManager.UserData.SetExp(280);
+            CharInvenManager.ReGameInit();
+            CharInvenManager.InsertInven(new CharInvenBasic(1001, 10011, 5, 0, 0, 0, 0, 30, 0, 0, 0, 0, 0), false);
+            CharInvenManager.InsertInven(new CharInvenBasic(1002, 1063, 9, 0, 0, 0, 0, 50, 0, 0, 0, 0, 0), false);
+            WriteApi("userCampaignData", "{\"result\":0,\"campaign_list\":[{\"season\":0,\"level\":0,\"stage_number\":4,\"star_list\":\"3*2*1*\",\"new_chapter\":0}]}");
+            WriteApi("userCampaignStageClear", "{\"result\":0,\"campaign_list\":[{\"season\":0,\"level\":0,\"stage_number\":5,\"star_list\":\"3*2*1*3*\",\"new_chapter\":3}],"
+                + "\"clear_gold\":400,\"clear_exp\":34,\"clear_char_exp\":20,\"reward_list\":[{\"index\":0,\"type\":7,\"code\":0,\"count\":400},"
+                + "{\"index\":2001,\"type\":6,\"code\":501,\"count\":2},{\"index\":0,\"type\":5,\"code\":502,\"count\":1},{\"index\":5101,\"type\":1,\"code\":1011,\"count\":1},"
+                + "{\"index\":0,\"type\":19,\"code\":40011,\"count\":1}]}");
+            StartServer();
+        }
+
+        public override void Dispose()
+        {
+            // The battle played here leaves no started battle to the next test.
+            BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE, true);
+            base.Dispose();
+        }
+
+        static void Tap(string _line)
+        {
+            Assert.True(Launcher.Program.Tap(_line), _line);
+        }
+
+        /// <summary>From the lobby's campaign window, the next stage (2-1) through its talk into scene 7.</summary>
+        void StartStage()
+        {
+            // The sound manager that the patch scene leaves, which the result steps stop.
+            GameObject _sound = new GameObject("SoundManager");
+            _sound.AddComponent<SoundManager>()._audioSourceBGM = _sound.AddComponent<AudioSource>();
+            Engine.LoadScene((int)ESceneIndex.GAME_LOBBY);
+            Engine.Frame();
+            Tap("CampaignButton OnClick");
+            RunUntil(() => Find(Gui + "QuickStartButton") != null);
+            Tap("Stage1 OnClickStage");
+            RunUntil(() => Find("LargeTalkWindow") != null || Engine.LoadedScene == 7);
+            while (Find("LargeTalkWindow") != null)
+                Tap("LargeTalkWindow OnClickNext");
+            RunUntil(() => Engine.LoadedScene == 7 && Find("Battle/RedTeam/RedTeamChar3") != null);
+            Engine.Frame();
+        }
+
+        static Animation Bone(string _char)
+        {
+            return Find("Battle/" + _char + "/Bone").transform.GetChild(0).GetComponent<Animation>();
+        }
+
+        [Fact]
+        public void AWonCampaignStageShowsItsCharactersThenTheTalkStarsLevelUpRewardsAndTheLobby()
+        {
+            StartStage();
+
+            Assert.Equal("Ardin", LabelText("Battle/BlueTeam/BlueTeamChar1/Name"));
+            Assert.Equal(new[] { "Fenrir", "Celine", "Gwen" }, new[] { 1, 2, 3 }.Select(i => LabelText("Battle/RedTeam/RedTeamChar" + i + "/Name")));
+            RunUntil(() => Bone("BlueTeam/BlueTeamChar1").isPlaying);
+            Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_idle"));
+            Assert.True(Bone("RedTeam/RedTeamChar1").IsPlaying("anim_idle_red"));
+            Assert.NotNull(Find("Battle/RedTeam/RedTeamChar1/Anim").GetComponent<Animation>().GetClip("anim_dodge"));
+            // Fenrir's awakened buff shows with its turns on both sides; Gwen's is banned in the campaign.
+            RunUntil(() => Find("Battle/RedTeam/RedTeamChar1/Buff") != null);
+            Assert.Equal("icon_buff_attack", Find("Battle/RedTeam/RedTeamChar1/Buff").GetComponent<UISprite>().spriteName);
+            Assert.Equal("3", Find("Battle/RedTeam/RedTeamChar1/BuffCount/Turns").GetComponent<tk2dTextMesh>().text);
+            Assert.NotNull(Find("Battle/BlueTeam/BlueTeamChar2/Buff"));
+            Assert.Null(Find("Battle/RedTeam/RedTeamChar3/Buff"));
+            Assert.Equal("shadow", Find("Battle/RedTeam/RedTeamChar2/Shadow").GetComponent<tk2dSprite>().spriteName);
+
+            Tap("Battle Win");
+            // The losers fall, and stay down after their die clip.
+            Engine.Frame();
+            Assert.True(Bone("RedTeam/RedTeamChar2").IsPlaying("anim_die"));
+            RunUntil(() => Find("BattleScriptWindow") != null);
+            Assert.Null(Find("BattleUI"));
+            Assert.Equal("The fire-setters are running!", LabelText("BattleScriptWindow/Text"));
+            Tap("BattleScriptWindow OnClickNext");
+            Assert.Equal("Well fought. On to the keep.", LabelText("BattleScriptWindow/Text"));
+            Tap("BattleScriptWindow OnClickNext");
+            RunUntil(() => Find("GameResult/ResultStar/result_effect_star_3(Clone)") != null);
+            Assert.Null(Find("ResultWindow"));
+            RunUntil(() => Find("LevelUpWindow/View") != null);
+            Assert.False(Bone("RedTeam/RedTeamChar2").isPlaying);
+            Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_idle"));
+            Assert.Equal("Lv 4 > Lv 5", LabelText("LevelUpWindow/View/Level"));
+            Assert.Null(Find("ResultWindow"));
+            Tap("LevelUpWindow OnClose");
+            // The rewards of the clear reply, one recycled row each, by type; then the chapter that
+            // the clear opened.
+            RunUntil(() => Find("NewChapterMessageBox") != null);
+            Assert.Equal("Victory", LabelText("ResultWindow/Result"));
+            Assert.Equal("Gold +400  EXP +34", LabelText("ResultWindow/Currency"));
+            Transform _grid = Find("ResultWindow/AllReciveResult/Grid").transform;
+            Assert.Equal(new[] { "Gold 400", "Growth stone 2", "Chance Box 1", "Aria", "Ardin's soul stone" },
+                Enumerable.Range(0, 5).Select(i => _grid.GetChild(i).Find("Info").GetComponent<UILabel>().text));
+            Assert.NotNull(_grid.GetChild(3).Find("CharSimpleIcon(Clone)"));
+            Assert.False(_grid.GetChild(5).gameObject.activeSelf);
+            Assert.Equal("Season 1 Ch.3", LabelText("NewChapterMessageBox/ChapterNum"));
+            Assert.Null(Find("ResultWindow/LobbyButton"));
+            Tap("NewChapterMessageBox OnClose");
+            RunUntil(() => Find("ResultWindow/LobbyButton") != null);
+            Assert.Equal(5, UserCampaignManager.GetStageNumber(0, 0));
+            Assert.Equal(3, UserCampaignManager.GetStageClearStar(0, 0, 4));
+
+            Tap("LobbyButton OnClick");
+            RunUntil(() => Engine.LoadedScene == 6 && Find("CampaignButton") != null);
+        }
+    }
+}
