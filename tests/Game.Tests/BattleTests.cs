@@ -124,5 +124,108 @@ namespace Game.Tests
             Tap("LobbyButton OnClick");
             RunUntil(() => Engine.LoadedScene == 6 && Find("CampaignButton") != null);
         }
+
+        [Fact]
+        public void ALostCampaignStagePlaysItsLoseTalkEachTimeThenShowsNoStarsNorRewardsAndSendsNoClear()
+        {
+            StartStage();
+            Tap("Battle Lose");
+            Engine.Frame();
+            Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_die"));
+            RunUntil(() => Find("BattleScriptWindow") != null);
+            Assert.Equal("Fall back and regroup, commander.", LabelText("BattleScriptWindow/Text"));
+            Tap("BattleScriptWindow OnClickNext");
+            RunUntil(() => Find("GameResult/ResultStar/result_effect_lose(Clone)") != null);
+            RunUntil(() => Find("ResultWindow/LobbyButton") != null);
+            Assert.Equal("Defeat", LabelText("ResultWindow/Result"));
+            Assert.Null(Find("ResultWindow/AllReciveResult"));
+            Assert.Null(Find("LevelUpWindow/View"));
+            Assert.Equal(4, UserCampaignManager.GetStageNumber(0, 0));
+            Assert.Equal((short)4, UserDataManager.UserData.GetLevel());
+            Assert.False(BattlePlayManager.IsOwnerWin());
+
+            // The lose talk plays again on the next loss of the story's stage.
+            Tap("LobbyButton OnClick");
+            RunUntil(() => Engine.LoadedScene == 6 && Find("CampaignButton") != null);
+            StartStage();
+            Tap("Battle Lose");
+            RunUntil(() => Find("BattleScriptWindow") != null);
+            Assert.Equal("Fall back and regroup, commander.", LabelText("BattleScriptWindow/Text"));
+        }
+
+        /// <summary>Stage 2-1's battle scene, loaded as its start would load it.</summary>
+        void LoadStageBattle()
+        {
+            BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1, true);
+            BattlePlayManager.SetPlayDataByCampaignSelecter(CampaignModeData.Data(0).GetCampaignBattleBasicByIndex(4));
+            Engine.LoadScene(7);
+            RunUntil(() => Find("Battle/RedTeam/RedTeamChar1/Buff") != null);
+        }
+
+        [Fact]
+        public void TheBuffIconShowsTheNewestBuffAndAClipsAreRemovedWhenACharacterLeaves()
+        {
+            LoadStageBattle();
+            GameObject _fenrir = Find("Battle/RedTeam/RedTeamChar1");
+            BattleCharData _data = BattlePlayManager.GetOwnerBattleCharList()[1];
+            BuffParent _debuff = new BuffParent(BuffInfoData.GetBuffBasicByCode(703), _data);
+            _fenrir.SendMessage("StartBuff", _debuff);
+            Assert.Null(Find("Battle/RedTeam/RedTeamChar1/Buff"));
+            Assert.Equal("icon_debuff", Find("Battle/RedTeam/RedTeamChar1/DeBuff").GetComponent<UISprite>().spriteName);
+            Assert.Equal("2", Find("Battle/RedTeam/RedTeamChar1/BuffCount/Turns").GetComponent<tk2dTextMesh>().text);
+            // A buff with no icon is never shown; ending the newest shows the one before it.
+            _fenrir.SendMessage("StartBuff", new BuffParent(BuffInfoData.GetBuffBasicByCode(704), _data));
+            _fenrir.SendMessage("EndBuff", _debuff);
+            Assert.Equal("icon_buff_attack", Find("Battle/RedTeam/RedTeamChar1/Buff").GetComponent<UISprite>().spriteName);
+            Assert.Equal("3", Find("Battle/RedTeam/RedTeamChar1/BuffCount/Turns").GetComponent<tk2dTextMesh>().text);
+            // A lasting buff shows the infinity mark instead of its turns.
+            GameObject _blue = Find("Battle/BlueTeam/BlueTeamChar2");
+            _blue.SendMessage("StartBuff", new BuffParent(BuffInfoData.GetBuffBasicByCode(702), _data));
+            Assert.NotNull(Find("Battle/BlueTeam/BlueTeamChar2/BuffCount/Infinity"));
+            Assert.Null(Find("Battle/BlueTeam/BlueTeamChar2/BuffCount/Turns"));
+            Assert.Equal("50", Find("Battle/BlueTeam/BlueTeamChar2/BuffCount/Magic").GetComponent<tk2dTextMesh>().text);
+
+            Animation _anim = Find("Battle/RedTeam/RedTeamChar1/Anim").GetComponent<Animation>();
+            Assert.Equal(2, _anim.GetClipCount());
+            _fenrir.SetActive(false);
+            Engine.Frame();
+            Assert.Equal(0, _anim.GetClipCount());
+            Assert.Equal(0, _fenrir.transform.Find("Bone").childCount);
+        }
+
+        [Fact]
+        public void AModeBansItsBuffsAndTheLastModeSharesTheOtherModesBans()
+        {
+            Assert.True(BanBuffInfoData.IsBanBuffCodeByCode((int)BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1, 702));
+            Assert.False(BanBuffInfoData.IsBanBuffCodeByCode((int)BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1, 701));
+            Assert.False(BanBuffInfoData.IsBanBuffCodeByCode((int)BattleModeType.BATTLE_MODE_AI_ARENA, 702));
+            Assert.True(BanBuffInfoData.IsBanBuffCodeByCode(27, 701));
+            Assert.Equal(new List<int> { 701 }, BanBuffInfoData.GetUIBanBuffCodeListByBattleModeType(27));
+        }
+
+        [Fact]
+        public void TheAttachScriptsSetTheirSpritesAndTheGlobalBuildTakesItsOwnSprite()
+        {
+            LoadStageBattle();
+            // The result window's banner takes its sprite when the window opens.
+            Assert.Equal("result_banner_kor", ResultBannerSprite());
+            Assert.Equal("icon_turn", Find("BattleUI/TurnIcon").GetComponent<UISprite>().spriteName);
+            Assert.NotNull(Find("BattleUI/TurnIcon").GetComponent<UISprite>().atlas);
+            tk2dSprite _shadow = Find("Battle/RedTeam/RedTeamChar1/Shadow").GetComponent<tk2dSprite>();
+            Find("Battle/RedTeam/RedTeamChar1/Shadow").SetActive(false);
+            Assert.Equal("dummy", _shadow.spriteName);
+
+            Engine.RegisterResource("AppSettings", new TextAsset("Region=GL"));
+            Engine.LoadScene(7);
+            Engine.Frame();
+            Assert.Equal("result_banner_gl", ResultBannerSprite());
+        }
+
+        static string ResultBannerSprite()
+        {
+            GameObject _window = Find("GameResult").GetComponent<GameResultStepManager>()._objectResultWindow;
+            _window.SetActive(true);
+            return _window.transform.Find("ResultBanner").GetComponent<UISprite>().spriteName;
+        }
     }
 }
