@@ -185,6 +185,12 @@ namespace Game.Tests
             Assert.Null(Find("Battle/BlueTeam/BlueTeamChar2/BuffCount/Turns"));
             Assert.Equal("50", Find("Battle/BlueTeam/BlueTeamChar2/BuffCount/Magic").GetComponent<tk2dTextMesh>().text);
 
+            // A cast plays its clip, then the bone goes back to idle.
+            Find("Battle/BlueTeam/BlueTeamChar1").SendMessage("SetBoneCast");
+            Engine.Frame();
+            Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_cast"));
+            RunUntil(() => Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_idle"));
+
             Animation _anim = Find("Battle/RedTeam/RedTeamChar1/Anim").GetComponent<Animation>();
             Assert.Equal(2, _anim.GetClipCount());
             _fenrir.SetActive(false);
