@@ -86,3 +86,86 @@ namespace Launcher
         }
     }
 }
+
+namespace Launcher
+{
+    /// <summary>
+    /// The chat server's push of new messages, which the chat service would send and is not here:
+    /// a typed `ChatServer Push` has ChannelManager ask the game server for the channel's messages.
+    /// </summary>
+    public class ChatServer : MonoBehaviour
+    {
+        public void Push()
+        {
+            ChannelManager.instance.RequestChatList();
+        }
+    }
+
+    /// <summary>
+    /// The new star duel's main window, whose script is not in the first commit: the first entry on
+    /// this device shows the intro window, each entry shows this week's bans in its widget, and the
+    /// intro's button asks for the deck setting (the battle ready screen, not built).
+    /// </summary>
+    public class NewStarDuelMain : MonoBehaviour
+    {
+        public GameObject _objectNewbieWindow;
+        public GameObject _objectBanCharWidget;
+        public GameObject _objectPvpModeMenu;
+
+        void OnEnable()
+        {
+            StartCoroutine(EnterProcess());
+        }
+
+        /// <summary>
+        /// Waits a frame, so that the widget and the intro window have woken.
+        /// </summary>
+        System.Collections.IEnumerator EnterProcess()
+        {
+            yield return null;
+            _objectBanCharWidget.SendMessage("SetData");
+            if (PlayerPrefs.GetInt("NewStarDuelNewbie", 0) == 0)
+            {
+                PlayerPrefs.SetInt("NewStarDuelNewbie", 1);
+                _objectNewbieWindow.SetActive(true);
+                _objectNewbieWindow.SendMessage("SetEventTrigger", gameObject);
+                _objectNewbieWindow.SendMessage("SetShow");
+            }
+        }
+
+        void OnClickDeckSetting()
+        {
+            Debug.Log("NewStarDuelMain OnClickDeckSetting: the deck setting screen is not in the build");
+        }
+
+        public void OnClose()
+        {
+            gameObject.SetActive(false);
+            _objectPvpModeMenu.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// The character card windows, whose scripts are not in the first commit: the character's name,
+    /// stars and level.
+    /// </summary>
+    public class CharCard : MonoBehaviour
+    {
+        public UILabel _label;
+
+        void SetCharacterSimpleData(BattleCharData _data)
+        {
+            _label.text = _data.GetCharBasic()._name + " " + new string('*', _data.GetCharBasic()._star) + " Lv " + _data._level;
+        }
+
+        void SetCharAbilltyGridInfo(CharCardModalViewerInfo _info)
+        {
+            SetCharacterSimpleData(_info._battleCharData);
+        }
+
+        public void OnClose()
+        {
+            gameObject.SetActive(false);
+        }
+    }
+}

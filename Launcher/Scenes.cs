@@ -228,6 +228,10 @@ namespace Launcher
             ArchivesWindow(_bottom, _windowManager);
             CampaignWindows(_bottom, _windowManager, _lobbyCreator._objectUiMoveController);
             StoryModeWindows(_bottom, _windowManager);
+            ChatWindows(_lobbyCreator._transformLeftBlind[0].gameObject);
+            NewStarDuelWindows(_lobbyCreator._objectMainWindowList[0]);
+            SixDevilStarWindow();
+            MileageHelpWindow(_lobbyCreator._transformLeftBlind[0].gameObject);
 
             AnnounceBox();
 
@@ -845,6 +849,178 @@ namespace Launcher
             MessageButton("Season1Tab", _contents, "Season 1", _contain, "SelectWindow");
             _tabWindow._objectSeason2TabButton = MessageButton("Season2Tab", _contents, "Season 2", _contain, "SelectWindow");
             _tabWindow._objectSpinoffTabButton = Label("SpinoffTab", _contents, "Spin-off").gameObject;
+        }
+
+        /// <summary>
+        /// A prefab that waits, active, under an inactive holder, so only its copies run.
+        /// </summary>
+        static GameObject HeldPrefab(string _path)
+        {
+            GameObject _holder = Root("HeldPrefabs") ?? Node("HeldPrefabs", null, false);
+            GameObject _prefab = Node(_path.Substring(_path.LastIndexOf('/') + 1), _holder);
+            Engine.RegisterResource(_path, _prefab);
+            return _prefab;
+        }
+
+        /// <summary>
+        /// The channel chat: the chat button that previews the newest message (hidden while the chat,
+        /// arena or campaign window is open), and the chat window, opened from the left blind, whose
+        /// list shows the channel's messages in recycled rows. `ChatServer Push` stands for the chat
+        /// service's push of new messages.
+        /// </summary>
+        static void ChatWindows(GameObject _leftBlind)
+        {
+            GameObject _row = HeldPrefab("Prefabs/ChannelGUI/ChannelGridItem");
+            _row.AddComponent<ChannelGridItem>()._labelText = Label("Text", _row);
+
+            GameObject _window = Node("ChannelWindow", null, false);
+            Label("Title", _window, "Chat");
+            GameObject _panel = Node("Panel", _window);
+            _panel.AddComponent<UIPanel>();
+            GameObject _list = Node("ChannelChatList", _panel);
+            _list.AddComponent<UIWrapContent>().itemSize = 40;
+            ChannelChatList _chatList = _list.AddComponent<ChannelChatList>();
+            _chatList._objectPanel = _panel;
+            _chatList._ownerWindow = _window;
+            _chatList._maxGridItem = 8;
+            _chatList._maxGridCharacterCount = 40;
+            _chatList._maxGridCharacterWidth = 400;
+            _window.AddComponent<ChannelWindow>();
+            Label("ButtonClose", _window, "Close");
+            OpenButton("ChatButton", _leftBlind, "Chat", _window);
+            Reachable(_list);
+
+            GameObject _button = Node("ChannelChatButton", null, false);
+            ChannelChatButton _chatButton = _button.AddComponent<ChannelChatButton>();
+            _chatButton._objectGridItem = Node("ChatItem", _button);
+            _chatButton._objectGridItem.AddComponent<ChannelGridItem>()._labelText = Label("Text", _chatButton._objectGridItem);
+            _chatButton._objectChatWindow = _window;
+            _chatButton._objectCheckActiveList = new GameObject[] { _window, Root("ArenaWindow"), Root("CampaignWindow") };
+            _chatButton._chatBarWidth = 400;
+            _chatButton._disableSeconds = 5f;
+            _chatButton._chatOffSeconds = 30f;
+            _button.AddComponent<UIButtonActivate>().target = _window;
+            Label("ButtonX", _button, "X");
+            Reachable(_button);
+
+            Node("ChatServer").AddComponent<ChatServer>();
+        }
+
+        static GameObject CharCardWindow(string _name)
+        {
+            GameObject _window = Node(_name, null, false);
+            _window.AddComponent<CharCard>()._label = Label("Text", _window);
+            Label("ButtonClose", _window, "Close");
+            return _window;
+        }
+
+        /// <summary>
+        /// The new star duel: its button in the special modes window (locked with its condition
+        /// message over it until the campaign stage is cleared) opens its main window, which shows
+        /// the intro window on the first entry and this week's bans; `BanListButton Open 0` opens the
+        /// ban window of this week and next, whose icons open the character card.
+        /// </summary>
+        static void NewStarDuelWindows(GameObject _specialModeWindow)
+        {
+            GameObject _contents = _specialModeWindow.GetComponent<LobbyMainWindow>()._objectContents;
+            GameObject _menu = Node("PvpModeMenu", _contents);
+            GameObject _main = Node("NewStarDuelMainWindow", _contents, false);
+            Label("Title", _main, "New star duel");
+
+            GameObject _button = Node("NewStarDuelButton", _menu);
+            NewStarDuelModeButtonLink _link = _button.AddComponent<NewStarDuelModeButtonLink>();
+            _link._objectPvpModeMenu = _menu;
+            _link._objectNewStarDuelMainWindow = _main;
+            _link._objectTitle = TextNode("Title", _button);
+            _link._objectInfo = TextNode("Info", _button);
+            _link._objectCautionButton = TextNode("CautionButton", _button, false);
+            _link._objectCautionButton.AddComponent<Collider>();
+
+            GameObject _icon = HeldPrefab("Prefabs/NewStarDuelGUI/NewStarDuelBanCharIcon");
+            _icon.AddComponent<NewStarDuelBanCharIcon>()._objectCharName = TextNode("Name", _icon);
+            UIButtonMessage _iconButton = _icon.AddComponent<UIButtonMessage>();
+            _iconButton.target = _icon;
+            _iconButton.functionName = "OnClickCharInfo";
+            Reachable(CharCardWindow("CharCardSimpleWindow"));
+
+            GameObject _banWindow = Node("NewStarDuelBanCharWindow", null, false);
+            Label("Title", _banWindow, "Banned characters: this week, next week");
+            NewStarDuelBanCharWindow _window = _banWindow.AddComponent<NewStarDuelBanCharWindow>();
+            _window._transformCurrentCharIcons = new Transform[] { Node("Current1", _banWindow).transform, Node("Current2", _banWindow).transform, Node("Current3", _banWindow).transform };
+            _window._transformNextCharIcons = new Transform[] { Node("Next1", _banWindow).transform, Node("Next2", _banWindow).transform, Node("Next3", _banWindow).transform };
+            OpenerNode("BanListButton", _banWindow, Message("SetData", null)).transform.SetParent(_main.transform, false);
+
+            GameObject _widget = Node("NewStarDuelBanCharWidget", _main);
+            _widget.AddComponent<NewStarDuelBanCharWidget>()._transformCharIcons = new Transform[] { Node("Slot1", _widget).transform, Node("Slot2", _widget).transform, Node("Slot3", _widget).transform };
+
+            HeldPrefab("Prefabs/Npc/duel_npc").AddComponent<UISprite>();
+            GameObject _newbie = Node("NewStarDuelNewbieWindow", null, false);
+            NewStarDuelNewbieWindow _newbieWindow = _newbie.AddComponent<NewStarDuelNewbieWindow>();
+            _newbieWindow._panel = _newbie.AddComponent<UIPanel>();
+            _newbieWindow._objectTutorialButton = Node("TutorialButton", _newbie, false);
+            _newbieWindow._objectVirtualButton = MessageButton("VirtualButton", _newbie, "Deck setting", _newbie, "OnVirtualButton");
+            _newbieWindow._objectVirtualButton.SetActive(false);
+            _newbieWindow._labelNpcName = Label("NpcName", _newbie);
+            _newbieWindow._backGroundSprite = Node("Balloon", _newbie).AddComponent<UISprite>();
+            _newbieWindow._backGroundSprite.border = new Vector4(10f, 12f, 10f, 12f);
+            _newbieWindow._labelNpcMent = Label("NpcMent", _newbieWindow._backGroundSprite.gameObject);
+            _newbieWindow._labelNpcMent.width = 360;
+            _newbieWindow._labelNpcMent.transform.localPosition = new Vector3(20f, -20f, 0f);
+            _newbieWindow._npcPrefabsName = "duel_npc";
+            _newbieWindow._npcPos = new Vector3(-300f, 0f, 0f);
+            _newbieWindow._npcNameCode = 2855;
+            _newbieWindow._npcMentCode = 2856;
+            _newbieWindow._fadeInSec = 0.5f;
+            _newbieWindow._fadeOutSec = 0.5f;
+
+            NewStarDuelMain _mainWindow = _main.AddComponent<NewStarDuelMain>();
+            _mainWindow._objectNewbieWindow = _newbie;
+            _mainWindow._objectBanCharWidget = _widget;
+            _mainWindow._objectPvpModeMenu = _menu;
+        }
+
+        /// <summary>
+        /// The six-character package window, with a buy button a position; `SixDevilStarButton Open
+        /// 1` stands for the festival list that opens it with festival 1.
+        /// </summary>
+        static void SixDevilStarWindow()
+        {
+            GameObject _button = HeldPrefab("Prefabs/PackageGUI/SixDevilStarSelectButton");
+            SixDevilStarSelectButton _select = _button.AddComponent<SixDevilStarSelectButton>();
+            _select._objectName = TextNode("Name", _button);
+            _select._objectInfo = TextNode("Info", _button);
+            _select._objectCurrenyIcon = SpriteNode("CurrencyIcon", _button);
+            _select._objectBuyCount = TextNode("BuyCount", _button);
+            _select._objectDisable = Label("Disable", _button, "Not on sale").gameObject;
+            _select._objectBuyButton = MessageButton("BuyButton", _button, "Buy", _button, "OnClickBuy");
+            MessageButton("InfoButton", _button, "Info", _button, "OnClickCharInfo");
+
+            GameObject _window = Node("SixDevilStarSelectWindow", null, false);
+            Label("Title", _window, "Six stars");
+            SixDevilStarSelectWindow _selectWindow = _window.AddComponent<SixDevilStarSelectWindow>();
+            _selectWindow._charNameLocalTextCode = new int[] { 3101, 3102, 3103, 3104, 3105, 3106 };
+            _selectWindow._infoLocalTextCode = new int[] { 3111, 3112, 3113, 3114, 3115, 3116 };
+            _selectWindow._transformButtonPositions = new Transform[6];
+            for (int i = 0; i < 6; ++i)
+                _selectWindow._transformButtonPositions[i] = Node("Position" + (i + 1), _window).transform;
+            _selectWindow._objectCharCardWindow = CharCardWindow("CharCardWindow");
+            Label("ButtonClose", _window, "Close");
+            OpenerNode("SixDevilStarButton", _window, Message("OpenWindow", n => FestivalData.GetFestivalDataBasic(n)));
+        }
+
+        /// <summary>
+        /// The mileage help window, opened from the left blind: the mileage rewards with their icons,
+        /// each showing its box in the card viewer.
+        /// </summary>
+        static void MileageHelpWindow(GameObject _leftBlind)
+        {
+            GameObject _window = Node("MileageHelpWindow", null, false);
+            Label("Title", _window, "Mileage rewards");
+            MileageHelpWindow _help = _window.AddComponent<MileageHelpWindow>();
+            _help._transformIconList = new Transform[] { TextNode("Reward1", _window).transform, TextNode("Reward2", _window).transform, TextNode("Reward3", _window).transform };
+            _help._labelMileageCountList = new UILabel[] { Label("Count1", _window), Label("Count2", _window), Label("Count3", _window) };
+            Label("ButtonClose", _window, "Close");
+            OpenButton("MileageHelpButton", _leftBlind, "Mileage", _window);
         }
     }
 }

@@ -32,4 +32,47 @@ public class BattleCharData
     {
         return GetCharBasic().GetCharDesignBasic(_costumeCode);
     }
+
+    public uint _invenIndex;
+    public int _gridIndex;
+    public int _sequence;
+
+    /// <summary>
+    /// The character of a deck entry: its code, level, skill level, slots and costume.
+    /// </summary>
+    public BattleCharData(SimpleBattleData _data) : this(_data._code, _data._level, _data._skillLevel, _data._slot1, _data._slot2, _data._selectedTrans, _data._costumeCode)
+    {
+        this._invenIndex = _data._guid;
+        this._gridIndex = _data._position;
+    }
+
+    /// <summary>
+    /// A character of the user's inventory placed in a deck: its grid position and its turn.
+    /// </summary>
+    public BattleCharData(CharInvenBasic _inven, int _gridIndex, int _sequence) : this(_inven._code, _inven._level, 0, 0, 0, 0, 0)
+    {
+        this._invenIndex = _inven._invenIndex;
+        this._gridIndex = _gridIndex;
+        this._sequence = _sequence;
+    }
+
+    public CharBasic GetChar()
+    {
+        return GetCharBasic();
+    }
+
+    public uint GetBattleInvenIndex()
+    {
+        return _invenIndex;
+    }
+
+    public int GetGridIndex()
+    {
+        return _gridIndex;
+    }
+
+    public int GetSequence()
+    {
+        return _sequence;
+    }
 }

@@ -36,4 +36,9 @@ public class BillingManager
             _basic._price = _price;
         }
     }
+
+    public BillingDataBasic GetBillingDataBasicByGoodsIndex(int _goodsIndex)
+    {
+        return _billingBasicList._itemList.Find(r => r._goodsIndex == _goodsIndex);
+    }
 }

@@ -91,4 +91,21 @@ public static class GameUtil
         }
         return new Vector3(_values[0], _values[1], _values[2]);
     }
+
+    /// <summary>
+    /// The character of that code at the level, as a deck entry with no equipment.
+    /// </summary>
+    public static SimpleBattleData ConvertSimpleByCharCode(int _code, short _level, int _costumeCode)
+    {
+        return new SimpleBattleData(_code, _level, 0, 0, 0, 0, 1, 0, 0, 0, _costumeCode, false, 0, 0);
+    }
+
+    /// <summary>
+    /// Turns the object's depth round (its z position), so that it is drawn over what it was under.
+    /// </summary>
+    public static void ReverseZPosByTranform(Transform _transform)
+    {
+        Vector3 _position = _transform.localPosition;
+        _transform.localPosition = new Vector3(_position.x, _position.y, -_position.z);
+    }
 }

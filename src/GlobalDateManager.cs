@@ -1,5 +1,6 @@
 /// <summary>
-/// What the server says of today: whether the arena is open (1) or closed (0).
+/// What the server says of today: whether the arena is open (1) or closed (0), and whether the
+/// new star duel's week is changing over (0) or running (1).
 /// </summary>
 public static class GlobalDateManager
 {
@@ -13,5 +14,17 @@ public static class GlobalDateManager
     public static int GetTodayArenaState()
     {
         return _todayArenaState;
+    }
+
+    private static int _newStarDuelWeekState = 1;
+
+    public static void SetNewStarDuelWeekState(int _state)
+    {
+        _newStarDuelWeekState = _state;
+    }
+
+    public static int GetNewStarDuelWeekState()
+    {
+        return _newStarDuelWeekState;
     }
 }

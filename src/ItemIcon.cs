@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The icon of an item: the resource's name and how many of it the user owns.
+/// The icon of an item: the resource's name and how many of it the user owns, or a random box,
+/// which tells its trigger when tapped.
 /// </summary>
 public class ItemIcon : MonoBehaviour
 {
@@ -10,5 +11,31 @@ public class ItemIcon : MonoBehaviour
     void SetResourcesInvenBasic(ResourcesBasic _basic)
     {
         _labelCount.text = string.Format("{0} x{1}", _basic._nameNoneBB, ItemInvenManager.GetItemInvenCountByCode((int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _basic._code));
+    }
+
+    private GameObject _objectEventTrigger = null;
+    private uint _uniqueIndex = 0;
+
+    void SetRandomBoxBasic(RandomBoxBasic _basic)
+    {
+        _labelCount.text = _basic._imageObjectExtend;
+    }
+
+    void SetEventTrigger(GameObject _object)
+    {
+        _objectEventTrigger = _object;
+    }
+
+    void SetUniqueIndex(uint _index)
+    {
+        _uniqueIndex = _index;
+    }
+
+    void OnClick()
+    {
+        if (_objectEventTrigger != null)
+        {
+            _objectEventTrigger.SendMessage("OnSelectTrigger", _uniqueIndex);
+        }
     }
 }

@@ -45,6 +45,12 @@ public class PlatformLoginRequest : WebRequestBasic
             _userData.LoadCollectionTutorialPlayerPrefs();
             UserDataManager.BattleSettingData.LoadData();
             LoadInvenList(_json);
+            NewStarDuelManager.SetBanCharData(_json);
+            ChannelManager.instance.ReGameInit();
+            if (_json.HasField("new_star_duel_week_state"))
+            {
+                GlobalDateManager.SetNewStarDuelWeekState(int.Parse(GetJsonToString(_json, "new_star_duel_week_state")));
+            }
 
             bool _otherId = !string.IsNullOrEmpty(_loginGameId) && _loginGameId != _gameId;
             _loginGameId = _gameId;

@@ -21,4 +21,13 @@ public static class ShopGoodsData
     {
         return GameDefaultData.Data._scoutShopSaleSeconds;
     }
+
+    /// <summary>
+    /// The goods of that index that are on sale, or null.
+    /// </summary>
+    public static GoodsDataBasic GetScoutShopGoodsByIndex(int _index)
+    {
+        GoodsDataBasic _goods = GetGoodsByIndex(_index);
+        return _goods == null || _goods._isHide ? null : _goods;
+    }
 }

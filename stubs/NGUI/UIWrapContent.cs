@@ -1,7 +1,10 @@
 // Stand-in for NGUI's UIWrapContent: a list that reuses a few child rows. The rows stand one item
 // size apart downwards; each row's real index is its position over the item size (0, -1, -2 ...),
 // and a row whose real index lies between minIndex and maxIndex is handed to onInitializeItem.
-// Scrolling is not simulated, so the rows keep the first indexes.
+// Scrolling is not simulated, so the rows keep the first indexes. On Start, as NGUI does, the rows
+// are sorted from the top down and laid out again.
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class UIWrapContent : MonoBehaviour
@@ -13,6 +16,19 @@ public class UIWrapContent : MonoBehaviour
     public int maxIndex = 0;
     public OnInitializeItem onInitializeItem;
 
+    void Start()
+    {
+        List<Transform> _children = new List<Transform>();
+        for (int i = 0; i < transform.childCount; ++i)
+            _children.Add(transform.GetChild(i));
+        _children = _children.OrderByDescending(x => x.localPosition.y).ToList();
+        for (int i = 0; i < _children.Count; ++i)
+        {
+            _children[i].localPosition = new Vector3(0f, -i * itemSize, 0f);
+            UpdateItem(_children[i], i);
+        }
+    }
+
     protected virtual void ResetChildPositions()
     {
         for (int i = 0; i < transform.childCount; ++i)
@@ -21,6 +37,13 @@ public class UIWrapContent : MonoBehaviour
             _child.localPosition = new Vector3(0f, -i * itemSize, 0f);
             UpdateItem(_child, i);
         }
+    }
+
+    /// <summary>Hands every row to onInitializeItem again where it stands.</summary>
+    public void UpdateAllItem()
+    {
+        for (int i = 0; i < transform.childCount; ++i)
+            UpdateItem(transform.GetChild(i), i);
     }
 
     protected virtual void UpdateItem(Transform _item, int _index)

@@ -3,7 +3,8 @@
 // this machine, and is refused for the other platforms, whose services are not here. Linking the
 // signed-in member to a Google or Facebook account succeeds and is kept in PlayerPrefs; an account
 // already kept for another member answers "already linked" with that member's id. Billing answers
-// unpaid: no unfinished purchase exists unless a test's own call adds one. Answers come back on the
+// unpaid: a purchase fails as a cancelled payment does, and no unfinished purchase exists unless a
+// test's own call adds one. Answers come back on the
 // next frame, as the SDK's callbacks do, in the SDK's JSON message shape.
 using System;
 using System.Collections.Generic;
@@ -211,6 +212,15 @@ namespace PmangPlus.Unity
         public void AddUnfinishedPurchase(string _productId, string _payId, string _purchaseToken, string _developerPayload)
         {
             _unfinishedPurchases.Add("{\"store_product_id\":\"" + _productId + "\",\"store_product_type\":\"IAP\",\"purchased_time\":" + DateTime.UtcNow.Ticks / 10000 + ",\"developer_payload\":\"" + _developerPayload + "\",\"pay_id\":\"" + _payId + "\",\"purchase_token\":\"" + _purchaseToken + "\"}");
+        }
+
+        /// <summary>
+        /// Buys the store product: billing answers unpaid, so the purchase fails as a cancelled
+        /// payment does.
+        /// </summary>
+        public void Purchase(string _productId, PPEventHandler _handler)
+        {
+            _answers.Add(() => _handler._onFail("{\"response_code\":400,\"result\":1,\"value\":{\"result_code\":\"20025\",\"result_msg\":\"unpaid\",\"error_params\":{\"store_product_id\":\"" + _productId + "\"}}}"));
         }
     }
 }

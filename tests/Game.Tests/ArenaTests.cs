@@ -128,6 +128,8 @@ namespace Game.Tests
         [Fact]
         public void BattleAndMatchAreRefusedWithTheirBoxWithoutSwordsOnAClosedDayOrWithAFullInventory()
         {
+            // A battle that an earlier test started (BattlePlayManager is static) is not this one's.
+            BattlePlayManager.SetBattleModeType(BattlePlayManager.GetBattleModeType(), true);
             StartLobby(1400, 0, 0, 0, PhaseOpen);
             EnterArena();
             Find("ArenaWindow/Contents/AiBattleButton").SendMessage("OnClick");
