@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The smaller parts: character voices, announcements and analytics.
+    /// The smaller parts: character voices, announcements, analytics and the seeded random numbers.
     /// </summary>
     public class SmallPartsTests : GameTest
     {
@@ -56,6 +56,26 @@ namespace Game.Tests
             Assert.Same(_manager, GoogleAnalyticsManager.instance);
             Assert.NotNull(Find("GAv3(Clone)"));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(_log.ToString(), "StartSession"));
+        }
+
+        [Fact]
+        public void SameSeedGivesTheSameSequenceAndAnotherSeedAnother()
+        {
+            WellRandom _first = new WellRandom(20);
+            WellRandom _second = new WellRandom(20);
+            WellRandom _other = new WellRandom(21);
+            int[] _sequence = new int[20];
+            int[] _otherSequence = new int[20];
+            for (int i = 0; i < 20; ++i)
+            {
+                _sequence[i] = _first.GetRandom(0, 1000);
+                Assert.Equal(_sequence[i], _second.GetRandom(0, 1000));
+                _otherSequence[i] = _other.GetRandom(0, 1000);
+                Assert.InRange(_sequence[i], 0, 999);
+            }
+            Assert.NotEqual(_sequence, _otherSequence);
+            _first.SetSeed(20);
+            Assert.Equal(_sequence[0], _first.GetRandom(0, 1000));
         }
     }
 }
