@@ -485,6 +485,7 @@ namespace Launcher
             _arena._objectPhaseItemList.AddComponent<ArenaPhaseItemList>()._labelPhase = Label("Phase", _arena._objectPhaseItemList);
             _arena._objectShopWindow = Node("ArenaShopWindow", null, false);
             _arena._objectFriendlyMatchListWindow = Node("FriendlyMatchListWindow", null, false);
+            ArenaTournamentWindows(_contents);
         }
 
     
@@ -627,6 +628,185 @@ namespace Launcher
             _newCharIcon._NewCharicon = Node("NewCharIcon", _window).AddComponent<UISprite>().gameObject;
             _newCharIcon._NewCharlabel = Label("NewCharLabel", _window).gameObject;
             OpenerNode("CharDictionaryTab", _window, Message("SetDicinarySortTabNewCharLabel", n => n));
+        }
+
+        /// <summary>
+        /// A bracket cell: each player's name, rank, result, cheer button, loser's cover and bye,
+        /// and the round's title.
+        /// </summary>
+        static GameObject TournamentMatchItem(string _name, GameObject _parent)
+        {
+            GameObject _item = Node(_name, _parent);
+            ArenaTournamentMatchInfoItem _matchItem = _item.AddComponent<ArenaTournamentMatchInfoItem>();
+            GameObject[] _cheer = new GameObject[3];
+            for (int i = 1; i <= 2; ++i)
+            {
+                TextNode("Name" + i, _item);
+                TextNode("Rank" + i, _item);
+                TextNode("Result" + i, _item);
+                TextNode("EmptyState" + i, _item);
+                Label("Bye" + i, _item, "Bye");
+                Node("Out" + i, _item);
+                _cheer[i] = Node("Cheer" + i, _item);
+                ArenaTournamentMatchInfoFavoriteButton _favorite = _cheer[i].AddComponent<ArenaTournamentMatchInfoFavoriteButton>();
+                _favorite._objectInfoItem = _item;
+                _favorite._objectCheerCount = TextNode("Count", _cheer[i]);
+                _favorite._objectCheerActiveIcon = Label("Cheered", _cheer[i], "(cheered)").gameObject;
+            }
+            Func<string, GameObject> _child = _childName => _item.transform.Find(_childName).gameObject;
+            _matchItem._objectPlayerName1 = _child("Name1");
+            _matchItem._objectPlayerRank1 = _child("Rank1");
+            _matchItem._objectBattleResult1 = _child("Result1");
+            _matchItem._objectEmptyState1 = _child("EmptyState1");
+            _matchItem._objectEmptyPlayer1 = _child("Bye1");
+            _matchItem._objectPlayerDisable1 = _child("Out1");
+            _matchItem._objectFavoriteButton1 = _cheer[1];
+            _matchItem._objectPlayerName2 = _child("Name2");
+            _matchItem._objectPlayerRank2 = _child("Rank2");
+            _matchItem._objectBattleResult2 = _child("Result2");
+            _matchItem._objectEmptyState2 = _child("EmptyState2");
+            _matchItem._objectEmptyPlayer2 = _child("Bye2");
+            _matchItem._objectPlayerDisable2 = _child("Out2");
+            _matchItem._objectFavoriteButton2 = _cheer[2];
+            _matchItem._objectRoundTitle = TextNode("RoundTitle", _item);
+            return _item;
+        }
+
+        /// <summary>
+        /// A player's details in the match window.
+        /// </summary>
+        static GameObject TournamentPlayerDetail(string _name, GameObject _parent, GameObject _window)
+        {
+            GameObject _node = Node(_name, _parent);
+            ArenaTournamentPlayerDetailInfo _detail = _node.AddComponent<ArenaTournamentPlayerDetailInfo>();
+            _detail._objectArenaTournamentWindow = _window;
+            _detail._objectPlayerRank = TextNode("Rank", _node);
+            _detail._objectPlayerName = TextNode("Name", _node);
+            _detail._objectReceiveCheerCount = TextNode("CheerCount", _node);
+            _detail._objectDuelTierName = TextNode("DuelTier", _node);
+            _detail._objectDuelTierIcon = Node("DuelTierIcon", _node);
+            _detail._objectDuelSort = _node;
+            _detail._objectAccessTime = TextNode("AccessTime", _node);
+            _detail._objectPrevTournamentRank = TextNode("PrevRank", _node);
+            _detail._objectInfoButton = Label("InfoButton", _node, "Info").gameObject;
+            return _node;
+        }
+
+        /// <summary>
+        /// The tournament screen, opened by the arena's Tournament button: the user's entry, the
+        /// cheer count and last tournament's cheer reward, the group strip of recycled tabs, the
+        /// bracket with its refresh button, the match window with the observer button, the advance
+        /// window, the match button with its wait room, and the room of a watched match. The strip
+        /// and the bracket instantiate their tabs and cells from prefabs built here.
+        /// </summary>
+        static void ArenaTournamentWindows(GameObject _arenaContents)
+        {
+            GameObject _holder = Node("TournamentPrefabs", null, false);
+            GameObject _tab = Node("GroupTab", _holder);
+            ArenaTournamentGroupGridItem _gridItem = _tab.AddComponent<ArenaTournamentGroupGridItem>();
+            _gridItem._objectGroupTitle = TextNode("Title", _tab);
+            _gridItem._objectUpperRoundGroupTitle = TextNode("UpperTitle", _tab);
+            _gridItem._objectCheerUserName = TextNode("CheerName", _tab);
+            _gridItem._objectFailedIcon = Label("Failed", _tab, "(out)").gameObject;
+            _gridItem._boxCollider = _tab.AddComponent<BoxCollider>();
+            _gridItem._objectBackground = Node("Background", _tab);
+            _gridItem._objectBackground.AddComponent<UISprite>();
+            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaTournamentGroupGridItem", _tab);
+            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaTournamentMatchInfoItem", TournamentMatchItem("Cell", _holder));
+
+            GameObject _window = Node("ArenaTournamentWindow", null, false);
+            ArenaTournamentWindow _tournament = _window.AddComponent<ArenaTournamentWindow>();
+            OpenButton("TournamentButton", _arenaContents, "Tournament", _window);
+            Label("Title", _window, "Tournament");
+            MessageButton("TournamentCloseButton", _window, "Close", _window, "OnClose");
+
+            GameObject _playerInfo = Node("PlayerInfo", _window);
+            ArenaTournamentPlayerInfoContain _playerInfoContain = _playerInfo.AddComponent<ArenaTournamentPlayerInfoContain>();
+            _playerInfoContain._objectInfo = TextNode("Group", _playerInfo);
+            _playerInfoContain._objectRating = TextNode("Rating", _playerInfo);
+            _playerInfoContain._objectRank = TextNode("Rank", _playerInfo);
+            _playerInfoContain._objectSort = _playerInfo;
+            _tournament._objectPlayerInfoContain = _playerInfo;
+
+            GameObject _cheerStatus = Node("CheerStatusButton", _window);
+            ArenaTournamentCheerStatusButton _cheerStatusButton = _cheerStatus.AddComponent<ArenaTournamentCheerStatusButton>();
+            Label("Title", _cheerStatus, "Cheers");
+            _cheerStatusButton._objectCheerStatus = TextNode("Count", _cheerStatus);
+            _cheerStatusButton._objectIssue = Label("Issue", _cheerStatus, "(can cheer)").gameObject;
+            _cheerStatusButton._objectCheerStatusWindow = Node("ArenaTournamentCheerStatusWindow", null, false);
+            _tournament._objectCheerStatusButton = _cheerStatus;
+
+            GameObject _prevReward = Node("PrevCheerRewardInfo", _window);
+            ArenaTournamentPrevCheerRewardInfo _prevRewardInfo = _prevReward.AddComponent<ArenaTournamentPrevCheerRewardInfo>();
+            _prevRewardInfo._objectInfo = Node("Info", _prevReward);
+            Label("Title", _prevRewardInfo._objectInfo, "Last tournament's cheer reward (gold, jewelry):");
+            _prevRewardInfo._objectGoldCount = TextNode("Gold", _prevRewardInfo._objectInfo);
+            _prevRewardInfo._objectJewelryCount = TextNode("Jewelry", _prevRewardInfo._objectInfo);
+            _prevRewardInfo._objectRightInfo = TextNode("Right", _prevRewardInfo._objectInfo);
+            _prevRewardInfo._objectEmptyMessage = Label("Empty", _prevReward, "Nobody cheered right in the last tournament.").gameObject;
+            _tournament._objectPrevCheerRewardInfo = _prevReward;
+
+            GameObject _panel = Node("GroupPanel", _window);
+            _panel.AddComponent<UIPanel>();
+            GameObject _strip = Node("GroupItemList", _panel, false);
+            UIWrapContent _wrap = _strip.AddComponent<UIWrapContent>();
+            _wrap.itemSize = 100;
+            _wrap.horizontal = true;
+            ArenaTournamentGroupItemList _groupItemList = _strip.AddComponent<ArenaTournamentGroupItemList>();
+            _groupItemList._objectPanel = _panel;
+            _groupItemList._objectTournamentWindow = _window;
+            _tournament._objectGroupItemList = _strip;
+
+            GameObject _detail = Node("ArenaTournamentMatchDetailInfoWindow", null, false);
+            ArenaTournamentMatchDetailInfoWindow _detailWindow = _detail.AddComponent<ArenaTournamentMatchDetailInfoWindow>();
+            _detailWindow._objectPlayerDetailInfo1 = TournamentPlayerDetail("Player1", _detail, _window);
+            _detailWindow._objectPlayerDetailInfo2 = TournamentPlayerDetail("Player2", _detail, _window);
+            _detailWindow._objectObserverButton = Node("ObserverButton", _detail);
+            ArenaTournamentObserverButton _observerButton = _detailWindow._objectObserverButton.AddComponent<ArenaTournamentObserverButton>();
+            _observerButton._objectStateText = TextNode("State", _detailWindow._objectObserverButton);
+            _observerButton._objectDetailInfoWindow = _detail;
+            _observerButton._objectArenaTournamentWindow = _window;
+            MessageButton("MatchDetailCloseButton", _detail, "Close", _detail, "OnClickClose");
+            _tournament._objectMatchDetailInfoWindow = _detail;
+
+            GameObject _contain = Node("MatchInfoContain", _window);
+            ArenaTournamentMatchInfoContain _matchInfoContain = _contain.AddComponent<ArenaTournamentMatchInfoContain>();
+            _matchInfoContain._objectTournamentWindow = _window;
+            _matchInfoContain._objectMatchDetailInfoWindow = _detail;
+            _matchInfoContain._objectGroupTitle = TextNode("GroupTitle", _contain);
+            _matchInfoContain._transformItemPosArrayFor8 = Enumerable.Range(1, 7).Select(i => Node("Match" + i, _contain).transform).ToArray();
+            _matchInfoContain._objectLineFor8 = Node("LineFor8", _contain);
+            _matchInfoContain._objectLineForFinal = Node("LineForFinal", _contain);
+            _matchInfoContain._objectFinalMatchInfoItem = TournamentMatchItem("FinalMatch", _contain);
+            _tournament._objectMatchInfoContain = _contain;
+
+            GameObject _refresh = Node("RefreshButton", _window);
+            ArenaTournamentRefreshButton _refreshButton = _refresh.AddComponent<ArenaTournamentRefreshButton>();
+            _refreshButton._objectEventTrigger = _contain;
+            _refreshButton._objectButtonText = TextNode("Text", _refresh);
+
+            GameObject _advance = Node("ArenaTournamentUpperRoundAdvanceWindow", null, false);
+            ArenaTournamentUpperRoundAdvanceWindow _advanceWindow = _advance.AddComponent<ArenaTournamentUpperRoundAdvanceWindow>();
+            Label("Text", _advance, "You go up to the next round:");
+            _advanceWindow._objectTitle = TextNode("Title", _advance, false);
+            _advanceWindow._objectTitleUnder = TextNode("TitleUnder", _advance, false);
+            MessageButton("AdvanceCloseButton", _advance, "OK", _advance, "OnClickClose");
+            _tournament._objectUpperRoundAdvanceWindow = _advance;
+
+            MessageButton("TournamentMatchButton", _window, "My match", _window, "OnClickMatch");
+            _tournament._objectWaitRoom = Node("WaitRoom", _window, false);
+            Label("Title", _tournament._objectWaitRoom, "Wait room, against:");
+            _tournament._labelEnemyName = Label("EnemyName", _tournament._objectWaitRoom);
+            _tournament._objectEnemyEnter = Label("EnemyEnter", _tournament._objectWaitRoom, "(here)").gameObject;
+            MessageButton("WaitRoomExitButton", _tournament._objectWaitRoom, "Leave", _window, "OnClickWaitRoomExit");
+
+            _tournament._objectObserverRoom = Node("ObserverRoom", _window, false);
+            Label("Title", _tournament._objectObserverRoom, "Watching:");
+            _tournament._labelObserverName1 = Label("Name1", _tournament._objectObserverRoom);
+            _tournament._objectObserverEnter1 = Label("Enter1", _tournament._objectObserverRoom, "(here)").gameObject;
+            _tournament._labelObserverName2 = Label("Name2", _tournament._objectObserverRoom);
+            _tournament._objectObserverEnter2 = Label("Enter2", _tournament._objectObserverRoom, "(here)").gameObject;
+            MessageButton("ObserverExitButton", _tournament._objectObserverRoom, "Leave", _window, "OnClickObserverExit");
         }
     }
 }

@@ -210,4 +210,45 @@ public static class ArenaManager
     {
         return _matchRating;
     }
+
+    /// <summary>
+    /// A tournament match that the server paired: the battle room, the user's side, and the
+    /// opponent (owner index, rating, name, leader); the battle server's address and the watchers
+    /// are the battle's own.
+    /// </summary>
+    public static void SetArenaMatchData(uint _roomIndex, TeamType _ownerTeam, uint _enemyIndex, int _enemyRating, string _enemyName, short _enemyLevel,
+        int _enemyRank, int _enemyLeaderCode, int _leaderFrameCode, string _serverIp, int _serverPort, int _observerCount)
+    {
+        _matchArenaMode = _roomIndex;
+        _matchOrganization = (int)_ownerTeam;
+        _matchUserUID = _enemyIndex;
+        _matchRating = _enemyRating;
+        _matchName = _enemyName;
+        _matchLeaderCharCode = _enemyLeaderCode;
+    }
+
+    /// <summary>
+    /// The opponent's deck as the server writes it becomes the match's enemy deck.
+    /// </summary>
+    public static void ParseEnemyUsableDeck(string _deck)
+    {
+        _matchAIDeckList = ParseUsableDeck(_deck);
+    }
+
+    /// <summary>
+    /// A deck as the server writes it: nine '*'-separated numbers a character (code, level,
+    /// battle power, health, class, the three slots, the costume).
+    /// </summary>
+    public static List<SimpleBattleData> ParseUsableDeck(string _deck)
+    {
+        List<SimpleBattleData> _deckList = new List<SimpleBattleData>();
+        string[] _fieldList = _deck.Split(new char[] { '*' }, StringSplitOptions.RemoveEmptyEntries);
+        for (int i = 0; i + 8 < _fieldList.Length; i += 9)
+        {
+            _deckList.Add(new SimpleBattleData(Convert.ToInt32(_fieldList[i]), Convert.ToInt16(_fieldList[i + 1]), Convert.ToInt32(_fieldList[i + 2]),
+                Convert.ToInt32(_fieldList[i + 3]), Convert.ToInt32(_fieldList[i + 4]), 0, 0, Convert.ToInt32(_fieldList[i + 5]),
+                Convert.ToInt32(_fieldList[i + 6]), Convert.ToInt32(_fieldList[i + 7]), Convert.ToInt32(_fieldList[i + 8]), false, 0, 0));
+        }
+        return _deckList;
+    }
 }

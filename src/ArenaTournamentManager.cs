@@ -244,7 +244,7 @@ public static class ArenaTournamentManager
 	{
 		// Seconds left = cooldown minus whole seconds since the setter ran, clamped at 0. For
 		// example, a 30 s cooldown set 12.7 s ago reads 18.
-		get { return (Mathf.Max(0, (int) (_matchInfoRefreshCoolTime - (DateTime.Now.Ticks - _matchInfoRefreshTicks) / TimeSpan.TicksPerSecond))); }
+		get { return ((int)Math.Max(0, (_matchInfoRefreshCoolTime - (DateTime.Now.Ticks - _matchInfoRefreshTicks) / TimeSpan.TicksPerSecond))); }
 		set
 		{
 			// Setting the value also restarts the timer, so assigning the same number again starts

@@ -39,7 +39,7 @@ public class ArenaTournamentMatchInfoItem : MonoBehaviour {
     private GameObject _objectUpper = null;
     private GameObject _objectEventTrigger = null;
 
-    private ArenaTournamentMatchInfo _matchInfo = null;
+    private ArenaTournamentMatchInfo _matchInfo;
     private bool _nextTopPosition = true;
 
 	/// <summary>

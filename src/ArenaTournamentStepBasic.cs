@@ -1,5 +1,6 @@
 /// <summary>
-/// One step of the tournament season and how many minutes it lasts.
+/// One step of the tournament season and the minute, counted from the end of the entry week, at
+/// which it starts.
 /// </summary>
 public class ArenaTournamentStepBasic
 {

@@ -107,4 +107,28 @@ public static class BattlePlayManager
     {
         return _territoryInvenBasic;
     }
+
+    private static List<SimpleBattleData> _ownerDeckList = new List<SimpleBattleData>();
+
+    /// <summary>
+    /// A watched tournament match becomes the play data: the blue side's deck in the owner's
+    /// place, the red side as the enemy, the user plays neither.
+    /// </summary>
+    public static void SetPlayDataByArenaObserver()
+    {
+        _ownerInvenIndexList = new List<uint>();
+        _ownerDeckList = new List<SimpleBattleData>(ArenaObserverManager.BlueUserInfo.GetUsableDeckList());
+        _enemyDeckList = new List<SimpleBattleData>(ArenaObserverManager.RedUserInfo.GetUsableDeckList());
+        _enemyName = ArenaObserverManager.RedUserInfo.Name;
+        _enemyRating = ArenaObserverManager.RedUserInfo.Rating;
+        _ownerTeam = (int)TeamType.TEAM_BLUE;
+    }
+
+    /// <summary>
+    /// The owner side's deck when it is not the user's own characters (a watched match).
+    /// </summary>
+    public static List<SimpleBattleData> GetOwnerDeckList()
+    {
+        return _ownerDeckList;
+    }
 }

@@ -67,4 +67,41 @@ public static class GameUtil
     {
         Debug.LogWarning(_text);
     }
+
+    /// <summary>
+    /// The object's component of that type; a missing one is logged and gives null.
+    /// </summary>
+    public static T GetSafeComponent<T>(GameObject _object) where T : Component
+    {
+        T _component = _object.GetComponent<T>();
+        if (_component == null)
+        {
+            Debug.LogError("GetSafeComponent: " + _object.name + " has no " + typeof(T).Name);
+        }
+        return _component;
+    }
+
+    /// <summary>
+    /// The hours of a time in seconds, within its day (0 to 23).
+    /// </summary>
+    public static int GetRemainHour(int _seconds)
+    {
+        return (_seconds % 86400) / 3600;
+    }
+
+    /// <summary>
+    /// The minutes of a time in seconds, within its hour (0 to 59).
+    /// </summary>
+    public static int GetRemainMin(int _seconds)
+    {
+        return (_seconds % 3600) / 60;
+    }
+
+    /// <summary>
+    /// The seconds of a time in seconds, within its minute (0 to 59).
+    /// </summary>
+    public static int GetRemainSec(int _seconds)
+    {
+        return _seconds % 60;
+    }
 }

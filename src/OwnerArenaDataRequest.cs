@@ -33,6 +33,7 @@ public class OwnerArenaDataRequest : WebRequestBasic
             GetJsonToString(_json, "new_season") == "1");
         ArenaTournamentManager.IsExistTournamentReward = GetJsonToString(_json, "tournament_reward") == "1";
         UserDataManager.DailyData.SetArenaSword(int.Parse(GetJsonToString(_json, "arena_sword")));
+        SetTournamentInfo(_json);
 
         ArenaBattleTierBasic _tier = ArenaManager.GetCurrentArenaTierBasic();
         if (_prevTier != null && _tier != null && _tier._tier > _prevTier._tier && FindObjectManager.instance != null)
@@ -42,5 +43,24 @@ public class OwnerArenaDataRequest : WebRequestBasic
                 _tierUpWindow.SetActive(true);
         }
         return _result;
+    }
+
+    /// <summary>
+    /// The tournament's time (the seconds left until the entry week starts and ends, negative once
+    /// passed) and the user's entry, when the reply brings them; without them the week stays free.
+    /// </summary>
+    private void SetTournamentInfo(JSONObject _json)
+    {
+        if (_json.GetField("tournament_end_remain_seconds") == null)
+        {
+            return;
+        }
+        ArenaTournamentManager.SetEntryWeekRemainSeconds(int.Parse(GetJsonToString(_json, "tournament_start_remain_seconds")),
+            int.Parse(GetJsonToString(_json, "tournament_end_remain_seconds")));
+        ArenaTournamentManager.ArenaTournamentInfo = new ArenaTournamentInfo(GetJsonToString(_json, "tournament_player") == "1",
+            int.Parse(GetJsonToString(_json, "tournament_group_index")), int.Parse(GetJsonToString(_json, "tournament_first_group_index")),
+            int.Parse(GetJsonToString(_json, "tournament_win_count")), int.Parse(GetJsonToString(_json, "tournament_rating")),
+            int.Parse(GetJsonToString(_json, "tournament_rank")));
+        ArenaTournamentManager.IsUpperRoundAdvance = GetJsonToString(_json, "tournament_upper_round_advance") == "1";
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for NGUI's UIWrapContent: a list that reuses a few child rows. The rows stand one item
-// size apart downwards; each row's real index is its position over the item size (0, -1, -2 ...),
-// and a row whose real index lies between minIndex and maxIndex is handed to onInitializeItem.
-// Scrolling is not simulated, so the rows keep the first indexes.
+// size apart, downwards, or rightwards in a horizontal list (as its scroll view's movement makes
+// it); each row's real index is its position over the item size (0, -1, -2 ... downwards, 0, 1,
+// 2 ... rightwards), and a row whose real index lies between minIndex and maxIndex is handed to
+// onInitializeItem. Scrolling is not simulated, so the rows keep the indexes of their positions.
 using UnityEngine;
 
 public class UIWrapContent : MonoBehaviour
@@ -11,6 +12,7 @@ public class UIWrapContent : MonoBehaviour
     public int itemSize = 100;
     public int minIndex = 0;
     public int maxIndex = 0;
+    public bool horizontal = false;
     public OnInitializeItem onInitializeItem;
 
     protected virtual void ResetChildPositions()
@@ -18,14 +20,21 @@ public class UIWrapContent : MonoBehaviour
         for (int i = 0; i < transform.childCount; ++i)
         {
             Transform _child = transform.GetChild(i);
-            _child.localPosition = new Vector3(0f, -i * itemSize, 0f);
+            _child.localPosition = horizontal ? new Vector3(i * itemSize, 0f, 0f) : new Vector3(0f, -i * itemSize, 0f);
             UpdateItem(_child, i);
         }
     }
 
+    /// <summary>Hands every row to onInitializeItem again where it stands.</summary>
+    public void UpdateAllItem()
+    {
+        for (int i = 0; i < transform.childCount; ++i)
+            UpdateItem(transform.GetChild(i), i);
+    }
+
     protected virtual void UpdateItem(Transform _item, int _index)
     {
-        int _realIndex = Mathf.RoundToInt(_item.localPosition.y / itemSize);
+        int _realIndex = Mathf.RoundToInt((horizontal ? _item.localPosition.x : _item.localPosition.y) / itemSize);
         if (onInitializeItem != null && (minIndex == maxIndex || (minIndex <= _realIndex && _realIndex <= maxIndex)))
             onInitializeItem(_item.gameObject, _index, _realIndex);
     }

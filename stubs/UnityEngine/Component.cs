@@ -60,6 +60,12 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A box collider: no physics, only whether it takes touches.</summary>
+    public class BoxCollider : Component
+    {
+        public bool enabled = true;
+    }
+
     public class Transform : Component
     {
         [NonSerialized] internal Transform _parent;

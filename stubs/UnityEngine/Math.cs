@@ -47,6 +47,18 @@ namespace UnityEngine
         }
     }
 
+    public struct Vector2
+    {
+        public float x;
+        public float y;
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+    }
+
     public struct Quaternion
     {
         public float x;
@@ -157,6 +169,11 @@ namespace UnityEngine
         }
 
         public static int Abs(int _value)
+        {
+            return Math.Abs(_value);
+        }
+
+        public static float Abs(float _value)
         {
             return Math.Abs(_value);
         }
