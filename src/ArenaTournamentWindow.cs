@@ -134,7 +134,7 @@ public class ArenaTournamentWindow : MonoBehaviour
     }
 
     /// <summary>
-    /// Asks for the match; a reply that it is not paired yet asks again.
+    /// Asks for the match; a reply that it is not paired yet asks again while the room is open.
     /// </summary>
     IEnumerator RequestMatch()
     {
@@ -145,7 +145,10 @@ public class ArenaTournamentWindow : MonoBehaviour
 
     void OnMatchWaiting()
     {
-        StartCoroutine("RequestMatch");
+        if (_objectWaitRoom.activeSelf)
+        {
+            StartCoroutine("RequestMatch");
+        }
     }
 
     /// <summary>
@@ -231,7 +234,10 @@ public class ArenaTournamentWindow : MonoBehaviour
 
     void OnObserverWaiting()
     {
-        StartCoroutine("RequestObserverMatch");
+        if (_objectObserverRoom.activeSelf)
+        {
+            StartCoroutine("RequestObserverMatch");
+        }
     }
 
     void OnObserverMatchFailed(int _detachInfoType)

@@ -27,8 +27,6 @@ public class OtherUserDataRequest : WebRequestBasic
             _cardBasic._ownerIndex = _ownerIndex;
             GamePlayerInfoManager.SetPlayerInfoCard(_cardBasic);
         }
-        _cardBasic._name = GetJsonToString(_json, "name");
-        _cardBasic._level = int.Parse(GetJsonToString(_json, "level"));
         _cardBasic._weekDuelRank = int.Parse(GetJsonToString(_json, "week_duel_rank"));
         _cardBasic._weekDuelRating = int.Parse(GetJsonToString(_json, "week_duel_rating"));
         _cardBasic._accessSeconds = int.Parse(GetJsonToString(_json, "access_seconds"));
