@@ -181,6 +181,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheAdvanceToTheRoundOfSixteenIsAnnouncedOnceAndItsGroupOpens()
+        {
+            string _owner = File.ReadAllText(Path.Combine(_serverData, "ownerArenaData.json"));
+            WriteApi("ownerArenaData", _owner.Replace("\"tournament_end_remain_seconds\": -3300", "\"tournament_end_remain_seconds\": -3900")
+                .Replace("\"tournament_win_count\": 2", "\"tournament_win_count\": 3").Replace("\"tournament_upper_round_advance\": 0", "\"tournament_upper_round_advance\": 1"));
+            OpenTournament();
+            Assert.Equal("Round of 16", LabelText("ArenaTournamentUpperRoundAdvanceWindow/Title"));
+            Assert.Equal("Group A", LabelText(Bracket + "GroupTitle"));
+            Tap("AdvanceCloseButton", "OnClick");
+            Assert.Null(Find("ArenaTournamentUpperRoundAdvanceWindow"));
+
+            Find("ArenaTournamentWindow/CheerStatusButton/Count").GetComponent<UILabel>().text = "";
+            Tap("TournamentCloseButton", "OnClick");
+            Tap("TournamentButton", "OnClick");
+            RunUntil(() => LabelText("ArenaTournamentWindow/CheerStatusButton/Count") == "1/2");
+            Assert.Null(Find("ArenaTournamentUpperRoundAdvanceWindow"));
+        }
+
+        [Fact]
         public void TheStepFollowsTheServersTimeThroughTheStepTable()
         {
             ArenaTournamentManager.ArenaTournamentInfo = new ArenaTournamentInfo(true, 1, 1, 2, 1480, 12);
