@@ -20,6 +20,12 @@ namespace Game.Tests
             WriteApi("ownerArenaData", _owner.Replace("\"tournament_reward\": 1", "\"tournament_reward\": 0").Replace("\"new_season\": 1", "\"new_season\": 0"));
         }
 
+        public override void Dispose()
+        {
+            BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE, false);
+            base.Dispose();
+        }
+
         /// <summary>A bracket cell (1 to 4 the first matches, 5 and 6 the semifinals, 7 the top), or a part of it.</summary>
         static string Cell(int _match, string _part = null)
         {
