@@ -108,4 +108,28 @@ public static class GameUtil
         Vector3 _position = _transform.localPosition;
         _transform.localPosition = new Vector3(_position.x, _position.y, -_position.z);
     }
+
+    /// <summary>
+    /// The hours of a time in seconds, within its day (0 to 23).
+    /// </summary>
+    public static int GetRemainHour(int _seconds)
+    {
+        return (_seconds % 86400) / 3600;
+    }
+
+    /// <summary>
+    /// The minutes of a time in seconds, within its hour (0 to 59).
+    /// </summary>
+    public static int GetRemainMin(int _seconds)
+    {
+        return (_seconds % 3600) / 60;
+    }
+
+    /// <summary>
+    /// The seconds of a time in seconds, within its minute (0 to 59).
+    /// </summary>
+    public static int GetRemainSec(int _seconds)
+    {
+        return _seconds % 60;
+    }
 }

@@ -47,6 +47,18 @@ namespace UnityEngine
         }
     }
 
+    public struct Vector2
+    {
+        public float x;
+        public float y;
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+    }
+
     public struct Quaternion
     {
         public float x;
@@ -161,6 +173,11 @@ namespace UnityEngine
             return Math.Abs(_value);
         }
 
+        public static float Abs(float _value)
+        {
+            return Math.Abs(_value);
+        }
+
         public static int RoundToInt(float _f)
         {
             return (int)Math.Round(_f);
@@ -176,17 +193,6 @@ namespace UnityEngine
         public static int Range(int _min, int _max)
         {
             return _max <= _min ? _min : _random.Next(_min, _max);
-        }
-    }
-    public struct Vector2
-    {
-        public float x;
-        public float y;
-
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
         }
     }
 
