@@ -228,6 +228,8 @@ namespace Launcher
             ArchivesWindow(_bottom, _windowManager);
             CampaignWindows(_bottom, _windowManager, _lobbyCreator._objectUiMoveController);
             StoryModeWindows(_bottom, _windowManager);
+            CampaignSpinoffWindows(_lobbyCreator._transformRightBlind[0].gameObject, _windowManager);
+            SpinoffTalkBookWindows();
 
             AnnounceBox();
 
@@ -845,6 +847,259 @@ namespace Launcher
             MessageButton("Season1Tab", _contents, "Season 1", _contain, "SelectWindow");
             _tabWindow._objectSeason2TabButton = MessageButton("Season2Tab", _contents, "Season 2", _contain, "SelectWindow");
             _tabWindow._objectSpinoffTabButton = Label("SpinoffTab", _contents, "Spin-off").gameObject;
+        }
+
+        /// <summary>
+        /// The prefabs that the spin-off instantiates: a chapter tile of the map with its limited
+        /// time effect, a stage item of the stage strip, and the required character's icon.
+        /// </summary>
+        static void CampaignSpinoffPrefabs()
+        {
+            GameObject _holder = Node("CampaignSpinoffPrefabs", null, false);
+
+            GameObject _tile = Node("CampaignSpinoffTile", _holder);
+            CampaignSpinoffTile _spinoffTile = _tile.AddComponent<CampaignSpinoffTile>();
+            _spinoffTile._objectFocurs = Label("Focus", _tile, "Last played").gameObject;
+            _spinoffTile._objectFieldSprite = SpriteNode("Field", _tile);
+            _spinoffTile._labelChapterTitle = Label("Title", _tile);
+            _spinoffTile._objectCharIcon = SpriteNode("CharIcon", _tile);
+            _spinoffTile._objectCharBackground = SpriteNode("CharBackground", _tile);
+            _spinoffTile._objectStar = SpriteNode("Star", _tile);
+            _spinoffTile._objectStar.AddComponent<UILabel>();
+            _spinoffTile._objectStar.AddComponent<LabelText>();
+            _spinoffTile._objectTimeLimit = TextNode("TimeLimit", _tile);
+            _spinoffTile._unClearStarImgName = "star_null";
+            _spinoffTile._clearStarImgName = "star_full";
+            _spinoffTile._strOtherField = "field_other";
+            _spinoffTile._strCurrentField = "field_current";
+            UIButtonMessage _tileButton = _tile.AddComponent<UIButtonMessage>();
+            _tileButton.target = _tile;
+            _tileButton.functionName = "OnClickChapter";
+            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffTile", _tile);
+            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffLimitedEffect", Label("CampaignSpinoffLimitedEffect", _holder, "Limited!").gameObject);
+
+            GameObject _item = Node("CampaignSpinoffListItem", _holder);
+            CampaignSpinoffStageGridItem _gridItem = _item.AddComponent<CampaignSpinoffStageGridItem>();
+            _gridItem._objectCharacter = SpriteNode("Boss", _item, false);
+            GameObject _title = Node("StageTitle", _item);
+            CampaignStageTitle _stageTitle = _title.AddComponent<CampaignStageTitle>();
+            _stageTitle._objectTitle = TextNode("Title", _title);
+            _stageTitle._objectBossTitle = Label("BossTitle", _title, "Boss").gameObject;
+            _stageTitle._objectBossTitle.SetActive(false);
+            _stageTitle._objectStars = new GameObject[] { Label("Star1", _title, "*").gameObject };
+            _stageTitle._objectStars[0].SetActive(false);
+            _gridItem._objectStageTitle = _title;
+            _gridItem._objectNext = SpriteNode("Next", _item);
+            _gridItem._objectNext.AddComponent<UILabel>().text = "Next";
+            _gridItem._objectNext.SetActive(false);
+            _gridItem._objectFirstReward = SpriteNode("FirstReward", _item, false);
+            _gridItem._objectLock = SpriteNode("Lock", _item, false);
+            _gridItem._objectLock.AddComponent<UILabel>().text = "Locked";
+            _gridItem._objectBackground = SpriteNode("Background", _item);
+            _gridItem._disableColor = Color.gray;
+            _gridItem._colorStageLevel = new Color(0.3f, 0.8f, 1f);
+            _gridItem._spriteStageLevelBackgroundName = "CampaignGUI1*stage_spinoff";
+            _gridItem._rewardScale = Vector3.one;
+            _gridItem._rewardScaleHalf = new Vector3(0.5f, 0.5f, 1f);
+            _gridItem._rewardPos = new Vector3(0f, 60f, 0f);
+            _gridItem._rewardPosHalf = new Vector3(0f, 40f, 0f);
+            UIButtonMessage _itemButton = _item.AddComponent<UIButtonMessage>();
+            _itemButton.target = _item;
+            _itemButton.functionName = "OnClickStage";
+            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffListItem", _item);
+
+            GameObject _charIcon = Node("CharSimpleIcon", _holder);
+            CharIcon _char = _charIcon.AddComponent<CharIcon>();
+            _char._spriteChar = _charIcon.AddComponent<UISprite>();
+            _char._spriteType = Node("Type", _charIcon).AddComponent<UISprite>();
+            _char._labelName = Label("Name", _charIcon);
+            _char._objectLevel = Label("Level", _charIcon, "Lv").gameObject;
+            _charIcon.AddComponent<Collider>();
+            Engine.RegisterResource("Prefabs/Icon/CharSimpleIcon", _charIcon);
+        }
+
+        /// <summary>
+        /// The spin-off (job 16): the right blind's spin-off button, shown once the user's progress
+        /// is in, opens the spin-off window: its chapter map (one tile a chapter that is open, the
+        /// map camera focused on the last one played) and a chapter's stage window with its stage
+        /// strip, required characters and battle button, whose stage starter plays the start talk
+        /// and asks for scene 7.
+        /// </summary>
+        static void CampaignSpinoffWindows(GameObject _rightBlind, GameObject _windowManager)
+        {
+            CampaignSpinoffPrefabs();
+            GameObject _talk = Root("LargeTalkWindow");
+
+            GameObject _window = MainWindow("CampaignSpinoffWindow", _windowManager, "Spin-off", 110);
+            GameObject _contents = _window.GetComponent<LobbyMainWindow>()._objectContents;
+
+            GameObject _loader = Node("CampaignSpinoffLoader", _rightBlind);
+            GameObject _button = Label("CampaignSpinoffButton", _loader, "Spin-off").gameObject;
+            CampaignSpinoffButtonLink _link = _button.AddComponent<CampaignSpinoffButtonLink>();
+            _link._colliderButton = _button.AddComponent<BoxCollider>();
+            _link._objectCampaignSpinoffGUI = _window;
+            _link._objectCoution = TextNode("Caution", _button, false);
+            _link._objectSeasonText = TextNode("SeasonText", _button);
+            _link._objectSeasonTitleText = TextNode("SeasonTitle", _button);
+            _link._objectBackground = SpriteNode("Background", _button);
+            _link._objectNew = Label("New", _button, "New").gameObject;
+            _link._objectTimeLine = Label("TimeLine", _button, "Limited time!").gameObject;
+            _button.SetActive(false);
+            _loader.AddComponent<CampaignSpinoffProgressLoader>()._objectButton = _button;
+
+            GameObject _select = Node("ChapterSelect", _contents);
+            CampaignSpinoffChapterSelect _chapterSelect = _select.AddComponent<CampaignSpinoffChapterSelect>();
+            _chapterSelect._objectLargeTalkWindow = _talk;
+            _chapterSelect._objectInterface = Node("Interface", _select, false);
+            _chapterSelect._objectSeasonTitleText = TextNode("SeasonTitle", _chapterSelect._objectInterface);
+            _chapterSelect._objectBuffButton = Node("BuffButton", _chapterSelect._objectInterface, false);
+
+            GameObject _map = Node("ChapterMap", _chapterSelect._objectInterface);
+            CampaignSpinoffChapterItemList _itemList = _map.AddComponent<CampaignSpinoffChapterItemList>();
+            _itemList._camera = Node("MapCamera", _chapterSelect._objectInterface).AddComponent<Camera>();
+            _itemList._panel = _map.AddComponent<UIPanel>();
+            _itemList._objectMap = SpriteNode("MapBackground", _chapterSelect._objectInterface);
+            _itemList._objectOwner = _select;
+            _chapterSelect._objectChapterList = _map;
+
+            GameObject _stage = Node("StageWindow", _select, false);
+            CampaignSpinoffStageWindow _stageWindow = _stage.AddComponent<CampaignSpinoffStageWindow>();
+            _chapterSelect._campaignModal = _stage;
+            _stageWindow._objectChapterLabel = TextNode("ChapterType", _stage);
+            _stageWindow._objectChapterNameLabel = TextNode("ChapterName", _stage);
+            _stageWindow._objectLimitedTimeLabel = TextNode("LimitedTime", _stage, false);
+            _stageWindow._objectTitleSort = Node("TitleSort", _stage);
+            _stageWindow._objectContainBackgoundMap = SpriteNode("BackgroundMap", _stage);
+            _stageWindow._objectWindowffect = Node("WindowEffect", _stage, false);
+            _stageWindow._objectWindowLineffect = Node("WindowLineEffect", _stage, false);
+
+            GameObject _grid = Node("StageList", _stage, false);
+            CampaignSpinoffItemList _stageList = _grid.AddComponent<CampaignSpinoffItemList>();
+            _stageList._uiPanel = _grid.AddComponent<UIPanel>();
+            _stageList._objectRewardParent = Node("RewardParent", _stage);
+            _stageList._ownerWindow = _stage;
+            _stageList._objectFocusEffect = Label("Focus", _stage, "Selected").gameObject;
+            _stageList._distance = 120f;
+            _stageWindow._objectGrid = _grid;
+
+            GameObject _npc = Node("Npc", _stage);
+            CampaignNpcController _npcController = _npc.AddComponent<CampaignNpcController>();
+            _npcController._curNpcObject = SpriteNode("NpcSprite", _npc);
+            GameObject _balloon = Node("SpeechBalloon", _npc);
+            CampaignSpeechBalloon _speechBalloon = _balloon.AddComponent<CampaignSpeechBalloon>();
+            _speechBalloon._backGroundSprite = _balloon.AddComponent<UISprite>();
+            _speechBalloon._backGroundSprite.width = 400;
+            _speechBalloon._backGroundSprite.border = new Vector4(10f, 12f, 10f, 12f);
+            _speechBalloon._curLabelNpcName = Label("NpcName", _balloon);
+            _speechBalloon._contentLabel = Label("Content", _balloon);
+            _speechBalloon._contentLabel.width = 360;
+            _npcController._objcetStaroy = _balloon;
+            _stageWindow._objectNpcStroy = _npc;
+
+            _stageWindow._transformFirstReward = Node("FirstReward", _stage).transform;
+            _stageWindow._objectFirstRewardLabel = Label("FirstRewardLabel", _stage, "First win reward").gameObject;
+            _stageWindow._objectClear = Label("Clear", _stage, "Cleared").gameObject;
+            _stageWindow._objectCoutionText = TextNode("Caution", _stage, false);
+            _stageWindow._objectBattleButton = SpriteNode("BattleButton", _stage, false);
+            _stageWindow._objectBattleButton.AddComponent<UILabel>();
+            _stageWindow._objectBattleButton.AddComponent<LabelText>();
+            UIButtonMessage _battle = _stageWindow._objectBattleButton.AddComponent<UIButtonMessage>();
+            _battle.target = _stage;
+            _battle.functionName = "OnStageBattleClick";
+            _stageWindow._normalButton = "btn_normal";
+            _stageWindow._disableButton = "btn_disable";
+
+            _stageWindow._objectMustCharLabel = Label("MustCharLabel", _stage, "Required characters").gameObject;
+            GameObject _mustChar = Node("MustChar", _stage);
+            CampaignSpinoffMustChar _mustCharRow = _mustChar.AddComponent<CampaignSpinoffMustChar>();
+            _mustCharRow._moveTarget = _mustChar.transform;
+            _mustCharRow._distanceX = 50;
+            _mustCharRow._objectIconList = new List<GameObject>();
+            for (int i = 0; i < 2; ++i)
+            {
+                GameObject _must = Node("MustCharItem" + (i + 1), _mustChar, false);
+                CampaignSpinoffMustCharItem _mustItem = _must.AddComponent<CampaignSpinoffMustCharItem>();
+                _mustItem._objectInfo = Label("Info", _must, "?").gameObject;
+                _mustItem._iconScale = Vector3.one;
+                _mustCharRow._objectIconList.Add(_must);
+            }
+            _stageWindow._objectMustChar = _mustChar;
+
+            GameObject _starter = Node("CampaignSpinoffStageStarter");
+            _starter.AddComponent<CampaignSpinoffStageStarter>()._objectLargeTalkWindow = _talk;
+            _stageWindow._objectStageStarter = _starter;
+            _chapterSelect._objectStageStarter = _starter;
+        }
+
+        /// <summary>
+        /// The story book's spin-off tab (job 17): the chapter groups that have talks, each group's
+        /// stages with their talk buttons, and the talk book's own large talk and battle script
+        /// windows, which the tab finds by name.
+        /// </summary>
+        static void SpinoffTalkBookWindows()
+        {
+            GameObject _holder = Node("SpinoffTalkBookPrefabs", null, false);
+            GameObject _group = Node("SpinoffStoryTalkBookGroupGridItem", _holder);
+            SpinoffStoryTalkBookGroupGridItem _groupItem = _group.AddComponent<SpinoffStoryTalkBookGroupGridItem>();
+            _groupItem._labelGroupTitle = Label("Title", _group);
+            _groupItem._spriteBack = Node("Back", _group).AddComponent<UISprite>();
+            _groupItem._objectClip = Label("Clip", _group, "Bookmark").gameObject;
+            _groupItem._normalTop = Color.gray;
+            _groupItem._normalBot = Color.gray;
+            _groupItem._selectTop = Color.white;
+            _groupItem._selectBot = Color.white;
+            UIButtonMessage _groupButton = _group.AddComponent<UIButtonMessage>();
+            _groupButton.target = _group;
+            _groupButton.functionName = "OnClickGroup";
+            Engine.RegisterResource("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookGroupGridItem", _group);
+
+            GameObject _row = Node("SpinoffStoryTalkBookListGridItem", _holder);
+            SpinoffStoryTalkBookListGridItem _rowItem = _row.AddComponent<SpinoffStoryTalkBookListGridItem>();
+            _rowItem._objectMapBg = SpriteNode("MapBg", _row);
+            _rowItem._objectNpcIcon = SpriteNode("NpcIcon", _row);
+            _rowItem._labelTitle = Label("Title", _row);
+            _rowItem._objectButtonList = new GameObject[4];
+            string[] _names = { "Start talk", "Battle script", "Win script", "End talk" };
+            for (int i = 0; i < 4; ++i)
+            {
+                GameObject _talkButton = Label("Talk" + (i + 1), _row, _names[i]).gameObject;
+                _talkButton.AddComponent<Collider>();
+                _talkButton.AddComponent<StoryTalkBookButton>()._objectClip = Label("Clip", _talkButton, "Bookmark").gameObject;
+                _rowItem._objectButtonList[i] = _talkButton;
+            }
+            Engine.RegisterResource("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookListGridItem", _row);
+
+            GameObject _talk = Node("LargeTalkWindow - Modal", null, false);
+            LargeTalkWindow _talkWindow = _talk.AddComponent<LargeTalkWindow>();
+            _talkWindow._labelName = Label("Name", _talk);
+            _talkWindow._labelText = Label("Text", _talk);
+            MessageButton("TalkBookNext", _talk, "Next", _talk, "OnClickNext");
+            Reachable(_talk);
+            GameObject _script = Node("BattleScriptWindow - Modal", null, false);
+            BattleScriptWindow _scriptWindow = _script.AddComponent<BattleScriptWindow>();
+            _scriptWindow._spriteBackground = _script.AddComponent<UISprite>();
+            _scriptWindow._labelName = Label("Name", _script);
+            _scriptWindow._labelText = Label("Text", _script);
+            MessageButton("ScriptNext", _script, "Next", _script, "OnClickNext");
+            Reachable(_script);
+
+            GameObject _contents = Root("StoryModeWindow").transform.Find("Contents").gameObject;
+            GameObject _contain = Node("SpinoffTalkBook", _contents, false);
+            SpinoffStoryTalkBookContain _talkBook = _contain.AddComponent<SpinoffStoryTalkBookContain>();
+            _talkBook._objectGroupGridPanel = Node("GroupPanel", _contain, false);
+            _talkBook._objectGroupGridList = Node("GroupList", _contain, false);
+            _talkBook._objectGroupGridList.AddComponent<UIWrapContent>().itemSize = 80;
+            _talkBook._objectGroupGridList.AddComponent<SpinoffStoryTalkBookGroupList>();
+            _talkBook._objectStoryTalkItemGridPanel = Node("ItemPanel", _contain, false);
+            _talkBook._objectStoryTalkItemGridList = Node("ItemList", _contain);
+            _talkBook._objectStoryTalkItemGridList.AddComponent<UIWrapContent>().itemSize = 100;
+            _talkBook._objectStoryTalkItemGridList.AddComponent<SpinoffStoryTalkBookGridListItem>();
+            _contain.SetActive(true);
+
+            GameObject _tab = _contents.transform.Find("SpinoffTab").gameObject;
+            UIButtonMessage _tabButton = _tab.AddComponent<UIButtonMessage>();
+            _tabButton.target = _contain;
+            _tabButton.functionName = "SelectWindow";
         }
     }
 }

@@ -32,4 +32,45 @@ public class BattleCharData
     {
         return GetCharBasic().GetCharDesignBasic(_costumeCode);
     }
+
+    /// <summary>
+    /// The character as a deck holds it.
+    /// </summary>
+    public BattleCharData(SimpleBattleData _data) : this(_data._code, _data._level, _data._skillLevel, _data._slot1, _data._slot2, _data._selectedTrans, _data._costumeCode)
+    {
+    }
+
+    /// <summary>
+    /// Its place in a battle deck: the inventory index (0 for a friend's character), the grid
+    /// position and the order it was placed in.
+    /// </summary>
+    public uint _battleInvenIndex;
+    public int _gridIndex;
+    public int _sequence;
+    public bool _isFriend;
+
+    public CharBasic GetChar()
+    {
+        return GetCharBasic();
+    }
+
+    public bool IsBattleCharByFriend()
+    {
+        return _isFriend;
+    }
+
+    public uint GetBattleInvenIndex()
+    {
+        return _battleInvenIndex;
+    }
+
+    public int GetGridIndex()
+    {
+        return _gridIndex;
+    }
+
+    public int GetSequence()
+    {
+        return _sequence;
+    }
 }

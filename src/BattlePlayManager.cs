@@ -163,4 +163,46 @@ public static class BattlePlayManager
     {
         return _simulationSeconds;
     }
+
+    private static CampaignSpinoffBattleBasic _campaignSpinoffBattleBasic = null;
+    private static BattlePlayData _ownerPlayData = new BattlePlayData();
+
+    /// <summary>
+    /// What the battle's end brought; the clear reply fills it.
+    /// </summary>
+    public static ResultData ResultData = new ResultData();
+
+    /// <summary>
+    /// The spin-off stage becomes the play data: the stage, its enemy formation and battle level,
+    /// an empty deck for the user to fill and an empty result; the arena's opponent is cleared.
+    /// </summary>
+    public static void SetPlayDataByCampaignSpinoffSelecter(CampaignSpinoffBattleBasic _basic)
+    {
+        _campaignSpinoffBattleBasic = _basic;
+        _enemyBattleIndex = _basic.GetBattleIndex();
+        _enemyBattleLevel = _basic.GetBattleLevel();
+        _enemyDeckList = new List<SimpleBattleData>();
+        _enemyName = string.Empty;
+        _enemyRating = 0;
+        _ownerPlayData = new BattlePlayData();
+        ResultData = new ResultData();
+    }
+
+    public static CampaignSpinoffBattleBasic GetCampaignSpinoffBattleBasic()
+    {
+        return _campaignSpinoffBattleBasic;
+    }
+
+    public static bool IsCampaignSpinoffBattleMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SPINOFF;
+    }
+
+    /// <summary>
+    /// The user's side of the battle being set up.
+    /// </summary>
+    public static BattlePlayData GetOwnerPlayData()
+    {
+        return _ownerPlayData;
+    }
 }

@@ -60,4 +60,25 @@ public class BrowndustPluginManager : MonoBehaviour
             _loginInterface.SendMessage("SetPlatformLoginButton");
         }
     }
+
+    /// <summary>
+    /// The anti-cheat seed of a battle start, which the native check answers with at the battle's
+    /// end; the stand-in keeps it.
+    /// </summary>
+    public string _xigncodeSeed = string.Empty;
+
+    public void OnReciveXigncodeSeed(string _seed)
+    {
+        _xigncodeSeed = _seed;
+        GameUtil.Log("Plugin OnReciveXigncodeSeed " + _seed);
+    }
+
+    /// <summary>
+    /// The server refused the anti-cheat answer: the seed is dropped.
+    /// </summary>
+    public void OnNotMatch()
+    {
+        _xigncodeSeed = string.Empty;
+        GameUtil.Log("Plugin OnNotMatch");
+    }
 }

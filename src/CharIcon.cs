@@ -51,4 +51,24 @@ public class CharIcon : MonoBehaviour
             _objectEventTrigger.SendMessage("OnSelectTrigger", _uniqueIndex);
         }
     }
+
+    /// <summary>
+    /// Greys the icon out (a character the user lacks) or shows it as it is.
+    /// </summary>
+    void SetDisable(bool _isDisable)
+    {
+        _spriteChar.color = _isDisable ? Color.gray : Color.white;
+    }
+
+    /// <summary>
+    /// Whether the icon takes taps.
+    /// </summary>
+    void OnColliderEnabled(bool _isEnabled)
+    {
+        Collider _collider = GetComponent<Collider>();
+        if (_collider != null)
+        {
+            _collider.enabled = _isEnabled;
+        }
+    }
 }

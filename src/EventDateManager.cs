@@ -21,4 +21,38 @@ public static class EventDateManager
         return _eventDateBasicList._itemList.Exists(x => x._eventType == _eventType && x._code == _code
             && DateTime.Parse(x._startDate, CultureInfo.InvariantCulture) <= _now && _now < DateTime.Parse(x._endDate, CultureInfo.InvariantCulture));
     }
+
+    /// <summary>
+    /// The event of this type for this code (the first of the table's rows), or null.
+    /// </summary>
+    public static EventDateData GetEventDateData(int _eventType, int _code)
+    {
+        if (_eventDateBasicList == null)
+        {
+            _eventDateBasicList = XmlManager.LoadXML("EventDateBasicList", typeof(EventDateBasicList)) as EventDateBasicList;
+        }
+        EventDateBasic _basic = _eventDateBasicList._itemList.Find(x => x._eventType == _eventType && x._code == (uint)_code);
+        return _basic == null ? null : new EventDateData(_basic);
+    }
+
+    /// <summary>
+    /// How many events of this type run now, for this code or, with -1, for any code.
+    /// </summary>
+    public static int GetEventCountByEventType(int _eventType, int _code)
+    {
+        if (_eventDateBasicList == null)
+        {
+            _eventDateBasicList = XmlManager.LoadXML("EventDateBasicList", typeof(EventDateBasicList)) as EventDateBasicList;
+        }
+        return _eventDateBasicList._itemList.FindAll(x => x._eventType == _eventType && (_code == -1 || x._code == (uint)_code) && new EventDateData(x).IsLiveEvent()).Count;
+    }
+
+    /// <summary>
+    /// How many reward buff events run now (type 3, the events that the stage clear reports).
+    /// </summary>
+    public static int GetTotalBuffCount()
+    {
+        return GetEventCountByEventType(3, -1);
+    }
 }
+

@@ -110,4 +110,17 @@ public class FindObjectManager : MonoBehaviour
         _objectLargeTalkWindow.SetActive(true);
         _objectLargeTalkWindow.SendMessage("SetTalkValue", _value);
     }
+
+    /// <summary>
+    /// Opens the scene's simple character card (CharCardSimpleWindow) on the character given.
+    /// </summary>
+    public void SetSimpleCharWindowByCharData(BattleCharData _data)
+    {
+        GameObject _window = GetObject("CharCardSimpleWindow");
+        if (_window != null)
+        {
+            _window.SetActive(true);
+            _window.SendMessage("SetCharacterSimpleData", _data);
+        }
+    }
 }

@@ -91,4 +91,63 @@ public static class GameUtil
         }
         return new Vector3(_values[0], _values[1], _values[2]);
     }
+
+    /// <summary>
+    /// Whole days of a remaining time in seconds (90000 gives 1).
+    /// </summary>
+    public static int GetRemainDay(int _remainSec)
+    {
+        return _remainSec / 86400;
+    }
+
+    /// <summary>
+    /// The hours left over after the whole days (90000 gives 1).
+    /// </summary>
+    public static int GetRemainHour(int _remainSec)
+    {
+        return _remainSec % 86400 / 3600;
+    }
+
+    /// <summary>
+    /// The minutes left over after the whole hours (3700 gives 1).
+    /// </summary>
+    public static int GetRemainMin(int _remainSec)
+    {
+        return _remainSec % 3600 / 60;
+    }
+
+    /// <summary>
+    /// The screen's height over NGUI's reference height; the stand-in's screen is the reference, so 1.
+    /// </summary>
+    public static float GetNguiResolutionRatio()
+    {
+        return 1f;
+    }
+
+    /// <summary>
+    /// A copy of the prefab at that path under the parent, named after the prefab and its place
+    /// under the parent (Tile1, Tile2 ...); null when the path holds no prefab.
+    /// </summary>
+    public static GameObject GetPrefabs(string _path, Transform _parent)
+    {
+        GameObject _prefab = Resources.Load(_path, typeof(GameObject)) as GameObject;
+        if (_prefab == null)
+        {
+            Log("GetPrefabs " + _path + " not found");
+            return null;
+        }
+        GameObject _object = Object.Instantiate(_prefab, Vector3.zero, Quaternion.identity) as GameObject;
+        _object.transform.parent = _parent;
+        _object.transform.localScale = Vector3.one;
+        _object.name = _prefab.name + _parent.childCount;
+        return _object;
+    }
+
+    /// <summary>
+    /// The character of that code at that level, as a deck holds it, with no equipment.
+    /// </summary>
+    public static SimpleBattleData ConvertSimpleByCharCode(int _code, short _level, int _skillLevel)
+    {
+        return new SimpleBattleData(_code, _level, 0, 0, 0, 0, _skillLevel, 0, 0, 0, 0, false, 0, 0);
+    }
 }

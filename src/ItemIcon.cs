@@ -11,4 +11,36 @@ public class ItemIcon : MonoBehaviour
     {
         _labelCount.text = string.Format("{0} x{1}", _basic._nameNoneBB, ItemInvenManager.GetItemInvenCountByCode((int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _basic._code));
     }
+
+    private GameObject _objectEventTrigger = null;
+    private uint _uniqueIndex = 0;
+
+    void SetEventTrigger(GameObject _object)
+    {
+        _objectEventTrigger = _object;
+    }
+
+    void SetUniqueIndex(uint _index)
+    {
+        _uniqueIndex = _index;
+    }
+
+    /// <summary>
+    /// Shows a random box (a stage's first win reward) by its image.
+    /// </summary>
+    void SetRandomBoxBasic(RandomBoxBasic _basic)
+    {
+        _labelCount.text = _basic._imageObjectExtend;
+    }
+
+    /// <summary>
+    /// A tap tells the trigger the icon's unique index.
+    /// </summary>
+    void OnClick()
+    {
+        if (_objectEventTrigger != null)
+        {
+            _objectEventTrigger.SendMessage("OnSelectTrigger", _uniqueIndex);
+        }
+    }
 }

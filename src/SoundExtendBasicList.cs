@@ -9,4 +9,5 @@ public class SoundExtendBasicList
     public string _arenaMatchingOK; // an arena opponent found
     public string _runeEquip; // equipment put on a character
     public string _runeDetach; // equipment taken off a character
+    public string _modeCampaignSpinoff; // spin-off lobby background music
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
 
 /// <summary>
 /// View data for one spinoff chapter group. _index is the key used for selection and the bookmark.

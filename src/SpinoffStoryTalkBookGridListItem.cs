@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
 
 /// <summary>
 /// Stage list of one spinoff chapter. It holds only stages that have at least one talk to replay.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 
 /// <summary>
 /// One chapter group button. It shows the selected style and the bookmark clip.

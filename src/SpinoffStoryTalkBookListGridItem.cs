@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
 
 /// <summary>
 /// One stage row with up to _objectButtonList.Length talk buttons. Talk order is: start talk,

@@ -41,4 +41,17 @@ public static class StoryData
         }
         return _basic;
     }
+
+    /// <summary>
+    /// The spin-off stage's story when it has a large talk before the battle, or null.
+    /// </summary>
+    public static StoryDataBasic GetCampaignSpinoffStoryByLargeStory(CampaignSpinoffBattleBasic _battleBasic)
+    {
+        StoryDataBasic _basic = GetStoryDataBasicByCode(_battleBasic._storyDataListCode);
+        if (_basic == null || _basic._startTalkStartCode == 0)
+        {
+            return null;
+        }
+        return _basic;
+    }
 }

@@ -230,4 +230,14 @@ public static class UserCampaignManager
 	{
 		_newSeason[_seasonType] = _value;
 	}
+
+	/// <summary>
+	/// Where the campaign's flow stands (nothing in the build sets another state than CMS_NONE yet).
+	/// </summary>
+	static CampaignModeState _campaignModeState = CampaignModeState.CMS_NONE;
+
+	public static CampaignModeState GetCampaignModeState()
+	{
+		return _campaignModeState;
+	}
 }

@@ -82,4 +82,17 @@ public class WebServerModule : MonoBehaviour
             Request(_request);
         }
     }
+
+    /// <summary>
+    /// The server found the anti-cheat check's answer wrong: the box says so, and nothing is sent
+    /// again.
+    /// </summary>
+    public void ExceptionXigncodeNotMatch()
+    {
+        if (FindObjectManager.instance != null)
+        {
+            FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(6914), gameObject, MsgBoxType.MSG_SHADOW_OK, 0.0f, MsgCommandType.MCT_OK));
+        }
+        _failedRequest = null;
+    }
 }

@@ -9,4 +9,10 @@ public static class NGUITools
         if (_object != null)
             _object.SetActive(_state);
     }
+
+    /// <summary>The camera that draws the layer; layers are not simulated, so the scene's first camera.</summary>
+    public static Camera FindCameraForLayer(int _layer)
+    {
+        return Object.FindObjectOfType<Camera>();
+    }
 }

@@ -29,4 +29,11 @@ public class UIWrapContent : MonoBehaviour
         if (onInitializeItem != null && (minIndex == maxIndex || (minIndex <= _realIndex && _realIndex <= maxIndex)))
             onInitializeItem(_item.gameObject, _index, _realIndex);
     }
+
+    /// <summary>Hands every row to onInitializeItem again at its place.</summary>
+    public void UpdateAllItem()
+    {
+        for (int i = 0; i < transform.childCount; ++i)
+            UpdateItem(transform.GetChild(i), i);
+    }
 }

@@ -34,6 +34,11 @@ namespace UnityEngine
             return Load(_path, typeof(T)) as T;
         }
 
+        public static Object Load(string _path)
+        {
+            return Load(_path, typeof(Object));
+        }
+
         public static Object Load(string _path, Type _type)
         {
             Object _asset = Engine.FindResource(_path);

@@ -20,6 +20,7 @@ namespace Game.Tests
         void StartLobby(int _rating, int _swords, int _tournamentReward = 0, int _newSeason = 0, string _phase = PhaseOpen)
         {
             ArenaManager.SetOwnerArenaData(0, 0, 0, 0, 0, false);
+            BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE, false);
             InventoryMaxCheckManager.SetInvenCount(0, 0);
             WriteApi("arenaPhaseInfo", _phase);
             WriteApi("ownerArenaData", OwnerData(_rating, _swords, _tournamentReward, _newSeason));

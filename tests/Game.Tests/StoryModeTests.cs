@@ -27,7 +27,7 @@ namespace Game.Tests
         {
             OpenStoryBook(4);
             Assert.NotNull(Find("StoryModeWindow/Contents/Season2Tab"));
-            Assert.Null(Find("StoryModeWindow/Contents/SpinoffTab"));
+            Assert.NotNull(Find("StoryModeWindow/Contents/SpinoffTab"));
 
             Assert.Equal("The First March", LabelText(Row + "Book1/Name"));
             Assert.Equal("StoryGUI*book_village", Find(Row + "Book1/Thumb").GetComponent<UISprite>().spriteName);

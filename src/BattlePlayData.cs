@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// One side of the battle being set up: the characters placed in its deck.
+/// </summary>
+public class BattlePlayData
+{
+    public List<BattleCharData> _charDataList = new List<BattleCharData>();
+
+    /// <summary>
+    /// True when a character of that unique code stands in the deck at another grid position than
+    /// _exceptGridIndex (-1 excepts none).
+    /// </summary>
+    public bool IsDeckAlreadyCharCode(int _exceptGridIndex, int _uniqueCode)
+    {
+        return _charDataList.Exists(x => x != null && x.GetGridIndex() != _exceptGridIndex && x.GetCharBasic() != null && x.GetCharBasic().GetUniqueCode() == _uniqueCode);
+    }
+}
