@@ -1044,6 +1044,7 @@ namespace Launcher
             _groupItem._labelGroupTitle = Label("Title", _group);
             _groupItem._spriteBack = Node("Back", _group).AddComponent<UISprite>();
             _groupItem._objectClip = Label("Clip", _group, "Bookmark").gameObject;
+            _groupItem._objectClip.SetActive(false);
             _groupItem._normalTop = Color.gray;
             _groupItem._normalBot = Color.gray;
             _groupItem._selectTop = Color.white;
@@ -1065,6 +1066,8 @@ namespace Launcher
                 GameObject _talkButton = Label("Talk" + (i + 1), _row, _names[i]).gameObject;
                 _talkButton.AddComponent<Collider>();
                 _talkButton.AddComponent<StoryTalkBookButton>()._objectClip = Label("Clip", _talkButton, "Bookmark").gameObject;
+                _talkButton.transform.Find("Clip").gameObject.SetActive(false);
+                _talkButton.SetActive(false);
                 _rowItem._objectButtonList[i] = _talkButton;
             }
             Engine.RegisterResource("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookListGridItem", _row);

@@ -1,6 +1,7 @@
 // Stand-in for NGUI's UIWrapContent: a list that reuses a few child rows. The rows stand one item
 // size apart downwards; each row's real index is its position over the item size (0, -1, -2 ...),
-// and a row whose real index lies between minIndex and maxIndex is handed to onInitializeItem.
+// and every row is handed to onInitializeItem with it, as NGUI does (minIndex and maxIndex only
+// bound the wrapping while scrolling), so the list hides the rows past its items.
 // Scrolling is not simulated, so the rows keep the first indexes.
 using UnityEngine;
 
@@ -26,7 +27,7 @@ public class UIWrapContent : MonoBehaviour
     protected virtual void UpdateItem(Transform _item, int _index)
     {
         int _realIndex = Mathf.RoundToInt(_item.localPosition.y / itemSize);
-        if (onInitializeItem != null && (minIndex == maxIndex || (minIndex <= _realIndex && _realIndex <= maxIndex)))
+        if (onInitializeItem != null)
             onInitializeItem(_item.gameObject, _index, _realIndex);
     }
 

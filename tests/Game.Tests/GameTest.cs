@@ -60,6 +60,10 @@ namespace Game.Tests
 
         protected void StartServer()
         {
+            // The lobby asks for the spin-off progress on entry: unless the test says otherwise, no
+            // chapter played.
+            if (!File.Exists(Path.Combine(_serverData, "userCampaignSpinoffData.json")))
+                WriteApi("userCampaignSpinoffData", "{\"result\":0}");
             _server = new GameServer.Server(_port, _serverData);
             _server.Start();
         }
