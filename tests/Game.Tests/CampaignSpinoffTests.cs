@@ -299,5 +299,23 @@ namespace Game.Tests
                 Assert.Equal(100 + _number, BattlePlayManager.GetCampaignSpinoffBattleBasic()._index);
             }
         }
+
+        [Fact]
+        public void NewUserSeesTheNewMarkUntilEntryAndTheMapFocusesTheChapterLastPlayed()
+        {
+            PlayerPrefs.SetInt("_lastPlayCampaignSpinoffChapterIndex" + UserDataManager.UserData.GetUserIndex(), 3);
+            StartLobby(Progress(1));
+            Assert.NotNull(Find(Button + "New"));
+            OpenSpinoff();
+            Assert.False(IssueManager.IsNewOpenMenu(LobbyButtonType.LBT_CAMPAIGN_SPINOFF));
+            Assert.NotNull(Find(Select + "Interface/ChapterMap/CampaignSpinoffTile3/Focus"));
+            Assert.Null(Find(Select + "Interface/ChapterMap/CampaignSpinoffTile1/Focus"));
+            Assert.Equal(new Vector3(600f, -80f, 0f).ToString(), Find(Select + "Interface/MapCamera").transform.localPosition.ToString());
+
+            // The limited chapter's window shows its time left.
+            Tap("CampaignSpinoffTile3 OnClickChapter");
+            Assert.Equal("[Limited chapter]", LabelText(Stage + "ChapterType"));
+            Assert.StartsWith("Time left: ", LabelText(Stage + "LimitedTime"));
+        }
     }
 }
