@@ -89,6 +89,11 @@ namespace Game.Tests
             Assert.Equal("[Story chapter]", LabelText(Stage + "ChapterType"));
             Assert.True(StageItem(1).transform.Find("StageTitle/Star1").gameObject.activeSelf);
             Assert.True(StageItem(2).transform.Find("Next").gameObject.activeSelf);
+            // The first win reward shows from the next stage on.
+            Transform _rewards = Find(Stage + "RewardParent").transform;
+            Assert.False(_rewards.GetChild(0).gameObject.activeSelf);
+            Assert.True(_rewards.GetChild(1).gameObject.activeSelf);
+            Assert.Equal("Icon*box_first_win", _rewards.GetChild(1).GetComponent<UISprite>().spriteName);
             Assert.True(StageItem(3).transform.Find("Lock").gameObject.activeSelf);
             Assert.True(StageItem(3).transform.Find("StageTitle/BossTitle").gameObject.activeSelf);
             Assert.Equal("The path under the roots.", LabelText(Stage + "Npc/SpeechBalloon/Content"));
@@ -199,6 +204,12 @@ namespace Game.Tests
             Tap("BattleButton OnClick");
             Assert.Equal("Not available: the spin-off is closed, or a required character is missing.", LabelText("MessageBox/Text"));
             Tap("MessageBox OnClickOk");
+            InventoryMaxCheckManager.SetInvenCount(UserDataManager.UserData.GetMaxCharInventory() + 1, 0);
+            StageItem(1).SendMessage("OnClickStage");
+            Tap("BattleButton OnClick");
+            Assert.Equal("The character inventory is full. Make room before the battle.", LabelText("MessageBox/Text"));
+            Tap("MessageBox OnClickOk");
+            InventoryMaxCheckManager.SetInvenCount(0, 0);
 
             // Chapter 2 asks a higher level than the user's.
             Tap("CampaignSpinoffTile2 OnClickChapter");
