@@ -1,5 +1,6 @@
 /// <summary>
-/// The battle's random numbers, drawn from the seed that the server hands out at the start.
+/// The battle's random numbers, drawn from the seed that the server hands out at the start (the
+/// battle, not in this build, draws them).
 /// </summary>
 public static class PlayRandomManager
 {
@@ -8,10 +9,5 @@ public static class PlayRandomManager
     public static void CreateRandom(int _seed)
     {
         _random = new WellRandom(_seed);
-    }
-
-    public static int GetRandom(int _min, int _max)
-    {
-        return _random.GetRandom(_min, _max);
     }
 }
