@@ -55,10 +55,16 @@ public class BattleCharData
         this._gridIndex = _gridIndex;
         this._sequence = _sequence;
     }
+    public bool _isFriend;
 
     public CharBasic GetChar()
     {
         return GetCharBasic();
+    }
+
+    public bool IsBattleCharByFriend()
+    {
+        return _isFriend;
     }
 
     public uint GetBattleInvenIndex()

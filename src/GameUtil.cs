@@ -132,4 +132,39 @@ public static class GameUtil
     {
         return _seconds % 60;
     }
+
+    /// <summary>
+    /// Whole days of a remaining time in seconds (90000 gives 1).
+    /// </summary>
+    public static int GetRemainDay(int _remainSec)
+    {
+        return _remainSec / 86400;
+    }
+
+    /// <summary>
+    /// The screen's height over NGUI's reference height; the stand-in's screen is the reference, so 1.
+    /// </summary>
+    public static float GetNguiResolutionRatio()
+    {
+        return 1f;
+    }
+
+    /// <summary>
+    /// A copy of the prefab at that path under the parent, named after the prefab and its place
+    /// under the parent (Tile1, Tile2 ...); null when the path holds no prefab.
+    /// </summary>
+    public static GameObject GetPrefabs(string _path, Transform _parent)
+    {
+        GameObject _prefab = Resources.Load(_path, typeof(GameObject)) as GameObject;
+        if (_prefab == null)
+        {
+            Log("GetPrefabs " + _path + " not found");
+            return null;
+        }
+        GameObject _object = Object.Instantiate(_prefab, Vector3.zero, Quaternion.identity) as GameObject;
+        _object.transform.parent = _parent;
+        _object.transform.localScale = Vector3.one;
+        _object.name = _prefab.name + _parent.childCount;
+        return _object;
+    }
 }

@@ -16,11 +16,6 @@ public class ItemIcon : MonoBehaviour
     private GameObject _objectEventTrigger = null;
     private uint _uniqueIndex = 0;
 
-    void SetRandomBoxBasic(RandomBoxBasic _basic)
-    {
-        _labelCount.text = _basic._imageObjectExtend;
-    }
-
     void SetEventTrigger(GameObject _object)
     {
         _objectEventTrigger = _object;
@@ -31,6 +26,17 @@ public class ItemIcon : MonoBehaviour
         _uniqueIndex = _index;
     }
 
+    /// <summary>
+    /// Shows a random box (a stage's first win reward) by its image.
+    /// </summary>
+    void SetRandomBoxBasic(RandomBoxBasic _basic)
+    {
+        _labelCount.text = _basic._imageObjectExtend;
+    }
+
+    /// <summary>
+    /// A tap tells the trigger the icon's unique index.
+    /// </summary>
     void OnClick()
     {
         if (_objectEventTrigger != null)

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UIPanel: the clipped area of a list (its offset, region and fixed view size)
-// and the alpha of what it holds; it draws nothing.
+// and the alpha that its widgets are drawn with; it draws nothing.
 using UnityEngine;
 
 public class UIPanel : MonoBehaviour

@@ -1,9 +1,10 @@
 // Stand-in for NGUI's UIWrapContent: a list that reuses a few child rows. The rows stand one item
 // size apart, downwards, or rightwards in a horizontal list (as its scroll view's movement makes
 // it); each row's real index is its position over the item size (0, -1, -2 ... downwards, 0, 1,
-// 2 ... rightwards), and a row whose real index lies between minIndex and maxIndex is handed to
-// onInitializeItem. Scrolling is not simulated, so the rows keep the indexes of their positions. On
-// Start, as NGUI does, the rows are sorted from the top down (or from the left) and laid out again.
+// 2 ... rightwards), and every row is handed to onInitializeItem with it, as NGUI does (minIndex
+// and maxIndex only bound the wrapping while scrolling), so a list hides the rows past its items.
+// Scrolling is not simulated, so the rows keep the indexes of their positions. On Start, as NGUI
+// does, the rows are sorted from the top down (or from the left) and laid out again.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -56,7 +57,7 @@ public class UIWrapContent : MonoBehaviour
     protected virtual void UpdateItem(Transform _item, int _index)
     {
         int _realIndex = Mathf.RoundToInt((horizontal ? _item.localPosition.x : _item.localPosition.y) / itemSize);
-        if (onInitializeItem != null && (minIndex == maxIndex || (minIndex <= _realIndex && _realIndex <= maxIndex)))
+        if (onInitializeItem != null)
             onInitializeItem(_item.gameObject, _index, _realIndex);
     }
 }
