@@ -229,6 +229,12 @@ namespace Launcher
             ArchivesWindow(_bottom, _windowManager);
             CampaignWindows(_bottom, _windowManager, _lobbyCreator._objectUiMoveController);
             StoryModeWindows(_bottom, _windowManager);
+            ChatWindows(_lobbyCreator._transformLeftBlind[0].gameObject);
+            NewStarDuelWindows(_lobbyCreator._objectMainWindowList[0]);
+            SixDevilStarWindow();
+            MileageHelpWindow(_lobbyCreator._transformLeftBlind[0].gameObject);
+            CampaignSpinoffWindows(_lobbyCreator._transformRightBlind[0].gameObject, _windowManager);
+            SpinoffTalkBookWindows();
 
             AnnounceBox();
 
@@ -488,6 +494,7 @@ namespace Launcher
             _arena._objectPhaseItemList.AddComponent<ArenaPhaseItemList>()._labelPhase = Label("Phase", _arena._objectPhaseItemList);
             _arena._objectShopWindow = Node("ArenaShopWindow", null, false);
             _arena._objectFriendlyMatchListWindow = Node("FriendlyMatchListWindow", null, false);
+            ArenaTournamentWindows(_contents);
         }
 
     
@@ -631,7 +638,8 @@ namespace Launcher
             _newCharIcon._NewCharlabel = Label("NewCharLabel", _window).gameObject;
             OpenerNode("CharDictionaryTab", _window, Message("SetDicinarySortTabNewCharLabel", n => n));
         }
-            /// <summary>The scene's top object of that name, active or not.</summary>
+
+        /// <summary>The scene's top object of that name, active or not.</summary>
         static GameObject Root(string _name)
         {
             return Engine.RootObjects().Find(x => x.name == _name);
@@ -849,6 +857,613 @@ namespace Launcher
         }
 
         /// <summary>
+        /// A prefab that waits, active, under an inactive holder, so only its copies run.
+        /// </summary>
+        static GameObject HeldPrefab(string _path)
+        {
+            GameObject _holder = Root("HeldPrefabs") ?? Node("HeldPrefabs", null, false);
+            GameObject _prefab = Node(_path.Substring(_path.LastIndexOf('/') + 1), _holder);
+            Engine.RegisterResource(_path, _prefab);
+            return _prefab;
+        }
+
+        /// <summary>
+        /// The channel chat: the chat button that previews the newest message (hidden while the chat,
+        /// arena or campaign window is open), and the chat window, opened from the left blind, whose
+        /// list shows the channel's messages in recycled rows. `ChatServer Push` stands for the chat
+        /// service's push of new messages.
+        /// </summary>
+        static void ChatWindows(GameObject _leftBlind)
+        {
+            GameObject _row = HeldPrefab("Prefabs/ChannelGUI/ChannelGridItem");
+            _row.AddComponent<ChannelGridItem>()._labelText = Label("Text", _row);
+
+            GameObject _window = Node("ChannelWindow", null, false);
+            Label("Title", _window, "Chat");
+            GameObject _panel = Node("Panel", _window);
+            _panel.AddComponent<UIPanel>();
+            GameObject _list = Node("ChannelChatList", _panel);
+            _list.AddComponent<UIWrapContent>().itemSize = 40;
+            ChannelChatList _chatList = _list.AddComponent<ChannelChatList>();
+            _chatList._objectPanel = _panel;
+            _chatList._ownerWindow = _window;
+            _chatList._maxGridItem = 8;
+            _chatList._maxGridCharacterCount = 40;
+            _chatList._maxGridCharacterWidth = 400;
+            _window.AddComponent<ChannelWindow>();
+            Label("ButtonClose", _window, "Close");
+            OpenButton("ChatButton", _leftBlind, "Chat", _window);
+            Reachable(_list);
+
+            GameObject _button = Node("ChannelChatButton", null, false);
+            ChannelChatButton _chatButton = _button.AddComponent<ChannelChatButton>();
+            _chatButton._objectGridItem = Node("ChatItem", _button);
+            _chatButton._objectGridItem.AddComponent<ChannelGridItem>()._labelText = Label("Text", _chatButton._objectGridItem);
+            _chatButton._objectChatWindow = _window;
+            _chatButton._objectCheckActiveList = new GameObject[] { _window, Root("ArenaWindow"), Root("CampaignWindow") };
+            _chatButton._chatBarWidth = 400;
+            _chatButton._disableSeconds = 5f;
+            _chatButton._chatOffSeconds = 30f;
+            _button.AddComponent<UIButtonActivate>().target = _window;
+            Label("ButtonX", _button, "X");
+            Reachable(_button);
+
+            Node("ChatServer").AddComponent<ChatServer>();
+        }
+
+        static GameObject CharCardWindow(string _name)
+        {
+            GameObject _window = Node(_name, null, false);
+            _window.AddComponent<CharCard>()._label = Label("Text", _window);
+            Label("ButtonClose", _window, "Close");
+            return _window;
+        }
+
+        /// <summary>
+        /// The new star duel: its button in the special modes window (locked with its condition
+        /// message over it until the campaign stage is cleared) opens its main window, which shows
+        /// the intro window on the first entry and this week's bans; `BanListButton Open 0` opens the
+        /// ban window of this week and next, whose icons open the character card.
+        /// </summary>
+        static void NewStarDuelWindows(GameObject _specialModeWindow)
+        {
+            GameObject _contents = _specialModeWindow.GetComponent<LobbyMainWindow>()._objectContents;
+            GameObject _menu = Node("PvpModeMenu", _contents);
+            GameObject _main = Node("NewStarDuelMainWindow", _contents, false);
+            Label("Title", _main, "New star duel");
+
+            GameObject _button = Node("NewStarDuelButton", _menu);
+            NewStarDuelModeButtonLink _link = _button.AddComponent<NewStarDuelModeButtonLink>();
+            _link._objectPvpModeMenu = _menu;
+            _link._objectNewStarDuelMainWindow = _main;
+            _link._objectTitle = TextNode("Title", _button);
+            _link._objectInfo = TextNode("Info", _button);
+            _link._objectCautionButton = TextNode("CautionButton", _button, false);
+            _link._objectCautionButton.AddComponent<Collider>();
+
+            GameObject _icon = HeldPrefab("Prefabs/NewStarDuelGUI/NewStarDuelBanCharIcon");
+            _icon.AddComponent<NewStarDuelBanCharIcon>()._objectCharName = TextNode("Name", _icon);
+            UIButtonMessage _iconButton = _icon.AddComponent<UIButtonMessage>();
+            _iconButton.target = _icon;
+            _iconButton.functionName = "OnClickCharInfo";
+            Reachable(CharCardWindow("CharCardSimpleWindow"));
+
+            GameObject _banWindow = Node("NewStarDuelBanCharWindow", null, false);
+            Label("Title", _banWindow, "Banned characters: this week, next week");
+            NewStarDuelBanCharWindow _window = _banWindow.AddComponent<NewStarDuelBanCharWindow>();
+            _window._transformCurrentCharIcons = new Transform[] { Node("Current1", _banWindow).transform, Node("Current2", _banWindow).transform, Node("Current3", _banWindow).transform };
+            _window._transformNextCharIcons = new Transform[] { Node("Next1", _banWindow).transform, Node("Next2", _banWindow).transform, Node("Next3", _banWindow).transform };
+            OpenerNode("BanListButton", _banWindow, Message("SetData", null)).transform.SetParent(_main.transform, false);
+
+            GameObject _widget = Node("NewStarDuelBanCharWidget", _main);
+            _widget.AddComponent<NewStarDuelBanCharWidget>()._transformCharIcons = new Transform[] { Node("Slot1", _widget).transform, Node("Slot2", _widget).transform, Node("Slot3", _widget).transform };
+
+            HeldPrefab("Prefabs/Npc/duel_npc").AddComponent<UISprite>();
+            GameObject _newbie = Node("NewStarDuelNewbieWindow", null, false);
+            NewStarDuelNewbieWindow _newbieWindow = _newbie.AddComponent<NewStarDuelNewbieWindow>();
+            _newbieWindow._panel = _newbie.AddComponent<UIPanel>();
+            _newbieWindow._objectTutorialButton = Node("TutorialButton", _newbie, false);
+            _newbieWindow._objectVirtualButton = MessageButton("VirtualButton", _newbie, "Deck setting", _newbie, "OnVirtualButton");
+            _newbieWindow._objectVirtualButton.SetActive(false);
+            _newbieWindow._labelNpcName = Label("NpcName", _newbie);
+            _newbieWindow._backGroundSprite = Node("Balloon", _newbie).AddComponent<UISprite>();
+            _newbieWindow._backGroundSprite.border = new Vector4(10f, 12f, 10f, 12f);
+            _newbieWindow._labelNpcMent = Label("NpcMent", _newbieWindow._backGroundSprite.gameObject);
+            _newbieWindow._labelNpcMent.width = 360;
+            _newbieWindow._labelNpcMent.transform.localPosition = new Vector3(20f, -20f, 0f);
+            _newbieWindow._npcPrefabsName = "duel_npc";
+            _newbieWindow._npcPos = new Vector3(-300f, 0f, 0f);
+            _newbieWindow._npcNameCode = 2855;
+            _newbieWindow._npcMentCode = 2856;
+            _newbieWindow._fadeInSec = 0.5f;
+            _newbieWindow._fadeOutSec = 0.5f;
+
+            NewStarDuelMain _mainWindow = _main.AddComponent<NewStarDuelMain>();
+            _mainWindow._objectNewbieWindow = _newbie;
+            _mainWindow._objectBanCharWidget = _widget;
+            _mainWindow._objectPvpModeMenu = _menu;
+        }
+
+        /// <summary>
+        /// The six-character package window, with a buy button a position; `SixDevilStarButton Open
+        /// 1` stands for the festival list that opens it with festival 1.
+        /// </summary>
+        static void SixDevilStarWindow()
+        {
+            GameObject _button = HeldPrefab("Prefabs/PackageGUI/SixDevilStarSelectButton");
+            SixDevilStarSelectButton _select = _button.AddComponent<SixDevilStarSelectButton>();
+            _select._objectName = TextNode("Name", _button);
+            _select._objectInfo = TextNode("Info", _button);
+            _select._objectCurrenyIcon = SpriteNode("CurrencyIcon", _button);
+            _select._objectBuyCount = TextNode("BuyCount", _button);
+            _select._objectDisable = Label("Disable", _button, "Not on sale").gameObject;
+            _select._objectBuyButton = MessageButton("BuyButton", _button, "Buy", _button, "OnClickBuy");
+            MessageButton("InfoButton", _button, "Info", _button, "OnClickCharInfo");
+
+            GameObject _window = Node("SixDevilStarSelectWindow", null, false);
+            Label("Title", _window, "Six stars");
+            SixDevilStarSelectWindow _selectWindow = _window.AddComponent<SixDevilStarSelectWindow>();
+            _selectWindow._charNameLocalTextCode = new int[] { 3101, 3102, 3103, 3104, 3105, 3106 };
+            _selectWindow._infoLocalTextCode = new int[] { 3111, 3112, 3113, 3114, 3115, 3116 };
+            _selectWindow._transformButtonPositions = new Transform[6];
+            for (int i = 0; i < 6; ++i)
+                _selectWindow._transformButtonPositions[i] = Node("Position" + (i + 1), _window).transform;
+            _selectWindow._objectCharCardWindow = CharCardWindow("CharCardWindow");
+            Label("ButtonClose", _window, "Close");
+            OpenerNode("SixDevilStarButton", _window, Message("OpenWindow", n => FestivalData.GetFestivalDataBasic(n)));
+        }
+
+        /// <summary>
+        /// The mileage help window, opened from the left blind: the mileage rewards with their icons,
+        /// each showing its box in the card viewer.
+        /// </summary>
+        static void MileageHelpWindow(GameObject _leftBlind)
+        {
+            GameObject _window = Node("MileageHelpWindow", null, false);
+            Label("Title", _window, "Mileage rewards");
+            MileageHelpWindow _help = _window.AddComponent<MileageHelpWindow>();
+            _help._transformIconList = new Transform[] { TextNode("Reward1", _window).transform, TextNode("Reward2", _window).transform, TextNode("Reward3", _window).transform };
+            _help._labelMileageCountList = new UILabel[] { Label("Count1", _window), Label("Count2", _window), Label("Count3", _window) };
+            Label("ButtonClose", _window, "Close");
+            OpenButton("MileageHelpButton", _leftBlind, "Mileage", _window);
+        }
+
+        /// <summary>
+        /// A bracket cell: each player's name, rank, result, cheer button, loser's cover and bye,
+        /// and the round's title.
+        /// </summary>
+        static GameObject TournamentMatchItem(string _name, GameObject _parent)
+        {
+            GameObject _item = Node(_name, _parent);
+            ArenaTournamentMatchInfoItem _matchItem = _item.AddComponent<ArenaTournamentMatchInfoItem>();
+            GameObject[] _cheer = new GameObject[3];
+            for (int i = 1; i <= 2; ++i)
+            {
+                TextNode("Name" + i, _item);
+                TextNode("Rank" + i, _item);
+                TextNode("Result" + i, _item);
+                TextNode("EmptyState" + i, _item);
+                Label("Bye" + i, _item, "Bye");
+                Node("Out" + i, _item);
+                _cheer[i] = Node("Cheer" + i, _item);
+                ArenaTournamentMatchInfoFavoriteButton _favorite = _cheer[i].AddComponent<ArenaTournamentMatchInfoFavoriteButton>();
+                _favorite._objectInfoItem = _item;
+                _favorite._objectCheerCount = TextNode("Count", _cheer[i]);
+                _favorite._objectCheerActiveIcon = Label("Cheered", _cheer[i], "(cheered)").gameObject;
+            }
+            Func<string, GameObject> _child = _childName => _item.transform.Find(_childName).gameObject;
+            _matchItem._objectPlayerName1 = _child("Name1");
+            _matchItem._objectPlayerRank1 = _child("Rank1");
+            _matchItem._objectBattleResult1 = _child("Result1");
+            _matchItem._objectEmptyState1 = _child("EmptyState1");
+            _matchItem._objectEmptyPlayer1 = _child("Bye1");
+            _matchItem._objectPlayerDisable1 = _child("Out1");
+            _matchItem._objectFavoriteButton1 = _cheer[1];
+            _matchItem._objectPlayerName2 = _child("Name2");
+            _matchItem._objectPlayerRank2 = _child("Rank2");
+            _matchItem._objectBattleResult2 = _child("Result2");
+            _matchItem._objectEmptyState2 = _child("EmptyState2");
+            _matchItem._objectEmptyPlayer2 = _child("Bye2");
+            _matchItem._objectPlayerDisable2 = _child("Out2");
+            _matchItem._objectFavoriteButton2 = _cheer[2];
+            _matchItem._objectRoundTitle = TextNode("RoundTitle", _item);
+            return _item;
+        }
+
+        /// <summary>
+        /// A player's details in the match window.
+        /// </summary>
+        static GameObject TournamentPlayerDetail(string _name, GameObject _parent, GameObject _window)
+        {
+            GameObject _node = Node(_name, _parent);
+            ArenaTournamentPlayerDetailInfo _detail = _node.AddComponent<ArenaTournamentPlayerDetailInfo>();
+            _detail._objectArenaTournamentWindow = _window;
+            _detail._objectPlayerRank = TextNode("Rank", _node);
+            _detail._objectPlayerName = TextNode("Name", _node);
+            _detail._objectReceiveCheerCount = TextNode("CheerCount", _node);
+            _detail._objectDuelTierName = TextNode("DuelTier", _node);
+            _detail._objectDuelTierIcon = Node("DuelTierIcon", _node);
+            _detail._objectDuelSort = _node;
+            _detail._objectAccessTime = TextNode("AccessTime", _node);
+            _detail._objectPrevTournamentRank = TextNode("PrevRank", _node);
+            _detail._objectInfoButton = Label("InfoButton", _node, "Info").gameObject;
+            return _node;
+        }
+
+        /// <summary>
+        /// The tournament screen, opened by the arena's Tournament button: the user's entry, the
+        /// cheer count and last tournament's cheer reward, the group strip of recycled tabs, the
+        /// bracket with its refresh button, the match window with the observer button, the advance
+        /// window, the match button with its wait room, and the room of a watched match. The strip
+        /// and the bracket instantiate their tabs and cells from prefabs built here.
+        /// </summary>
+        static void ArenaTournamentWindows(GameObject _arenaContents)
+        {
+            GameObject _holder = Node("TournamentPrefabs", null, false);
+            GameObject _tab = Node("GroupTab", _holder);
+            ArenaTournamentGroupGridItem _gridItem = _tab.AddComponent<ArenaTournamentGroupGridItem>();
+            _gridItem._objectGroupTitle = TextNode("Title", _tab);
+            _gridItem._objectUpperRoundGroupTitle = TextNode("UpperTitle", _tab);
+            _gridItem._objectCheerUserName = TextNode("CheerName", _tab);
+            _gridItem._objectFailedIcon = Label("Failed", _tab, "(out)").gameObject;
+            _gridItem._boxCollider = _tab.AddComponent<BoxCollider>();
+            _gridItem._objectBackground = Node("Background", _tab);
+            _gridItem._objectBackground.AddComponent<UISprite>();
+            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaTournamentGroupGridItem", _tab);
+            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaTournamentMatchInfoItem", TournamentMatchItem("Cell", _holder));
+
+            GameObject _window = Node("ArenaTournamentWindow", null, false);
+            ArenaTournamentWindow _tournament = _window.AddComponent<ArenaTournamentWindow>();
+            OpenButton("TournamentButton", _arenaContents, "Tournament", _window);
+            Label("Title", _window, "Tournament");
+            MessageButton("TournamentCloseButton", _window, "Close", _window, "OnClose");
+
+            GameObject _playerInfo = Node("PlayerInfo", _window);
+            ArenaTournamentPlayerInfoContain _playerInfoContain = _playerInfo.AddComponent<ArenaTournamentPlayerInfoContain>();
+            _playerInfoContain._objectInfo = TextNode("Group", _playerInfo);
+            _playerInfoContain._objectRating = TextNode("Rating", _playerInfo);
+            _playerInfoContain._objectRank = TextNode("Rank", _playerInfo);
+            _playerInfoContain._objectSort = _playerInfo;
+            _tournament._objectPlayerInfoContain = _playerInfo;
+
+            GameObject _cheerStatus = Node("CheerStatusButton", _window);
+            ArenaTournamentCheerStatusButton _cheerStatusButton = _cheerStatus.AddComponent<ArenaTournamentCheerStatusButton>();
+            Label("Title", _cheerStatus, "Cheers");
+            _cheerStatusButton._objectCheerStatus = TextNode("Count", _cheerStatus);
+            _cheerStatusButton._objectIssue = Label("Issue", _cheerStatus, "(can cheer)").gameObject;
+            _cheerStatusButton._objectCheerStatusWindow = Node("ArenaTournamentCheerStatusWindow", null, false);
+            _tournament._objectCheerStatusButton = _cheerStatus;
+
+            GameObject _prevReward = Node("PrevCheerRewardInfo", _window);
+            ArenaTournamentPrevCheerRewardInfo _prevRewardInfo = _prevReward.AddComponent<ArenaTournamentPrevCheerRewardInfo>();
+            _prevRewardInfo._objectInfo = Node("Info", _prevReward);
+            Label("Title", _prevRewardInfo._objectInfo, "Last tournament's cheer reward (gold, jewelry):");
+            _prevRewardInfo._objectGoldCount = TextNode("Gold", _prevRewardInfo._objectInfo);
+            _prevRewardInfo._objectJewelryCount = TextNode("Jewelry", _prevRewardInfo._objectInfo);
+            _prevRewardInfo._objectRightInfo = TextNode("Right", _prevRewardInfo._objectInfo);
+            _prevRewardInfo._objectEmptyMessage = Label("Empty", _prevReward, "Nobody cheered right in the last tournament.").gameObject;
+            _tournament._objectPrevCheerRewardInfo = _prevReward;
+
+            GameObject _panel = Node("GroupPanel", _window);
+            _panel.AddComponent<UIPanel>();
+            GameObject _strip = Node("GroupItemList", _panel, false);
+            UIWrapContent _wrap = _strip.AddComponent<UIWrapContent>();
+            _wrap.itemSize = 100;
+            _wrap.horizontal = true;
+            ArenaTournamentGroupItemList _groupItemList = _strip.AddComponent<ArenaTournamentGroupItemList>();
+            _groupItemList._objectPanel = _panel;
+            _groupItemList._objectTournamentWindow = _window;
+            _tournament._objectGroupItemList = _strip;
+
+            GameObject _detail = Node("ArenaTournamentMatchDetailInfoWindow", null, false);
+            ArenaTournamentMatchDetailInfoWindow _detailWindow = _detail.AddComponent<ArenaTournamentMatchDetailInfoWindow>();
+            _detailWindow._objectPlayerDetailInfo1 = TournamentPlayerDetail("Player1", _detail, _window);
+            _detailWindow._objectPlayerDetailInfo2 = TournamentPlayerDetail("Player2", _detail, _window);
+            _detailWindow._objectObserverButton = Node("ObserverButton", _detail);
+            ArenaTournamentObserverButton _observerButton = _detailWindow._objectObserverButton.AddComponent<ArenaTournamentObserverButton>();
+            _observerButton._objectStateText = TextNode("State", _detailWindow._objectObserverButton);
+            _observerButton._objectDetailInfoWindow = _detail;
+            _observerButton._objectArenaTournamentWindow = _window;
+            MessageButton("MatchDetailCloseButton", _detail, "Close", _detail, "OnClickClose");
+            _tournament._objectMatchDetailInfoWindow = _detail;
+
+            GameObject _contain = Node("MatchInfoContain", _window);
+            ArenaTournamentMatchInfoContain _matchInfoContain = _contain.AddComponent<ArenaTournamentMatchInfoContain>();
+            _matchInfoContain._objectTournamentWindow = _window;
+            _matchInfoContain._objectMatchDetailInfoWindow = _detail;
+            _matchInfoContain._objectGroupTitle = TextNode("GroupTitle", _contain);
+            _matchInfoContain._transformItemPosArrayFor8 = Enumerable.Range(1, 7).Select(i => Node("Match" + i, _contain).transform).ToArray();
+            _matchInfoContain._objectLineFor8 = Node("LineFor8", _contain);
+            _matchInfoContain._objectLineForFinal = Node("LineForFinal", _contain);
+            _matchInfoContain._objectFinalMatchInfoItem = TournamentMatchItem("FinalMatch", _contain);
+            _tournament._objectMatchInfoContain = _contain;
+
+            GameObject _refresh = Node("RefreshButton", _window);
+            ArenaTournamentRefreshButton _refreshButton = _refresh.AddComponent<ArenaTournamentRefreshButton>();
+            _refreshButton._objectEventTrigger = _contain;
+            _refreshButton._objectButtonText = TextNode("Text", _refresh);
+
+            GameObject _advance = Node("ArenaTournamentUpperRoundAdvanceWindow", null, false);
+            ArenaTournamentUpperRoundAdvanceWindow _advanceWindow = _advance.AddComponent<ArenaTournamentUpperRoundAdvanceWindow>();
+            Label("Text", _advance, "You go up to the next round:");
+            _advanceWindow._objectTitle = TextNode("Title", _advance, false);
+            _advanceWindow._objectTitleUnder = TextNode("TitleUnder", _advance, false);
+            MessageButton("AdvanceCloseButton", _advance, "OK", _advance, "OnClickClose");
+            _tournament._objectUpperRoundAdvanceWindow = _advance;
+
+            MessageButton("TournamentMatchButton", _window, "My match", _window, "OnClickMatch");
+            _tournament._objectWaitRoom = Node("WaitRoom", _window, false);
+            Label("Title", _tournament._objectWaitRoom, "Wait room, against:");
+            _tournament._labelEnemyName = Label("EnemyName", _tournament._objectWaitRoom);
+            _tournament._objectEnemyEnter = Label("EnemyEnter", _tournament._objectWaitRoom, "(here)").gameObject;
+            MessageButton("WaitRoomExitButton", _tournament._objectWaitRoom, "Leave", _window, "OnClickWaitRoomExit");
+
+            _tournament._objectObserverRoom = Node("ObserverRoom", _window, false);
+            Label("Title", _tournament._objectObserverRoom, "Watching:");
+            _tournament._labelObserverName1 = Label("Name1", _tournament._objectObserverRoom);
+            _tournament._objectObserverEnter1 = Label("Enter1", _tournament._objectObserverRoom, "(here)").gameObject;
+            _tournament._labelObserverName2 = Label("Name2", _tournament._objectObserverRoom);
+            _tournament._objectObserverEnter2 = Label("Enter2", _tournament._objectObserverRoom, "(here)").gameObject;
+            MessageButton("ObserverExitButton", _tournament._objectObserverRoom, "Leave", _window, "OnClickObserverExit");
+        }
+
+        /// <summary>
+        /// The prefabs that the spin-off instantiates: a chapter tile of the map with its limited
+        /// time effect, a stage item of the stage strip, and the required character's icon.
+        /// </summary>
+        static void CampaignSpinoffPrefabs()
+        {
+            GameObject _holder = Node("CampaignSpinoffPrefabs", null, false);
+
+            GameObject _tile = Node("CampaignSpinoffTile", _holder);
+            CampaignSpinoffTile _spinoffTile = _tile.AddComponent<CampaignSpinoffTile>();
+            _spinoffTile._objectFocurs = Label("Focus", _tile, "Last played").gameObject;
+            _spinoffTile._objectFieldSprite = SpriteNode("Field", _tile);
+            _spinoffTile._labelChapterTitle = Label("Title", _tile);
+            _spinoffTile._objectCharIcon = SpriteNode("CharIcon", _tile);
+            _spinoffTile._objectCharBackground = SpriteNode("CharBackground", _tile);
+            _spinoffTile._objectStar = SpriteNode("Star", _tile);
+            _spinoffTile._objectStar.AddComponent<UILabel>();
+            _spinoffTile._objectStar.AddComponent<LabelText>();
+            _spinoffTile._objectTimeLimit = TextNode("TimeLimit", _tile);
+            _spinoffTile._unClearStarImgName = "star_null";
+            _spinoffTile._clearStarImgName = "star_full";
+            _spinoffTile._strOtherField = "field_other";
+            _spinoffTile._strCurrentField = "field_current";
+            UIButtonMessage _tileButton = _tile.AddComponent<UIButtonMessage>();
+            _tileButton.target = _tile;
+            _tileButton.functionName = "OnClickChapter";
+            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffTile", _tile);
+            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffLimitedEffect", Label("CampaignSpinoffLimitedEffect", _holder, "Limited!").gameObject);
+
+            GameObject _item = Node("CampaignSpinoffListItem", _holder);
+            CampaignSpinoffStageGridItem _gridItem = _item.AddComponent<CampaignSpinoffStageGridItem>();
+            _gridItem._objectCharacter = SpriteNode("Boss", _item, false);
+            GameObject _title = Node("StageTitle", _item);
+            CampaignStageTitle _stageTitle = _title.AddComponent<CampaignStageTitle>();
+            _stageTitle._objectTitle = TextNode("Title", _title);
+            _stageTitle._objectBossTitle = Label("BossTitle", _title, "Boss").gameObject;
+            _stageTitle._objectBossTitle.SetActive(false);
+            _stageTitle._objectStars = new GameObject[] { Label("Star1", _title, "*").gameObject };
+            _stageTitle._objectStars[0].SetActive(false);
+            _gridItem._objectStageTitle = _title;
+            _gridItem._objectNext = SpriteNode("Next", _item);
+            _gridItem._objectNext.AddComponent<UILabel>().text = "Next";
+            _gridItem._objectNext.SetActive(false);
+            _gridItem._objectFirstReward = SpriteNode("FirstReward", _item, false);
+            _gridItem._objectLock = SpriteNode("Lock", _item, false);
+            _gridItem._objectLock.AddComponent<UILabel>().text = "Locked";
+            _gridItem._objectBackground = SpriteNode("Background", _item);
+            _gridItem._disableColor = Color.gray;
+            _gridItem._colorStageLevel = new Color(0.3f, 0.8f, 1f);
+            _gridItem._spriteStageLevelBackgroundName = "CampaignGUI1*stage_spinoff";
+            _gridItem._rewardScale = Vector3.one;
+            _gridItem._rewardScaleHalf = new Vector3(0.5f, 0.5f, 1f);
+            _gridItem._rewardPos = new Vector3(0f, 60f, 0f);
+            _gridItem._rewardPosHalf = new Vector3(0f, 40f, 0f);
+            UIButtonMessage _itemButton = _item.AddComponent<UIButtonMessage>();
+            _itemButton.target = _item;
+            _itemButton.functionName = "OnClickStage";
+            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffListItem", _item);
+
+            GameObject _charIcon = Node("CharSimpleIcon", _holder);
+            CharIcon _char = _charIcon.AddComponent<CharIcon>();
+            _char._spriteChar = _charIcon.AddComponent<UISprite>();
+            _char._spriteType = Node("Type", _charIcon).AddComponent<UISprite>();
+            _char._labelName = Label("Name", _charIcon);
+            _char._objectLevel = Label("Level", _charIcon, "Lv").gameObject;
+            _charIcon.AddComponent<Collider>();
+            Engine.RegisterResource("Prefabs/Icon/CharSimpleIcon", _charIcon);
+        }
+
+        /// <summary>
+        /// The spin-off (job 16): the right blind's spin-off button, shown once the user's progress
+        /// is in, opens the spin-off window: its chapter map (one tile a chapter that is open, the
+        /// map camera focused on the last one played) and a chapter's stage window with its stage
+        /// strip, required characters and battle button, whose stage starter plays the start talk
+        /// and asks for scene 7.
+        /// </summary>
+        static void CampaignSpinoffWindows(GameObject _rightBlind, GameObject _windowManager)
+        {
+            CampaignSpinoffPrefabs();
+            GameObject _talk = Root("LargeTalkWindow");
+
+            GameObject _window = MainWindow("CampaignSpinoffWindow", _windowManager, "Spin-off", 110);
+            GameObject _contents = _window.GetComponent<LobbyMainWindow>()._objectContents;
+
+            GameObject _loader = Node("CampaignSpinoffLoader", _rightBlind);
+            GameObject _button = Label("CampaignSpinoffButton", _loader, "Spin-off").gameObject;
+            CampaignSpinoffButtonLink _link = _button.AddComponent<CampaignSpinoffButtonLink>();
+            _link._colliderButton = _button.AddComponent<BoxCollider>();
+            _link._objectCampaignSpinoffGUI = _window;
+            _link._objectCoution = TextNode("Caution", _button, false);
+            _link._objectSeasonText = TextNode("SeasonText", _button);
+            _link._objectSeasonTitleText = TextNode("SeasonTitle", _button);
+            _link._objectBackground = SpriteNode("Background", _button);
+            _link._objectNew = Label("New", _button, "New").gameObject;
+            _link._objectTimeLine = Label("TimeLine", _button, "Limited time!").gameObject;
+            _button.SetActive(false);
+            _loader.AddComponent<CampaignSpinoffProgressLoader>()._objectButton = _button;
+
+            GameObject _select = Node("ChapterSelect", _contents);
+            CampaignSpinoffChapterSelect _chapterSelect = _select.AddComponent<CampaignSpinoffChapterSelect>();
+            _chapterSelect._objectLargeTalkWindow = _talk;
+            _chapterSelect._objectInterface = Node("Interface", _select, false);
+            _chapterSelect._objectSeasonTitleText = TextNode("SeasonTitle", _chapterSelect._objectInterface);
+            _chapterSelect._objectBuffButton = Node("BuffButton", _chapterSelect._objectInterface, false);
+
+            GameObject _map = Node("ChapterMap", _chapterSelect._objectInterface);
+            CampaignSpinoffChapterItemList _itemList = _map.AddComponent<CampaignSpinoffChapterItemList>();
+            _itemList._camera = Node("MapCamera", _chapterSelect._objectInterface).AddComponent<Camera>();
+            _itemList._panel = _map.AddComponent<UIPanel>();
+            _itemList._objectMap = SpriteNode("MapBackground", _chapterSelect._objectInterface);
+            _itemList._objectOwner = _select;
+            _chapterSelect._objectChapterList = _map;
+
+            GameObject _stage = Node("StageWindow", _select, false);
+            CampaignSpinoffStageWindow _stageWindow = _stage.AddComponent<CampaignSpinoffStageWindow>();
+            _chapterSelect._campaignModal = _stage;
+            _stageWindow._objectChapterLabel = TextNode("ChapterType", _stage);
+            _stageWindow._objectChapterNameLabel = TextNode("ChapterName", _stage);
+            _stageWindow._objectLimitedTimeLabel = TextNode("LimitedTime", _stage, false);
+            _stageWindow._objectTitleSort = Node("TitleSort", _stage);
+            _stageWindow._objectContainBackgoundMap = SpriteNode("BackgroundMap", _stage);
+            _stageWindow._objectWindowffect = Node("WindowEffect", _stage, false);
+            _stageWindow._objectWindowLineffect = Node("WindowLineEffect", _stage, false);
+
+            GameObject _grid = Node("StageList", _stage, false);
+            CampaignSpinoffItemList _stageList = _grid.AddComponent<CampaignSpinoffItemList>();
+            _stageList._uiPanel = _grid.AddComponent<UIPanel>();
+            _stageList._objectRewardParent = Node("RewardParent", _stage);
+            _stageList._ownerWindow = _stage;
+            _stageList._objectFocusEffect = Label("Focus", _stage, "Selected").gameObject;
+            _stageList._distance = 120f;
+            _stageWindow._objectGrid = _grid;
+
+            GameObject _npc = Node("Npc", _stage);
+            CampaignNpcController _npcController = _npc.AddComponent<CampaignNpcController>();
+            _npcController._curNpcObject = SpriteNode("NpcSprite", _npc);
+            GameObject _balloon = Node("SpeechBalloon", _npc);
+            CampaignSpeechBalloon _speechBalloon = _balloon.AddComponent<CampaignSpeechBalloon>();
+            _speechBalloon._backGroundSprite = _balloon.AddComponent<UISprite>();
+            _speechBalloon._backGroundSprite.width = 400;
+            _speechBalloon._backGroundSprite.border = new Vector4(10f, 12f, 10f, 12f);
+            _speechBalloon._curLabelNpcName = Label("NpcName", _balloon);
+            _speechBalloon._contentLabel = Label("Content", _balloon);
+            _speechBalloon._contentLabel.width = 360;
+            _npcController._objcetStaroy = _balloon;
+            _stageWindow._objectNpcStroy = _npc;
+
+            _stageWindow._transformFirstReward = Node("FirstReward", _stage).transform;
+            _stageWindow._objectFirstRewardLabel = Label("FirstRewardLabel", _stage, "First win reward").gameObject;
+            _stageWindow._objectClear = Label("Clear", _stage, "Cleared").gameObject;
+            _stageWindow._objectCoutionText = TextNode("Caution", _stage, false);
+            _stageWindow._objectBattleButton = SpriteNode("BattleButton", _stage, false);
+            _stageWindow._objectBattleButton.AddComponent<UILabel>();
+            _stageWindow._objectBattleButton.AddComponent<LabelText>();
+            UIButtonMessage _battle = _stageWindow._objectBattleButton.AddComponent<UIButtonMessage>();
+            _battle.target = _stage;
+            _battle.functionName = "OnStageBattleClick";
+            _stageWindow._normalButton = "btn_normal";
+            _stageWindow._disableButton = "btn_disable";
+
+            _stageWindow._objectMustCharLabel = Label("MustCharLabel", _stage, "Required characters").gameObject;
+            GameObject _mustChar = Node("MustChar", _stage);
+            CampaignSpinoffMustChar _mustCharRow = _mustChar.AddComponent<CampaignSpinoffMustChar>();
+            _mustCharRow._moveTarget = _mustChar.transform;
+            _mustCharRow._distanceX = 50;
+            _mustCharRow._objectIconList = new List<GameObject>();
+            for (int i = 0; i < 2; ++i)
+            {
+                GameObject _must = Node("MustCharItem" + (i + 1), _mustChar, false);
+                CampaignSpinoffMustCharItem _mustItem = _must.AddComponent<CampaignSpinoffMustCharItem>();
+                _mustItem._objectInfo = Label("Info", _must, "?").gameObject;
+                _mustItem._iconScale = Vector3.one;
+                _mustCharRow._objectIconList.Add(_must);
+            }
+            _stageWindow._objectMustChar = _mustChar;
+
+            GameObject _starter = Node("CampaignSpinoffStageStarter");
+            _starter.AddComponent<CampaignSpinoffStageStarter>()._objectLargeTalkWindow = _talk;
+            _stageWindow._objectStageStarter = _starter;
+            _chapterSelect._objectStageStarter = _starter;
+        }
+
+        /// <summary>
+        /// The story book's spin-off tab (job 17): the chapter groups that have talks, each group's
+        /// stages with their talk buttons, and the talk book's own large talk and battle script
+        /// windows, which the tab finds by name.
+        /// </summary>
+        static void SpinoffTalkBookWindows()
+        {
+            GameObject _holder = Node("SpinoffTalkBookPrefabs", null, false);
+            GameObject _group = Node("SpinoffStoryTalkBookGroupGridItem", _holder);
+            SpinoffStoryTalkBookGroupGridItem _groupItem = _group.AddComponent<SpinoffStoryTalkBookGroupGridItem>();
+            _groupItem._labelGroupTitle = Label("Title", _group);
+            _groupItem._spriteBack = Node("Back", _group).AddComponent<UISprite>();
+            _groupItem._objectClip = Label("Clip", _group, "Bookmark").gameObject;
+            _groupItem._objectClip.SetActive(false);
+            _groupItem._normalTop = Color.gray;
+            _groupItem._normalBot = Color.gray;
+            _groupItem._selectTop = Color.white;
+            _groupItem._selectBot = Color.white;
+            UIButtonMessage _groupButton = _group.AddComponent<UIButtonMessage>();
+            _groupButton.target = _group;
+            _groupButton.functionName = "OnClickGroup";
+            Engine.RegisterResource("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookGroupGridItem", _group);
+
+            GameObject _row = Node("SpinoffStoryTalkBookListGridItem", _holder);
+            SpinoffStoryTalkBookListGridItem _rowItem = _row.AddComponent<SpinoffStoryTalkBookListGridItem>();
+            _rowItem._objectMapBg = SpriteNode("MapBg", _row);
+            _rowItem._objectNpcIcon = SpriteNode("NpcIcon", _row);
+            _rowItem._labelTitle = Label("Title", _row);
+            _rowItem._objectButtonList = new GameObject[4];
+            string[] _names = { "Start talk", "Battle script", "Win script", "End talk" };
+            for (int i = 0; i < 4; ++i)
+            {
+                GameObject _talkButton = Label("Talk" + (i + 1), _row, _names[i]).gameObject;
+                _talkButton.AddComponent<Collider>();
+                _talkButton.AddComponent<StoryTalkBookButton>()._objectClip = Label("Clip", _talkButton, "Bookmark").gameObject;
+                _talkButton.transform.Find("Clip").gameObject.SetActive(false);
+                _talkButton.SetActive(false);
+                _rowItem._objectButtonList[i] = _talkButton;
+            }
+            Engine.RegisterResource("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookListGridItem", _row);
+
+            GameObject _talk = Node("LargeTalkWindow - Modal", null, false);
+            LargeTalkWindow _talkWindow = _talk.AddComponent<LargeTalkWindow>();
+            _talkWindow._labelName = Label("Name", _talk);
+            _talkWindow._labelText = Label("Text", _talk);
+            MessageButton("TalkBookNext", _talk, "Next", _talk, "OnClickNext");
+            Reachable(_talk);
+            GameObject _script = Node("BattleScriptWindow - Modal", null, false);
+            BattleScriptWindow _scriptWindow = _script.AddComponent<BattleScriptWindow>();
+            _scriptWindow._spriteBackground = _script.AddComponent<UISprite>();
+            _scriptWindow._labelName = Label("Name", _script);
+            _scriptWindow._labelText = Label("Text", _script);
+            MessageButton("ScriptNext", _script, "Next", _script, "OnClickNext");
+            Reachable(_script);
+
+            GameObject _contents = Root("StoryModeWindow").transform.Find("Contents").gameObject;
+            GameObject _contain = Node("SpinoffTalkBook", _contents, false);
+            SpinoffStoryTalkBookContain _talkBook = _contain.AddComponent<SpinoffStoryTalkBookContain>();
+            _talkBook._objectGroupGridPanel = Node("GroupPanel", _contain, false);
+            _talkBook._objectGroupGridList = Node("GroupList", _contain, false);
+            _talkBook._objectGroupGridList.AddComponent<UIWrapContent>().itemSize = 80;
+            _talkBook._objectGroupGridList.AddComponent<SpinoffStoryTalkBookGroupList>();
+            _talkBook._objectStoryTalkItemGridPanel = Node("ItemPanel", _contain, false);
+            _talkBook._objectStoryTalkItemGridList = Node("ItemList", _contain);
+            _talkBook._objectStoryTalkItemGridList.AddComponent<UIWrapContent>().itemSize = 100;
+            _talkBook._objectStoryTalkItemGridList.AddComponent<SpinoffStoryTalkBookGridListItem>();
+            _contain.SetActive(true);
+
+            GameObject _tab = _contents.transform.Find("SpinoffTab").gameObject;
+            UIButtonMessage _tabButton = _tab.AddComponent<UIButtonMessage>();
+            _tabButton.target = _contain;
+            _tabButton.functionName = "SelectWindow";
+        }
+
+        /// <summary>
         /// Scene 7, the battle (LoadingManager's LT_BATTLE_VIEW): the battle stand-in "Battle" with
         /// the two teams' sides, the battle UI, and the result steps' GameResultStepManager with its
         /// talk window, star and illustration holders, result window and received goods list, the
@@ -879,6 +1494,7 @@ namespace Launcher
             BattleScriptWindow _scriptWindow = _script.AddComponent<BattleScriptWindow>();
             _scriptWindow._labelName = Label("Name", _script);
             _scriptWindow._labelText = Label("Text", _script);
+            _scriptWindow._spriteBackground = _script.AddComponent<UISprite>();
             _manager._objectBattleScriptWindow = _script;
 
             GameObject _window = Node("ResultWindow", null, false);

@@ -36,15 +36,59 @@ public class BattleCharData
         return GetCharBasic().GetCharDesignBasic(_costumeCode);
     }
 
-    private GameObject _objectChar = null;
-    private int _prevCostumeCode = -1;
-    private bool _isDie = false;
-    private List<BuffParent> _buffList = new List<BuffParent>();
+    public uint _invenIndex;
+    public int _gridIndex;
+    public int _sequence;
+
+    /// <summary>
+    /// The character of a deck entry: its code, level, skill level, slots and costume.
+    /// </summary>
+    public BattleCharData(SimpleBattleData _data) : this(_data._code, _data._level, _data._skillLevel, _data._slot1, _data._slot2, _data._selectedTrans, _data._costumeCode)
+    {
+        this._invenIndex = _data._guid;
+        this._gridIndex = _data._position;
+    }
+
+    /// <summary>
+    /// A character of the user's inventory placed in a deck: its grid position and its turn.
+    /// </summary>
+    public BattleCharData(CharInvenBasic _inven, int _gridIndex, int _sequence) : this(_inven._code, _inven._level, 0, 0, 0, 0, 0)
+    {
+        this._invenIndex = _inven._invenIndex;
+        this._gridIndex = _gridIndex;
+        this._sequence = _sequence;
+    }
+    public bool _isFriend;
 
     public CharBasic GetChar()
     {
         return GetCharBasic();
     }
+
+    public bool IsBattleCharByFriend()
+    {
+        return _isFriend;
+    }
+
+    public uint GetBattleInvenIndex()
+    {
+        return _invenIndex;
+    }
+
+    public int GetGridIndex()
+    {
+        return _gridIndex;
+    }
+
+    public int GetSequence()
+    {
+        return _sequence;
+    }
+
+    private GameObject _objectChar = null;
+    private int _prevCostumeCode = -1;
+    private bool _isDie = false;
+    private List<BuffParent> _buffList = new List<BuffParent>();
 
     /// <summary>
     /// The character's object on the battle field.
@@ -80,11 +124,6 @@ public class BattleCharData
     public void AddBuff(BuffParent _parent)
     {
         _buffList.Add(_parent);
-    }
-
-    public void RemoveBuff(BuffParent _parent)
-    {
-        _buffList.Remove(_parent);
     }
 
     /// <summary>

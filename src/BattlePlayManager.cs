@@ -166,15 +166,76 @@ public static class BattlePlayManager
         return _simulationSeconds;
     }
 
+    private static List<SimpleBattleData> _ownerDeckList = new List<SimpleBattleData>();
+
+    /// <summary>
+    /// A watched tournament match becomes the play data: the blue side's deck in the owner's
+    /// place, the red side as the enemy, the user plays neither.
+    /// </summary>
+    public static void SetPlayDataByArenaObserver()
+    {
+        _ownerInvenIndexList = new List<uint>();
+        _ownerDeckList = new List<SimpleBattleData>(ArenaObserverManager.BlueUserInfo.GetUsableDeckList());
+        _enemyDeckList = new List<SimpleBattleData>(ArenaObserverManager.RedUserInfo.GetUsableDeckList());
+        _enemyName = ArenaObserverManager.RedUserInfo.Name;
+        _enemyRating = ArenaObserverManager.RedUserInfo.Rating;
+        _ownerTeam = (int)TeamType.TEAM_BLUE;
+    }
+
+    /// <summary>
+    /// The owner side's deck when it is not the user's own characters (a watched match).
+    /// </summary>
+    public static List<SimpleBattleData> GetOwnerDeckList()
+    {
+        return _ownerDeckList;
+    }
+
+    private static CampaignSpinoffBattleBasic _campaignSpinoffBattleBasic = null;
+    private static BattlePlayData _ownerPlayData = new BattlePlayData();
+
+    /// <summary>
+    /// What the battle's end brought; the clear reply fills it.
+    /// </summary>
+    public static ResultData ResultData = new ResultData();
+
+    /// <summary>
+    /// The spin-off stage becomes the play data: the stage, its enemy formation and battle level,
+    /// an empty deck for the user to fill and an empty result; the arena's opponent is cleared.
+    /// </summary>
+    public static void SetPlayDataByCampaignSpinoffSelecter(CampaignSpinoffBattleBasic _basic)
+    {
+        _campaignSpinoffBattleBasic = _basic;
+        _enemyBattleIndex = _basic.GetBattleIndex();
+        _enemyBattleLevel = _basic.GetBattleLevel();
+        _enemyDeckList = new List<SimpleBattleData>();
+        _enemyName = string.Empty;
+        _enemyRating = 0;
+        _ownerPlayData = new BattlePlayData();
+        ResultData = new ResultData();
+    }
+
+    public static CampaignSpinoffBattleBasic GetCampaignSpinoffBattleBasic()
+    {
+        return _campaignSpinoffBattleBasic;
+    }
+
+    public static bool IsCampaignSpinoffBattleMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SPINOFF;
+    }
+
+    /// <summary>
+    /// The user's side of the battle being set up.
+    /// </summary>
+    public static BattlePlayData GetOwnerPlayData()
+    {
+        return _ownerPlayData;
+    }
+
     private static bool _isBattlePlay = true;
     private static ResultType _winTeam = ResultType.RESULT_NONE;
     private static BattlePlayStateType _battlePlayStateType = BattlePlayStateType.BPST_NONE;
     private static List<BattleCharData> _ownerBattleCharList = new List<BattleCharData>();
-
-    /// <summary>
-    /// The result of the battle being played: its goods and currencies, from the clear reply.
-    /// </summary>
-    public static ResultData ResultData = new ResultData(false);
 
     /// <summary>
     /// The side that the user plays: blue, or red when the arena match puts the user there.
@@ -204,8 +265,8 @@ public static class BattlePlayManager
     }
 
     /// <summary>
-    /// A battle that the user only watches (a replay, a tournament match observed) ends without a
-    /// winner for the user: its result is the battle's end.
+    /// A battle that the user only watches (a tournament match observed) ends without a winner
+    /// for the user: its result is the battle's end.
     /// </summary>
     public static bool IsGameResultBattleEnd()
     {
@@ -247,7 +308,7 @@ public static class BattlePlayManager
 
     public static bool IsArenaTournamentObserverMode()
     {
-        return IsArenaTournamentMode() && _isBattlePlay == false;
+        return _battleModeType == BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT_OBSERVER;
     }
 
     public static bool IsEscortMode()
@@ -258,22 +319,5 @@ public static class BattlePlayManager
     public static bool IsTerritorialHistory()
     {
         return _battleModeType == BattleModeType.BATTLE_MODE_TERRITORIAL_HISTORY;
-    }
-
-    public static bool IsCampaignSpinoffBattleMode()
-    {
-        return _battleModeType == BattleModeType.BATTLE_MODE_CAMPAIGN_SPINOFF;
-    }
-
-    /// <summary>
-    /// The spin-off stage being played; none outside a spin-off battle.
-    /// </summary>
-    public static CampaignSpinoffBattleBasic GetCampaignSpinoffBattleBasic()
-    {
-        if (IsCampaignSpinoffBattleMode() == false)
-        {
-            return null;
-        }
-        return UserCampaignSpinoffManager.GetSelectBattleBasic();
     }
 }

@@ -1,28 +1,29 @@
 /// <summary>
-/// The repeated battle: whether one is going on, the state that the battle's end checks, and
-/// whether the app quits when it stops. Nothing in this build starts one, so the state stays NONE
-/// until it does.
+/// The repeat battle: whether the battles now run one after another by themselves.
 /// </summary>
 public static class BattleRepeatManager
 {
-    private static BattleRepeatState _battleRepeatState = BattleRepeatState.NONE;
-    private static int _endAppQuit = 0;
-
-    public static void Initialize()
-    {
-        _battleRepeatState = BattleRepeatState.NONE;
-        _endAppQuit = 0;
-    }
+    static bool _isBattleRepeat = false;
 
     public static bool IsBattleRepeat()
     {
-        return _battleRepeatState == BattleRepeatState.BRS_ING;
+        return _isBattleRepeat;
     }
 
+    public static void Initialize()
+    {
+        _isBattleRepeat = false;
+    }
+
+    /// <summary>
+    /// What the repeat does after this battle: it goes on while the battles repeat.
+    /// </summary>
     public static BattleRepeatState GetStateCheckAbleNextBattle()
     {
-        return _battleRepeatState;
+        return _isBattleRepeat ? BattleRepeatState.BRS_ING : BattleRepeatState.NONE;
     }
+
+    static int _endAppQuit = 0;
 
     /// <summary>
     /// 1 when the app quits as the repeat stops.

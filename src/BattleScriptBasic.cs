@@ -1,9 +1,10 @@
 /// <summary>
-/// One step of a talk in battle: its step number, who speaks and what.
+/// One line of a battle script (the small talk shown over the battle): its step, who speaks and
+/// what.
 /// </summary>
 public class BattleScriptBasic
 {
-	public int _step;
-	public string _name = string.Empty;
-	public string _talkText = string.Empty;
+    public int _step;
+    public string _name;
+    public string _scriptText;
 }

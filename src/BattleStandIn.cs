@@ -28,13 +28,10 @@ public class BattleStandIn : MonoBehaviour
 		TeamType _ownerTeam = BattlePlayManager.GetOwnerTeamType();
 		TeamType _enemyTeam = _ownerTeam == TeamType.TEAM_BLUE ? TeamType.TEAM_RED : TeamType.TEAM_BLUE;
 
-		foreach (CharInvenBasic _inven in GetOwnerInvenList())
-		{
-			_ownerCharList.Add(new BattleCharData(_inven._code, _inven._level, 1, 0, 0, 0, 0));
-		}
+		_ownerCharList = GetOwnerCharList();
 		foreach (SimpleBattleData _data in GetEnemyDeckList())
 		{
-			_enemyCharList.Add(new BattleCharData(_data._code, _data._level, _data._skillLevel, _data._slot1, _data._slot2, _data._selectedTrans, _data._costumeCode));
+			_enemyCharList.Add(new BattleCharData(_data));
 		}
 		SetUpTeam(_ownerCharList, _ownerTeam);
 		SetUpTeam(_enemyCharList, _enemyTeam);
@@ -46,34 +43,56 @@ public class BattleStandIn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The user's characters: the arena's usable characters, or in a campaign stage the user's
-	/// characters (the battle ready screen that would choose a deck is not in the first commit).
+	/// A campaign or spin-off stage, played from the stage's start.
 	/// </summary>
-	List<CharInvenBasic> GetOwnerInvenList()
+	bool IsStageBattle()
 	{
-		if (BattlePlayManager.IsCampaignBattleModeAllSeason())
+		return BattlePlayManager.IsCampaignBattleModeAllSeason() || BattlePlayManager.IsCampaignSpinoffBattleMode();
+	}
+
+	/// <summary>
+	/// The owner's side: in a campaign or spin-off stage the user's characters (the battle ready
+	/// screen that would choose a deck is not in the first commit), in a watched match the blue
+	/// side's deck, otherwise the arena's usable characters.
+	/// </summary>
+	List<BattleCharData> GetOwnerCharList()
+	{
+		List<BattleCharData> _list = new List<BattleCharData>();
+		if (IsStageBattle())
 		{
-			return new List<CharInvenBasic>(CharInvenManager.GetInvenList());
-		}
-		List<CharInvenBasic> _list = new List<CharInvenBasic>();
-		foreach (uint _index in BattlePlayManager.GetOwnerInvenIndexList())
-		{
-			CharInvenBasic _inven = CharInvenManager.GetCharInvenByIndex(_index);
-			if (_inven != null)
+			foreach (CharInvenBasic _inven in CharInvenManager.GetInvenList())
 			{
-				_list.Add(_inven);
+				_list.Add(new BattleCharData(_inven, _list.Count, _list.Count));
+			}
+		}
+		else if (BattlePlayManager.IsArenaTournamentObserverMode())
+		{
+			foreach (SimpleBattleData _data in BattlePlayManager.GetOwnerDeckList())
+			{
+				_list.Add(new BattleCharData(_data));
+			}
+		}
+		else
+		{
+			foreach (uint _index in BattlePlayManager.GetOwnerInvenIndexList())
+			{
+				CharInvenBasic _inven = CharInvenManager.GetCharInvenByIndex(_index);
+				if (_inven != null)
+				{
+					_list.Add(new BattleCharData(_inven, _list.Count, _list.Count));
+				}
 			}
 		}
 		return _list;
 	}
 
 	/// <summary>
-	/// The opponent: the arena opponent's deck, or the campaign stage's enemy formation drawn from
-	/// the deck generator table by the stage's battle index and level.
+	/// The opponent: a stage's enemy formation drawn from the deck generator table by the stage's
+	/// battle index and level, otherwise the opponent's deck.
 	/// </summary>
 	List<SimpleBattleData> GetEnemyDeckList()
 	{
-		if (BattlePlayManager.IsCampaignBattleModeAllSeason())
+		if (IsStageBattle())
 		{
 			return BattleDeckGeneratorData.GetGeneratorDeckList((int)BattlePlayManager.GetBattleModeType(), BattlePlayManager.GetEnemyBattleLevel(),
 				BattlePlayManager.GetEnemyBattleIndex(), BattlePlayManager.GetEnemyBattleIndex());
@@ -137,7 +156,8 @@ public class BattleStandIn : MonoBehaviour
 	/// <summary>
 	/// Ends the battle once: the losing team's characters fall, the winner and the stars (three for
 	/// a win, none for a loss, as the stand-in's battle loses no one) go to the result steps, which
-	/// start; a won campaign stage then sends its clear request, whose reply is the result data.
+	/// start; a won campaign or spin-off stage then sends its clear request, whose reply fills the
+	/// result data.
 	/// </summary>
 	void EndBattle(bool _isOwnerWin)
 	{
@@ -159,14 +179,19 @@ public class BattleStandIn : MonoBehaviour
 		}
 
 		_star = _isOwnerWin ? 3 : 0;
-		BattlePlayManager.ResultData = new ResultData(_isOwnerWin);
+		BattlePlayManager.ResultData = new ResultData();
+		BattlePlayManager.ResultData._isWin = _isOwnerWin;
 		_objectGameResult.SendMessage("BattleResultStar", _star);
 		_objectGameResult.SendMessage("OnInActiveObject");
 		_objectGameResult.SendMessage("SetGameResultStep", GameResultStepManagerState.GRSM_BATTLE_SCRIPT_S);
 
 		if (_isOwnerWin && BattlePlayManager.IsCampaignBattleModeAllSeason())
 		{
-			WebServerModule.instance.Request(new UserCampaignStageClearRequest(_isOwnerWin ? 1 : 0, _star, OnCompleteClear));
+			WebServerModule.instance.Request(new UserCampaignStageClearRequest(1, _star, OnCompleteClear));
+		}
+		else if (_isOwnerWin && BattlePlayManager.IsCampaignSpinoffBattleMode())
+		{
+			WebServerModule.instance.Request(new UserCampaignSpinoffStageClearRequest(1, OnCompleteClear));
 		}
 		else
 		{

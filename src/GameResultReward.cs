@@ -14,9 +14,9 @@ public class GameResultReward : MonoBehaviour
 	{
 		ResultData _resultData = BattlePlayManager.ResultData;
 		_objectGameResultStepManager.SendMessage("SetGameResultStep", GameResultStepManagerState.GRSM_RESULT_ICON_E);
-		if (_resultData.IsResultWin() == true && _resultData.GetGoodsList().Count > 0)
+		if (_resultData.IsResultWin() == true && _resultData._goodsList.Count > 0)
 		{
-			gameObject.SendMessage("SetAllReciveResult", _resultData.GetGoodsList());
+			gameObject.SendMessage("SetAllReciveResult", _resultData._goodsList);
 		}
 		else
 		{

@@ -23,7 +23,7 @@ public class GameResultWindow : MonoBehaviour
 	void SetResult(ResultData _resultData)
 	{
 		_labelResult.text = _resultText[_resultData.IsResultWin() ? 0 : 1];
-		_labelCurrency.text = LocalTextData.GetCurrencyNameNoneBB((int)ElementType.ET_GOLD) + " +" + _resultData.GetGold() + "  EXP +" + _resultData.GetExp();
+		_labelCurrency.text = LocalTextData.GetCurrencyNameNoneBB((int)ElementType.ET_GOLD) + " +" + _resultData._gold + "  EXP +" + _resultData._exp;
 		NextStep(GameResultStepManagerState.GRSM_RANDOMBOX_USE_E);
 	}
 

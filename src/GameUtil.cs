@@ -93,6 +93,82 @@ public static class GameUtil
     }
 
     /// <summary>
+    /// The character of that code at the level, as a deck entry with no equipment.
+    /// </summary>
+    public static SimpleBattleData ConvertSimpleByCharCode(int _code, short _level, int _costumeCode)
+    {
+        return new SimpleBattleData(_code, _level, 0, 0, 0, 0, 1, 0, 0, 0, _costumeCode, false, 0, 0);
+    }
+
+    /// <summary>
+    /// Turns the object's depth round (its z position), so that it is drawn over what it was under.
+    /// </summary>
+    public static void ReverseZPosByTranform(Transform _transform)
+    {
+        Vector3 _position = _transform.localPosition;
+        _transform.localPosition = new Vector3(_position.x, _position.y, -_position.z);
+    }
+
+    /// <summary>
+    /// The hours of a time in seconds, within its day (0 to 23).
+    /// </summary>
+    public static int GetRemainHour(int _seconds)
+    {
+        return (_seconds % 86400) / 3600;
+    }
+
+    /// <summary>
+    /// The minutes of a time in seconds, within its hour (0 to 59).
+    /// </summary>
+    public static int GetRemainMin(int _seconds)
+    {
+        return (_seconds % 3600) / 60;
+    }
+
+    /// <summary>
+    /// The seconds of a time in seconds, within its minute (0 to 59).
+    /// </summary>
+    public static int GetRemainSec(int _seconds)
+    {
+        return _seconds % 60;
+    }
+
+    /// <summary>
+    /// Whole days of a remaining time in seconds (90000 gives 1).
+    /// </summary>
+    public static int GetRemainDay(int _remainSec)
+    {
+        return _remainSec / 86400;
+    }
+
+    /// <summary>
+    /// The screen's height over NGUI's reference height; the stand-in's screen is the reference, so 1.
+    /// </summary>
+    public static float GetNguiResolutionRatio()
+    {
+        return 1f;
+    }
+
+    /// <summary>
+    /// A copy of the prefab at that path under the parent, named after the prefab and its place
+    /// under the parent (Tile1, Tile2 ...); null when the path holds no prefab.
+    /// </summary>
+    public static GameObject GetPrefabs(string _path, Transform _parent)
+    {
+        GameObject _prefab = Resources.Load(_path, typeof(GameObject)) as GameObject;
+        if (_prefab == null)
+        {
+            Log("GetPrefabs " + _path + " not found");
+            return null;
+        }
+        GameObject _object = Object.Instantiate(_prefab, Vector3.zero, Quaternion.identity) as GameObject;
+        _object.transform.parent = _parent;
+        _object.transform.localScale = Vector3.one;
+        _object.name = _prefab.name + _parent.childCount;
+        return _object;
+    }
+
+    /// <summary>
     /// The sprite collection's prefab at that path, as the asset bundles hold it; null when none.
     /// </summary>
     public static GameObject LoadSpriteCollection(string _path)

@@ -9,7 +9,7 @@ public class SoundExtendBasicList
     public string _arenaMatchingOK; // an arena opponent found
     public string _runeEquip; // equipment put on a character
     public string _runeDetach; // equipment taken off a character
-
+    public string _modeCampaignSpinoff; // spin-off lobby background music
     public string _battleResultWin; // a battle won, at the result stars
     public string _battleResultLose; // a battle lost
     public string _battleResultWinBGM; // result screen music after a win

@@ -20,7 +20,7 @@ namespace Game.Tests
         void StartLobby(int _rating, int _swords, int _tournamentReward = 0, int _newSeason = 0, string _phase = PhaseOpen)
         {
             ArenaManager.SetOwnerArenaData(0, 0, 0, 0, 0, false);
-            BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE, true);
+            BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE, false);
             InventoryMaxCheckManager.SetInvenCount(0, 0);
             WriteApi("arenaPhaseInfo", _phase);
             WriteApi("ownerArenaData", OwnerData(_rating, _swords, _tournamentReward, _newSeason));
@@ -129,6 +129,8 @@ namespace Game.Tests
         [Fact]
         public void BattleAndMatchAreRefusedWithTheirBoxWithoutSwordsOnAClosedDayOrWithAFullInventory()
         {
+            // A battle that an earlier test started (BattlePlayManager is static) is not this one's.
+            BattlePlayManager.SetBattleModeType(BattlePlayManager.GetBattleModeType(), true);
             StartLobby(1400, 0, 0, 0, PhaseOpen);
             EnterArena();
             Find("ArenaWindow/Contents/AiBattleButton").SendMessage("OnClick");
