@@ -30,6 +30,9 @@ namespace Game.Tests
                 + "{\"index\":2001,\"type\":6,\"code\":501,\"count\":2},{\"index\":0,\"type\":5,\"code\":502,\"count\":1},{\"index\":5101,\"type\":1,\"code\":1011,\"count\":1},"
                 + "{\"index\":0,\"type\":19,\"code\":40011,\"count\":1},{\"index\":3101,\"type\":2,\"code\":30011,\"count\":1},{\"index\":0,\"type\":4,\"code\":101101,\"count\":1}]}");
             StartServer();
+            // The sound manager that the patch scene leaves, which the result steps stop.
+            GameObject _sound = new GameObject("SoundManager");
+            _sound.AddComponent<SoundManager>()._audioSourceBGM = _sound.AddComponent<AudioSource>();
         }
 
         public override void Dispose()
@@ -47,9 +50,6 @@ namespace Game.Tests
         /// <summary>From the lobby's campaign window, the next stage (2-1) through its talk into scene 7.</summary>
         void StartStage()
         {
-            // The sound manager that the patch scene leaves, which the result steps stop.
-            GameObject _sound = new GameObject("SoundManager");
-            _sound.AddComponent<SoundManager>()._audioSourceBGM = _sound.AddComponent<AudioSource>();
             Engine.LoadScene((int)ESceneIndex.GAME_LOBBY);
             Engine.Frame();
             Tap("CampaignButton OnClick");
@@ -154,12 +154,32 @@ namespace Game.Tests
             Assert.Equal("Fall back and regroup, commander.", LabelText("BattleScriptWindow/Text"));
         }
 
+        [Fact]
+        public void AWonSpinoffStageSendsTheSpinoffClearAndListsItsRewards()
+        {
+            UserCampaignSpinoffManager.ReGameInit();
+            UserCampaignSpinoffManager.UpdateChapterNumber(1, 2);
+            WriteApi("userCampaignSpinoffStageClear", "{\"result\":0,\"campaign_chapter\":1,\"campaign_index\":2,\"clear_gold\":100,\"clear_exp\":0,\"clear_char_exp\":12,\"global_week\":3,"
+                + "\"0\":{\"index\":2001,\"type\":6,\"code\":501,\"count\":2}}");
+            BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_CAMPAIGN_SPINOFF, true);
+            BattlePlayManager.SetPlayDataByCampaignSpinoffSelecter(CampaignSpinoffModeData.GetCampaignBattleBasicByIndex(102));
+            LoadingManager.LoadLevelAsync(7, string.Empty);
+            RunUntil(() => Find("Battle/BlueTeam/BlueTeamChar1") != null);
+            Assert.Equal("Ardin", LabelText("Battle/BlueTeam/BlueTeamChar1/Name"));
+
+            Tap("Battle Win");
+            RunUntil(() => Find("ResultWindow/LobbyButton") != null);
+            Assert.Equal(3, UserCampaignSpinoffManager.GetChapterNumber(1));
+            Assert.Equal("Gold +100  EXP +0", LabelText("ResultWindow/Currency"));
+            Assert.Equal("Growth stone 2", LabelText("ResultWindow/AllReciveResult/Grid/AllReciveResultGridItem(Clone)/Info"));
+        }
+
         /// <summary>Stage 2-1's battle scene, loaded as its start would load it.</summary>
         void LoadStageBattle()
         {
             BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1, true);
             BattlePlayManager.SetPlayDataByCampaignSelecter(CampaignModeData.Data(0).GetCampaignBattleBasicByIndex(4));
-            Engine.LoadScene(7);
+            LoadingManager.LoadLevelAsync(7, string.Empty);
             RunUntil(() => Find("Battle/RedTeam/RedTeamChar1/Buff") != null);
         }
 
@@ -223,7 +243,7 @@ namespace Game.Tests
             Assert.Equal("dummy", _shadow.spriteName);
 
             Engine.RegisterResource("AppSettings", new TextAsset("Region=GL"));
-            Engine.LoadScene(7);
+            LoadingManager.LoadLevelAsync(7, string.Empty);
             Engine.Frame();
             Assert.Equal("result_banner_gl", ResultBannerSprite());
         }
