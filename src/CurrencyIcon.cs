@@ -26,6 +26,12 @@ public class CurrencyIcon : MonoBehaviour
     {
         _type = _data._type;
         _spriteIcon.spriteName = ElementResourceData.GetElementResourceIconPath((int)_data._type, 0);
+        if (_data._iconCount == IconCount.NONE)
+        {
+            // The row beside the icon shows the count.
+            _labelCount.text = LocalTextData.GetCurrencyNameNoneBB((int)_type);
+            return;
+        }
         SetItemCount(_data._count);
     }
 

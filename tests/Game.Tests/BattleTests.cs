@@ -112,6 +112,7 @@ namespace Game.Tests
             Transform _grid = Find("ResultWindow/AllReciveResult/Grid").transform;
             Assert.Equal(new[] { "Gold 400", "Growth stone 2", "Chance Box 1", "Aria", "Ardin's soul stone", "Iron rune", "Aria's Festival Dress" },
                 Enumerable.Range(0, 7).Select(i => _grid.GetChild(i).Find("Info").GetComponent<UILabel>().text));
+            Assert.Equal("Gold", _grid.GetChild(0).Find("CurrencyIcon(Clone)/Count").GetComponent<UILabel>().text);
             Assert.NotNull(_grid.GetChild(3).Find("CharSimpleIcon(Clone)"));
             Assert.NotNull(_grid.GetChild(4).Find("SoulItemIcon(Clone)"));
             Assert.False(_grid.GetChild(7).gameObject.activeSelf);
@@ -121,6 +122,8 @@ namespace Game.Tests
             RunUntil(() => Find("ResultWindow/LobbyButton") != null);
             Assert.Equal(5, UserCampaignManager.GetStageNumber(0, 0));
             Assert.Equal(3, UserCampaignManager.GetStageClearStar(0, 0, 4));
+            Tap("AllReciveResult OnClickOk");
+            Assert.Null(Find("ResultWindow/AllReciveResult"));
 
             Tap("LobbyButton OnClick");
             RunUntil(() => Engine.LoadedScene == 6 && Find("CampaignButton") != null);
