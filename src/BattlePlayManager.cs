@@ -240,7 +240,7 @@ public static class BattlePlayManager
     /// <summary>
     /// The side that the user plays: blue, or red when the arena match puts the user there.
     /// </summary>
-    public static TeamType GetOwnerTeamType()
+    public static TeamType GetOwnerTeam()
     {
         return (TeamType)_ownerTeam;
     }
@@ -257,7 +257,7 @@ public static class BattlePlayManager
 
     public static bool IsOwnerWin()
     {
-        if (GetOwnerTeamType() == TeamType.TEAM_RED)
+        if (GetOwnerTeam() == TeamType.TEAM_RED)
         {
             return _winTeam == ResultType.RESULT_RED_WIN;
         }

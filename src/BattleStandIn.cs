@@ -25,7 +25,7 @@ public class BattleStandIn : MonoBehaviour
 
 	void Start()
 	{
-		TeamType _ownerTeam = BattlePlayManager.GetOwnerTeamType();
+		TeamType _ownerTeam = BattlePlayManager.GetOwnerTeam();
 		TeamType _enemyTeam = _ownerTeam == TeamType.TEAM_BLUE ? TeamType.TEAM_RED : TeamType.TEAM_BLUE;
 
 		_ownerCharList = GetOwnerCharList();
@@ -167,7 +167,7 @@ public class BattleStandIn : MonoBehaviour
 		}
 		_isBattleEnd = true;
 
-		TeamType _ownerTeam = BattlePlayManager.GetOwnerTeamType();
+		TeamType _ownerTeam = BattlePlayManager.GetOwnerTeam();
 		TeamType _winTeam = _isOwnerWin == (_ownerTeam == TeamType.TEAM_BLUE) ? TeamType.TEAM_BLUE : TeamType.TEAM_RED;
 		BattlePlayManager.SetWinTeam(_winTeam == TeamType.TEAM_BLUE ? ResultType.RESULT_BLUE_WIN : ResultType.RESULT_RED_WIN);
 		BattlePlayManager.SetBattlePlayStateType(BattlePlayStateType.BPST_BATTLE_END);
