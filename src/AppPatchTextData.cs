@@ -13,17 +13,7 @@ public static class AppPatchTextData
     {
         if (_textList == null)
         {
-            _textList = new Dictionary<int, string>();
-            TextAsset _asset = Resources.Load<TextAsset>("AppPatchText");
-            foreach (string _line in _asset.text.Split('\n'))
-            {
-                string[] _split = _line.TrimEnd('\r').Split('\t');
-                int _key;
-                if (_split.Length >= 2 && int.TryParse(_split[0], out _key))
-                {
-                    _textList[_key] = _split[1].Replace("\\n", "\n");
-                }
-            }
+            _textList = LoadTextTable("AppPatchText");
         }
 
         string _text;
@@ -32,5 +22,24 @@ public static class AppPatchTextData
             return _text;
         }
         return "AppPatchText " + _index;
+    }
+
+    /// <summary>
+    /// Reads a text table: one "index, tab, text" line each, with \n for a line break.
+    /// </summary>
+    public static Dictionary<int, string> LoadTextTable(string _name)
+    {
+        Dictionary<int, string> _table = new Dictionary<int, string>();
+        TextAsset _asset = Resources.Load<TextAsset>(_name);
+        foreach (string _line in _asset.text.Split('\n'))
+        {
+            string[] _split = _line.TrimEnd('\r').Split('\t');
+            int _key;
+            if (_split.Length >= 2 && int.TryParse(_split[0], out _key))
+            {
+                _table[_key] = _split[1].Replace("\\n", "\n");
+            }
+        }
+        return _table;
     }
 }

@@ -24,17 +24,7 @@ public static class LocalTextData
     {
         if (_textList == null)
         {
-            _textList = new Dictionary<int, string>();
-            TextAsset _asset = Resources.Load<TextAsset>("LocalText");
-            foreach (string _line in _asset.text.Split('\n'))
-            {
-                string[] _split = _line.TrimEnd('\r').Split('\t');
-                int _key;
-                if (_split.Length >= 2 && int.TryParse(_split[0], out _key))
-                {
-                    _textList[_key] = _split[1].Replace("\\n", "\n");
-                }
-            }
+            _textList = AppPatchTextData.LoadTextTable("LocalText");
         }
 
         string _text;
