@@ -169,3 +169,89 @@ namespace Launcher
         }
     }
 }
+
+namespace Launcher
+{
+    /// <summary>
+    /// The special-mode window's dungeon stage screen, which the first commit does not hold: a typed
+    /// `BackgroundBattleButton Open N` sends stage N of the special mode table to the background
+    /// repeat, `Cancel N` ends it as the user would; its label shows each repeat's state.
+    /// </summary>
+    public class BackgroundBattleStarter : MonoBehaviour
+    {
+        public UILabel _label;
+
+        static BattleModeType ModeType(SpecialModeBattleBasic _basic)
+        {
+            switch ((SpecialModeType)_basic._specialModeType)
+            {
+                case SpecialModeType.SMT_RUNE:
+                    return BattleModeType.BATTLE_MODE_RUNE_DUNGEON;
+                case SpecialModeType.SMT_EVENT:
+                    return BattleModeType.BATTLE_MODE_EVENT_DUNGEON;
+                default:
+                    return BattleModeType.BATTLE_MODE_GROWTH_DUNGEON;
+            }
+        }
+
+        static SpecialModeBattleBasic Find(int _index)
+        {
+            foreach (SpecialModeType _type in new[] { SpecialModeType.SMT_RUNE, SpecialModeType.SMT_EVENT, SpecialModeType.SMT_GROWTH })
+            {
+                SpecialModeBattleBasic _basic = SpecialModeData.GetBattleBasicByTypeAndIndex(_type, _index);
+                if (_basic != null)
+                    return _basic;
+            }
+            return null;
+        }
+
+        public void Open(int _index)
+        {
+            SpecialModeBattleBasic _basic = Find(_index);
+            BackgroundBattleManager.Instance.InsertBackgroundBattleRepeatDataList(new BackgroundBattleRepeatData((int)ModeType(_basic), _basic._index, _basic._maxRepeatCount, 1, _basic._repeatSec));
+        }
+
+        public void Cancel(int _index)
+        {
+            BackgroundBattleRepeatData _data = BackgroundBattleManager.Instance.GetBackgroundBattleRepeatDataByMode((int)ModeType(Find(_index)));
+            if (_data != null && _data.GetEndType() == BackgroundBattleEndType.NONE)
+                WebServerModule.instance.Request(new BackgroundBattleCancelRequest(_data, null));
+        }
+
+        void Update()
+        {
+            List<string> _lines = new List<string>();
+            foreach (SpecialModeType _type in new[] { SpecialModeType.SMT_RUNE, SpecialModeType.SMT_EVENT, SpecialModeType.SMT_GROWTH })
+            {
+                BattleModeType _mode = _type == SpecialModeType.SMT_RUNE ? BattleModeType.BATTLE_MODE_RUNE_DUNGEON : _type == SpecialModeType.SMT_EVENT ? BattleModeType.BATTLE_MODE_EVENT_DUNGEON : BattleModeType.BATTLE_MODE_GROWTH_DUNGEON;
+                BackgroundBattleRepeatData _data = BackgroundBattleManager.Instance.GetBackgroundBattleRepeatDataByMode((int)_mode);
+                if (_data == null)
+                    continue;
+                string _rewards = string.Join(", ", _data.GetRepeatResultList().Values.Select(x => x._type + ":" + x._code + " x" + x._count));
+                SpecialModeBattleBasic _basic = _data.GetSpecialModeBattleBasic();
+                _lines.Add(_basic._name + " " + _data.GetCurrentRepeatCount() + "/" + _data.GetMaxRepeatCount() + " " + _data.GetEndType()
+                    + " best turn " + BackgroundBattleManager.Instance.GetClearTurnByBattleIndex(_basic._battleIndex) + (_rewards.Length > 0 ? " rewards " + _rewards : string.Empty));
+            }
+            string _text = string.Join("\n", _lines);
+            if (_label.text != _text)
+                _label.text = _text;
+        }
+    }
+
+    /// <summary>
+    /// The item screen that puts a boost to use, and the result window's bonus button, which the
+    /// first commit does not hold: a typed `BonusExpButton Open CODE` puts the experience boost of
+    /// resource CODE in use (0 for none) and opens the bonus experience tooltip.
+    /// </summary>
+    public class BonusExpOpener : MonoBehaviour
+    {
+        public GameObject _window;
+
+        public void Open(int _code)
+        {
+            if (_code != 0)
+                UseItemInvenManager.AddBuff(new UseItemInvenBasic((int)UseItemType.BONUS_BOOST_EXP, _code));
+            _window.SetActive(true);
+        }
+    }
+}

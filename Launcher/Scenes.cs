@@ -235,6 +235,7 @@ namespace Launcher
             MileageHelpWindow(_lobbyCreator._transformLeftBlind[0].gameObject);
             CampaignSpinoffWindows(_lobbyCreator._transformRightBlind[0].gameObject, _windowManager);
             SpinoffTalkBookWindows();
+            LobbyFestivalTutorialAndBackgroundWindows(_lobbyCreator._objectMainWindowList[0]);
 
             AnnounceBox();
 
@@ -1547,6 +1548,7 @@ namespace Launcher
             _standIn._transformBlueTeam = Node("BlueTeam", _battle).transform;
             _standIn._transformRedTeam = Node("RedTeam", _battle).transform;
             _standIn._objectGameResult = _result;
+            BattleReadyWindows(_battle);
         }
 
         /// <summary>
@@ -1640,6 +1642,128 @@ namespace Launcher
             GameObject _atlas = Node("BattleUIAtlas", _holder);
             _atlas.AddComponent<UIAtlas>().spriteNames = new List<string> { "icon_turn", "result_banner_kor", "result_banner_gl" };
             Engine.RegisterResource("Atlas/BattleUI/BattleUI", _atlas);
+        }
+
+        /// <summary>
+        /// The lobby's attendance window (FestivalManager pops it up on entry when the login reply
+        /// says today's reward is due; `FestivalButton Open 2` stands for the festival list that
+        /// opens it), the web view stand-in, the newbie tutorial (`TutorialButton Open N` opens
+        /// tutorial N) and, in the special-mode window, the background repeat battle's starter.
+        /// </summary>
+        static void LobbyFestivalTutorialAndBackgroundWindows(GameObject _specialModeWindow)
+        {
+            GameObject _window = Node("AttendanceChekWindow", null, false);
+            Label("Title", _window, "Attendance");
+            GameObject _list = Node("AttendanceItemList", _window);
+            AttendanceItemList _itemList = _list.AddComponent<AttendanceItemList>();
+            _itemList._objectAttendanceWindow = _window;
+            _itemList._labelItems = Enumerable.Range(1, AttendanceRewardData.WEEK_DAYS).Select(i => Label("Day" + i, _list)).ToArray();
+            AttendanceChekWindow _attendance = _window.AddComponent<AttendanceChekWindow>();
+            _attendance._objectAttendanceItemList = _list;
+            _attendance._objectWeekTab = Enumerable.Range(1, 4).Select(i => { GameObject _tab = TextNode("Week" + i, _window); _tab.AddComponent<SpriteChanger>(); _tab.AddComponent<UISprite>(); return _tab; }).ToArray();
+            Label("ButtonClose", _window, "Close");
+            Node("FestivalManager").AddComponent<FestivalManager>()._objectAttendanceWindow = _window;
+            Node("WebViewManager").AddComponent<WebViewManager>();
+            OpenerNode("FestivalButton", _window, Message("OpenWindow", n => FestivalData.GetFestivalDataBasic(n)));
+
+            _window = Node("NewbieTutorialManager", null, false);
+            NewbieTutorialManager _tutorial = _window.AddComponent<NewbieTutorialManager>();
+            _tutorial._objectHelpPopUp = Node("HelpPopUp", _window);
+            _tutorial._spriteNpcIcon = SpriteNode("NpcIcon", _tutorial._objectHelpPopUp).GetComponent<UISprite>();
+            _tutorial._labelNpcName = Label("NpcName", _tutorial._objectHelpPopUp);
+            _tutorial._labelScriptText = Label("Text", _tutorial._objectHelpPopUp);
+            _tutorial._objectFoucs = Node("Focus", _window);
+            _tutorial._objectFoucs.AddComponent<TutorialFocus>();
+            _tutorial._objectPrefasPrent = Node("Guide", _window).transform;
+            Label("GuideArrow", HeldPrefab("Prefabs/Guide/GuideArrow"), "Look here");
+            Label("ButtonReplay", _window, "Replay");
+            OpenerNode("TutorialButton", _window, Message("SetUpTutorial", n => n));
+
+            GameObject _contents = _specialModeWindow.GetComponent<LobbyMainWindow>()._objectContents;
+            GameObject _starter = Label("BackgroundBattleButton", _contents, "Repeat in the background").gameObject;
+            _starter.AddComponent<BackgroundBattleStarter>()._label = Label("BackgroundBattleState", _contents);
+        }
+
+        /// <summary>
+        /// The battle ready screen of a campaign or spin-off stage, over the battle until its start:
+        /// the main buttons, the state tip, the sort window with a button a sort, the user's
+        /// characters, the saved deck slots with the name field, and the bonus experience tooltip
+        /// that `BonusExpButton Open CODE` opens.
+        /// </summary>
+        static void BattleReadyWindows(GameObject _battle)
+        {
+            GameObject _window = Node("BattleReadyExtendWindow");
+            BattleReadyExtendWindow _ready = _window.AddComponent<BattleReadyExtendWindow>();
+            _ready._objectBattle = _battle;
+
+            GameObject _buttons = Node("MainButtons", _window);
+            BattleReadyExtendMainButtons _main = _buttons.AddComponent<BattleReadyExtendMainButtons>();
+            Func<string, string, string, GameObject> _button = (_name, _text, _function) =>
+            {
+                GameObject _object = _function == null ? Label(_name, _buttons, _text).gameObject : MessageButton(_name, _buttons, _text, _window, _function);
+                _object.AddComponent<BattleReadyButton>()._name = _text;
+                return _object;
+            };
+            _main._objectStartButton = _button("StartButton", "Start", "OnClickStart");
+            _main._objectCharChange = _button("CharChangeButton", "Characters", "OnClickCharChange");
+            _main._objectSequence = _button("SequenceButton", "Turns", null);
+            _main._objectSetEffect = _button("SetEffectButton", "Set effect", null);
+            _main._objectFriend = _button("FriendButton", "Friend", null);
+            _main._objectCustomBatch = _button("CustomBatchButton", "Placing", null);
+            _main._objectSaveDeck = _button("SaveDeckButton", "Decks", "OnClickSaveDeck");
+            _main._objectDuelDeckSave = _button("DuelDeckSaveButton", "Save", null);
+            _main._objectDuelDeckRevert = _button("DuelDeckRevertButton", "Revert", null);
+            _main._objectTerritorialDefenceSave = _button("TerritorialDefenceSaveButton", "Save", null);
+            _main._objectTerritorialDefenceRevert = _button("TerritorialDefenceRevertButton", "Revert", null);
+            _main._objectGuildwarDefenceSave = _button("GuildwarDefenceSaveButton", "Save", null);
+            _main._objectGuildwarDefenceRevert = _button("GuildwarDefenceRevertButton", "Revert", null);
+            _main._objectAutoDeckBatchButton = _button("AutoDeckBatchButton", "Auto", null);
+            _main._objectBattleRepeatButton = _button("BattleRepeatButton", "Repeat", null);
+            _main._objectPartyRaidRefreshButton = _button("PartyRaidRefreshButton", "Refresh", null);
+            _main._transformButtons = Enumerable.Range(0, _buttons.transform.childCount).Select(i => _buttons.transform.GetChild(i)).ToArray();
+            _main._objectSelectedButtons = new GameObject[] { _main._objectStartButton, _main._objectCharChange, _main._objectSequence, _main._objectSetEffect,
+                _main._objectFriend, _main._objectCustomBatch, _main._objectSaveDeck };
+            _main._nextPosition = new Vector3(0f, -60f, 0f);
+
+            GameObject _tip = Node("StateTip", _window);
+            BattleReadyExtendStateTip _stateTip = _tip.AddComponent<BattleReadyExtendStateTip>();
+            _stateTip._labelHelp = Label("Help", _tip);
+            _stateTip._objectBattleReadyTip = _tip;
+            _ready._objectStateTip = _tip;
+            _ready._objectMainButtons = _buttons;
+
+            GameObject _sort = Node("SortWindow", _window);
+            BattleReadyExtendInvenSortWindow _sortWindow = _sort.AddComponent<BattleReadyExtendInvenSortWindow>();
+            _sortWindow._objectBattleReadyExtendWindow = _window;
+            _sortWindow._invenFriendCount = 2;
+            string[] _sortNames = { "Star", "Level", "Cost", "Must" };
+            _sortWindow._objectButtonList = _sortNames.Select((_name, i) =>
+            {
+                GameObject _object = Label("Sort" + _name, _sort, _name).gameObject;
+                BattleReadyExtendInvenSortButton _sortButton = _object.AddComponent<BattleReadyExtendInvenSortButton>();
+                _sortButton._sortType = (CharSortType)i;
+                _sortButton._name = _name;
+                _sortButton._objectSortWindow = _sort;
+                return _object;
+            }).ToArray();
+            _ready._objectSortWindow = _sort;
+
+            _ready._labelCharList = Label("CharList", _window);
+            _ready._labelDeckSlotList = Label("DeckSlotList", _window);
+            _ready._inputDeckName = Node("DeckNameInput", _window).AddComponent<UIInput>();
+            MessageButton("BuySlotButton", _window, "Buy a slot", _window, "OnClickBuySlot");
+
+            GameObject _tooltip = Node("BonusExpToolTip", null, false);
+            BonusExpToolTip _bonus = _tooltip.AddComponent<BonusExpToolTip>();
+            _bonus._objectBonusExpList = new List<GameObject>();
+            _bonus._transformItemparent = Node("Items", _tooltip).transform;
+            _bonus._sprBackGround = _tooltip.AddComponent<UISprite>();
+            Label("ButtonClose", _tooltip, "Close");
+            GameObject _item = HeldPrefab("Prefabs/CampaignGUI/BonusExpTooltipItem");
+            BonusExpTooltipItem _itemScript = _item.AddComponent<BonusExpTooltipItem>();
+            _itemScript._labelExp = Label("Exp", _item);
+            _itemScript._objectLine = Node("Line", _item);
+            Node("BonusExpButton").AddComponent<BonusExpOpener>()._window = _tooltip;
         }
     }
 }

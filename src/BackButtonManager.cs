@@ -18,4 +18,19 @@ public static class BackButtonManager
     {
         _windowList.Remove(_window);
     }
+
+    private static bool _isBackButtonBlock = false;
+
+    /// <summary>
+    /// While blocked, the back button closes nothing.
+    /// </summary>
+    public static void BackButtonBlock(bool _isBlock)
+    {
+        _isBackButtonBlock = _isBlock;
+    }
+
+    public static bool IsBackButtonBlock()
+    {
+        return _isBackButtonBlock;
+    }
 }

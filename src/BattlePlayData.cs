@@ -15,4 +15,57 @@ public class BattlePlayData
     {
         return _charDataList.Exists(x => x != null && x.GetGridIndex() != _exceptGridIndex && x.GetCharBasic() != null && x.GetCharBasic().GetUniqueCode() == _uniqueCode);
     }
+
+    /// <summary>
+    /// The characters placed in the deck (friends too, when asked).
+    /// </summary>
+    public int GetDeckCharDataCount(bool _withFriend)
+    {
+        return _charDataList.FindAll(x => x != null && (_withFriend || x.IsBattleCharByFriend() == false)).Count;
+    }
+
+    /// <summary>
+    /// The deck's cost: a character costs its star grade.
+    /// </summary>
+    public int GetDeckCost()
+    {
+        int _cost = 0;
+        foreach (BattleCharData _data in _charDataList)
+        {
+            if (_data != null && _data.GetCharBasic() != null)
+            {
+                _cost += _data.GetCharBasic()._star;
+            }
+        }
+        return _cost;
+    }
+
+    public List<uint> GetDeckInvenIndexList()
+    {
+        List<uint> _list = new List<uint>();
+        foreach (BattleCharData _data in _charDataList)
+        {
+            if (_data != null)
+            {
+                _list.Add(_data.GetBattleInvenIndex());
+            }
+        }
+        return _list;
+    }
+
+    /// <summary>
+    /// The deck becomes these characters of the user's inventory, in order.
+    /// </summary>
+    public void SetDeckByInvenIndexList(List<uint> _list)
+    {
+        _charDataList = new List<BattleCharData>();
+        foreach (uint _index in _list)
+        {
+            CharInvenBasic _inven = CharInvenManager.GetCharInvenByIndex(_index);
+            if (_inven != null)
+            {
+                _charDataList.Add(new BattleCharData(_inven, _charDataList.Count, _charDataList.Count));
+            }
+        }
+    }
 }

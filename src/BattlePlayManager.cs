@@ -320,4 +320,87 @@ public static class BattlePlayManager
     {
         return _battleModeType == BattleModeType.BATTLE_MODE_TERRITORIAL_HISTORY;
     }
+
+    /// <summary>
+    /// The arena's battles that the user plays (against the AI or in the tournament).
+    /// </summary>
+    public static bool IsArena()
+    {
+        return IsArenaBattleMode();
+    }
+
+    public static bool IsDevilCastleMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_DEVIL_CASTLE;
+    }
+
+    public static bool IsDuelBattleSettingMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_DUEL_SETTING;
+    }
+
+    public static bool IsNewStarDuelSettingMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_NEW_STAR_DUEL_SETTING;
+    }
+
+    public static bool IsGuildDeckSetting()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_GUILD_DECK_SETTING;
+    }
+
+    public static bool IsGuildWar()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_GUILD_WAR;
+    }
+
+    public static bool IsPartyRaidMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_PARTY_RAID;
+    }
+
+    public static bool IsSpecialTotalMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_SPECIAL_TOTAL;
+    }
+
+    public static bool IsTerritorialDefenceAllocate()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_TERRITORIAL_DEFENCE_ALLOCATE;
+    }
+
+    public static bool IsTerritorialDefenceRelocate()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_TERRITORIAL_DEFENCE_RELOCATE;
+    }
+
+    public static bool IsTerritorialExpansion()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_TERRITORIAL_EXPANSION;
+    }
+
+    public static bool IsWorldBossOrTraing()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_WORLD_BOSS || _battleModeType == BattleModeType.BATTLE_MODE_TRAINING;
+    }
+
+    public const int DEFAULT_DECK_CHAR_COUNT_LIMIT = 5;
+
+    /// <summary>
+    /// How many characters the deck may hold in this battle: a stage's own limit when its table
+    /// sets one, otherwise the deck's five places.
+    /// </summary>
+    public static int GetMaxDeckCharCountLimit()
+    {
+        int _limit = 0;
+        if (IsCampaignSpinoffBattleMode() && _campaignSpinoffBattleBasic != null)
+        {
+            _limit = _campaignSpinoffBattleBasic._charSelectLimit;
+        }
+        else if (IsCampaignBattleModeAllSeason() && _campaignModeBattleBasic != null)
+        {
+            _limit = _campaignModeBattleBasic._charSelectLimit;
+        }
+        return _limit > 0 ? _limit : DEFAULT_DECK_CHAR_COUNT_LIMIT;
+    }
 }

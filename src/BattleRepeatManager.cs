@@ -32,4 +32,12 @@ public static class BattleRepeatManager
     {
         return _endAppQuit;
     }
+
+    /// <summary>
+    /// The modes whose battles may repeat: the campaign's and the spin-off's stages.
+    /// </summary>
+    public static bool IsSupportRepeatPlayMode()
+    {
+        return BattlePlayManager.IsCampaignBattleModeAllSeason() || BattlePlayManager.IsCampaignSpinoffBattleMode();
+    }
 }

@@ -25,6 +25,10 @@ public class BattleStandIn : MonoBehaviour
 
 	void Start()
 	{
+		if (BattleReadyExtendWindow.IsReadyMode() && !_isReadyStart)
+		{
+			return;
+		}
 		TeamType _ownerTeam = BattlePlayManager.GetOwnerTeam();
 		TeamType _enemyTeam = _ownerTeam == TeamType.TEAM_BLUE ? TeamType.TEAM_RED : TeamType.TEAM_BLUE;
 
@@ -51,19 +55,15 @@ public class BattleStandIn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The owner's side: in a campaign or spin-off stage the user's characters (the battle ready
-	/// screen that would choose a deck is not in the first commit), in a watched match the blue
-	/// side's deck, otherwise the arena's usable characters.
+	/// The owner's side: in a campaign or spin-off stage the deck chosen on the battle ready screen,
+	/// in a watched match the blue side's deck, otherwise the arena's usable characters.
 	/// </summary>
 	List<BattleCharData> GetOwnerCharList()
 	{
 		List<BattleCharData> _list = new List<BattleCharData>();
 		if (IsStageBattle())
 		{
-			foreach (CharInvenBasic _inven in CharInvenManager.GetInvenList())
-			{
-				_list.Add(new BattleCharData(_inven, _list.Count, _list.Count));
-			}
+			_list.AddRange(BattlePlayManager.GetOwnerPlayData()._charDataList);
 		}
 		else if (BattlePlayManager.IsArenaTournamentObserverMode())
 		{
@@ -161,7 +161,7 @@ public class BattleStandIn : MonoBehaviour
 	/// </summary>
 	void EndBattle(bool _isOwnerWin)
 	{
-		if (_isBattleEnd == true)
+		if (_isBattleEnd == true || (BattleReadyExtendWindow.IsReadyMode() && !_isReadyStart))
 		{
 			return;
 		}
@@ -202,5 +202,16 @@ public class BattleStandIn : MonoBehaviour
 	void OnCompleteClear()
 	{
 		_objectGameResult.SendMessage("BattleResultReward", BattlePlayManager.ResultData);
+	}
+
+	private bool _isReadyStart = false;
+
+	/// <summary>
+	/// The battle ready screen's start: the battle sets up with the deck chosen there.
+	/// </summary>
+	void OnBattleReadyStart()
+	{
+		_isReadyStart = true;
+		Start();
 	}
 }

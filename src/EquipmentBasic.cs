@@ -4,7 +4,7 @@
 public class EquipmentBasic
 {
     public int _code;
-    public EquipmentMainBasic _mainBasic;
+    public EquipMainBasic _mainBasic;
     public EquipmentSubBasic _subBasic;
     public EquipGrowthBasic _growthBasic;
 

@@ -54,5 +54,17 @@ public static class EventDateManager
     {
         return GetEventCountByEventType(3, -1);
     }
-}
 
+    /// <summary>
+    /// The seconds left of the running growth dungeon event (every weekday's stage open), or 0.
+    /// </summary>
+    public static int GetEventGrowthDungeonLowRemainSec()
+    {
+        if (_eventDateBasicList == null)
+        {
+            _eventDateBasicList = XmlManager.LoadXML("EventDateBasicList", typeof(EventDateBasicList)) as EventDateBasicList;
+        }
+        EventDateBasic _basic = _eventDateBasicList._itemList.Find(x => x._eventType == (int)EventPeriodType.EVENT_TYPE_GROWTH_DUNGEON_LOW && new EventDateData(x).IsLiveEvent());
+        return _basic == null ? 0 : new EventDateData(_basic).GetEventRemainSec();
+    }
+}

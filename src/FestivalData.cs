@@ -13,4 +13,13 @@ public static class FestivalData
         }
         return _festivalDataBasicList._itemList.Find(r => r._index == _index);
     }
+
+    public static FestivalDataBasic GetFestivalDataBasicByPackageType(int _packageType)
+    {
+        if (_festivalDataBasicList == null)
+        {
+            _festivalDataBasicList = XmlManager.LoadXML("FestivalDataBasicList", typeof(FestivalDataBasicList)) as FestivalDataBasicList;
+        }
+        return _festivalDataBasicList._itemList.Find(r => r._packageType == _packageType);
+    }
 }

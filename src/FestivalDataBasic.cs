@@ -10,4 +10,9 @@ public class FestivalDataBasic
 
     [XmlElement(Type = typeof(int))]
     public List<int> _goodsIndexList;
+
+    /// <summary>
+    /// The kind of package (FestivalPackageType).
+    /// </summary>
+    public int _packageType;
 }

@@ -27,4 +27,20 @@ public static class GlobalDateManager
     {
         return _newStarDuelWeekState;
     }
+
+    /// <summary>
+    /// The seconds left of today, by the device's clock.
+    /// </summary>
+    public static int GetTodayRemainSeconds()
+    {
+        return (int)(System.DateTime.Today.AddDays(1) - System.DateTime.Now).TotalSeconds;
+    }
+
+    /// <summary>
+    /// Today's weekday (0 Sunday to 6 Saturday), the growth dungeon's tab of the day.
+    /// </summary>
+    public static int GetTodayWeek()
+    {
+        return (int)System.DateTime.Now.DayOfWeek;
+    }
 }

@@ -47,4 +47,13 @@ public class InventoryMaxCheckManager : MonoBehaviour
         }
         return false;
     }
+
+    /// <summary>
+    /// A background battle goes on only while both inventories are below their maximum (its
+    /// rewards need room); no box shows.
+    /// </summary>
+    public bool IsAbleBackgroundBattleStart()
+    {
+        return _charInvenCount < UserDataManager.UserData.GetMaxCharInventory() && _equipInvenCount < UserDataManager.UserData.GetMaxEquipInventory();
+    }
 }

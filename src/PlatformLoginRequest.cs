@@ -51,6 +51,8 @@ public class PlatformLoginRequest : WebRequestBasic
             {
                 GlobalDateManager.SetNewStarDuelWeekState(int.Parse(GetJsonToString(_json, "new_star_duel_week_state")));
             }
+            UserDataManager._attendanceSetData.SetAttendanceData(_json);
+            PackageManager.SetCompletePackageList(_json);
 
             bool _otherId = !string.IsNullOrEmpty(_loginGameId) && _loginGameId != _gameId;
             _loginGameId = _gameId;

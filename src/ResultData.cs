@@ -36,4 +36,14 @@ public class ResultData
     {
         return _isWin;
     }
+
+    public int GetStarBonusCharExp()
+    {
+        return _starBonusCharExp;
+    }
+
+    public int GetSplitCharExp()
+    {
+        return _splitCharExp;
+    }
 }

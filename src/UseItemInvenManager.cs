@@ -12,4 +12,20 @@ public static class UseItemInvenManager
     {
         return _buffTypeList.FindAll(x => x == _type).Count;
     }
+
+    static List<UseItemInvenBasic> _buffList = new List<UseItemInvenBasic>();
+
+    /// <summary>
+    /// An item put to use: its boost runs for the session.
+    /// </summary>
+    public static void AddBuff(UseItemInvenBasic _basic)
+    {
+        _buffList.Add(_basic);
+        _buffTypeList.Add(_basic._useItemType);
+    }
+
+    public static List<UseItemInvenBasic> GetBuffList(int _type)
+    {
+        return _buffList.FindAll(x => x._useItemType == _type);
+    }
 }

@@ -83,4 +83,30 @@ public static class UserDataManager
                 break;
         }
     }
+
+    /// <summary>
+    /// The attendance from the login reply.
+    /// </summary>
+    public static AttendanceSetData _attendanceSetData = new AttendanceSetData();
+
+    /// <summary>
+    /// The battle ready screen's sorts of the character and friend lists, kept in PlayerPrefs.
+    /// </summary>
+    public static int BattleCharInvenSortType
+    {
+        get { return UnityEngine.PlayerPrefs.GetInt("BattleCharInvenSortType", (int)CharSortType.CIST_STAR); }
+        set { UnityEngine.PlayerPrefs.SetInt("BattleCharInvenSortType", value); }
+    }
+
+    public static bool BattleCharInvenSortDescending
+    {
+        get { return UnityEngine.PlayerPrefs.GetInt("BattleCharInvenSortDescending", 1) == 1; }
+        set { UnityEngine.PlayerPrefs.SetInt("BattleCharInvenSortDescending", value ? 1 : 0); }
+    }
+
+    public static int BattleFriendInvenSortType
+    {
+        get { return UnityEngine.PlayerPrefs.GetInt("BattleFriendInvenSortType", (int)CharSortType.CIST_STAR); }
+        set { UnityEngine.PlayerPrefs.SetInt("BattleFriendInvenSortType", value); }
+    }
 }

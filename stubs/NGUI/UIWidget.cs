@@ -8,6 +8,13 @@ public class UIWidget : MonoBehaviour
     public int height = 100;
     public Color color = Color.white;
     public int depth = 0;
+
+    /// <summary>The widget's alpha, its colour's.</summary>
+    public float alpha
+    {
+        get { return color.a; }
+        set { color.a = value; }
+    }
 }
 
 public class UILabel : UIWidget

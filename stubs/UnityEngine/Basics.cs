@@ -9,6 +9,11 @@ namespace UnityEngine
     {
     }
 
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class HideInInspector : Attribute
+    {
+    }
+
     public static class Time
     {
         public static float deltaTime

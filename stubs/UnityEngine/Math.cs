@@ -16,6 +16,13 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public void Set(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
         public static Vector3 zero
         {
             get { return new Vector3(0f, 0f, 0f); }

@@ -58,8 +58,16 @@ namespace Game.Tests
             RunUntil(() => Find("LargeTalkWindow") != null || Engine.LoadedScene == 7);
             while (Find("LargeTalkWindow") != null)
                 Tap("LargeTalkWindow OnClickNext");
-            RunUntil(() => Engine.LoadedScene == 7 && Find("Battle/RedTeam/RedTeamChar3") != null);
+            StartFromReadyScreen();
+            RunUntil(() => Find("Battle/RedTeam/RedTeamChar3") != null);
             Engine.Frame();
+        }
+
+        /// <summary>The battle ready screen's start, with the deck it offers.</summary>
+        void StartFromReadyScreen()
+        {
+            RunUntil(() => Engine.LoadedScene == 7 && Find("StartButton") != null);
+            Tap("StartButton OnClick");
         }
 
         static Animation Bone(string _char)
@@ -166,7 +174,9 @@ namespace Game.Tests
                 + "\"0\":{\"index\":2001,\"type\":6,\"code\":501,\"count\":2}}");
             BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_CAMPAIGN_SPINOFF, true);
             BattlePlayManager.SetPlayDataByCampaignSpinoffSelecter(CampaignSpinoffModeData.GetCampaignBattleBasicByIndex(102));
+            WriteApi("userCampaignSpinoffStageStart", "{\"result\":0,\"rand_seed\":7}");
             LoadingManager.LoadLevelAsync(7, string.Empty);
+            StartFromReadyScreen();
             RunUntil(() => Find("Battle/BlueTeam/BlueTeamChar1") != null);
             Assert.Equal("Ardin", LabelText("Battle/BlueTeam/BlueTeamChar1/Name"));
 
@@ -183,6 +193,7 @@ namespace Game.Tests
             BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1, true);
             BattlePlayManager.SetPlayDataByCampaignSelecter(CampaignModeData.Data(0).GetCampaignBattleBasicByIndex(4));
             LoadingManager.LoadLevelAsync(7, string.Empty);
+            StartFromReadyScreen();
             RunUntil(() => Find("Battle/RedTeam/RedTeamChar1/Buff") != null);
         }
 

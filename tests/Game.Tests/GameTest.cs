@@ -64,6 +64,9 @@ namespace Game.Tests
             // chapter played.
             if (!File.Exists(Path.Combine(_serverData, "userCampaignSpinoffData.json")))
                 WriteApi("userCampaignSpinoffData", "{\"result\":0}");
+            // The battle ready screen asks for the saved decks: unless the test says otherwise, none.
+            if (!File.Exists(Path.Combine(_serverData, "selectSavedUserDeckList.json")))
+                WriteApi("selectSavedUserDeckList", "{\"result\":0}");
             _server = new GameServer.Server(_port, _serverData);
             _server.Start();
         }
