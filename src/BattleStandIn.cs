@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// Plain stand-in for the battle itself, which is not in the first commit (turns, damage, the
-/// enemies' moves): when the battle scene loads it sets up both teams' characters from
-/// BattlePlayManager's play data (each with its bone, clips and buff icon), and a typed
+/// enemies' moves): when the battle scene loads (for a stage, at the battle ready screen's start)
+/// it sets up both teams' characters from BattlePlayManager's play data (each with its bone, clips
+/// and buff icon), and a typed
 /// `Battle Win` or `Battle Lose` ends the battle with the user's team as winner or loser. From
 /// there it hands the program's own code what a real battle's end hands it: the winning team, the
 /// stars and the result data (from the campaign stage's clear reply), through the messages that
