@@ -169,3 +169,89 @@ namespace Launcher
         }
     }
 }
+
+namespace Launcher
+{
+    /// <summary>
+    /// The arena's battle history list, whose screen is not in the first commit: a typed
+    /// `ArenaHistoryButton Open N` asks the server for the user's records (`arenaBattleHistoryList`)
+    /// and opens the detail window with the Nth (1 for the first), as the list's row would.
+    /// </summary>
+    public class ArenaHistoryList : MonoBehaviour
+    {
+        public GameObject _window;
+
+        public void Open(int _number)
+        {
+            ArenaBattleHistoryListRequest _request = null;
+            _request = new ArenaBattleHistoryListRequest(() =>
+            {
+                if (_number < 1 || _number > _request._historyList.Count)
+                    return;
+                _window.SetActive(true);
+                _window.SendMessage("SetTabType", 0);
+                _window.SendMessage("SetData", _request._historyList[_number - 1]);
+            });
+            WebServerModule.instance.Request(_request);
+        }
+    }
+
+    /// <summary>
+    /// The history list screen's request: the records, each as ArenaBattleHistoryBasic reads it.
+    /// </summary>
+    public class ArenaBattleHistoryListRequest : WebRequestBasic
+    {
+        public List<ArenaBattleHistoryBasic> _historyList = new List<ArenaBattleHistoryBasic>();
+
+        public ArenaBattleHistoryListRequest(RequestCompleteDelegate _onDelegate) : base("arenaBattleHistoryList", _onDelegate)
+        {
+        }
+
+        public override int OnRequestParse(JSONObject _json)
+        {
+            int _result = Convert.ToInt32(GetJsonToString(_json, "result"));
+            if (_result == 0)
+                foreach (JSONObject _record in _json.GetField("history_list").list)
+                    _historyList.Add(new ArenaBattleHistoryBasic(_record));
+            return RequestComplete(_result);
+        }
+    }
+
+    /// <summary>
+    /// The usable character icon of the history's detail window, whose script is not in the first
+    /// commit: the character's name and level, or nothing for an empty place.
+    /// </summary>
+    public class UsableCharIcon : MonoBehaviour
+    {
+        public UILabel _label;
+
+        void SetEmpty()
+        {
+            _label.text = string.Empty;
+        }
+
+        void SetCharIcon(SimpleBattleData _data)
+        {
+            _label.text = _data.GetCharBasic()._name + " Lv " + _data._level;
+        }
+    }
+}
+
+namespace Launcher
+{
+    /// <summary>
+    /// The battle ready window's character list, whose script is not in the first commit: it lies on
+    /// the guide's placing text, so it shows while the user has units to place, and a typed
+    /// `ProgressGuide Place N` places the user's Nth arena character, as dragging it onto the field
+    /// would.
+    /// </summary>
+    public class ArenaCharPlacer : MonoBehaviour
+    {
+        public GameObject _objectBattle;
+
+        public void Place(int _number)
+        {
+            _objectBattle.SendMessage("Place", _number);
+        }
+    }
+}

@@ -495,6 +495,7 @@ namespace Launcher
             _arena._objectShopWindow = Node("ArenaShopWindow", null, false);
             _arena._objectFriendlyMatchListWindow = Node("FriendlyMatchListWindow", null, false);
             ArenaTournamentWindows(_contents);
+            ArenaHistoryWindows(_contents);
         }
 
     
@@ -1547,6 +1548,7 @@ namespace Launcher
             _standIn._transformBlueTeam = Node("BlueTeam", _battle).transform;
             _standIn._transformRedTeam = Node("RedTeam", _battle).transform;
             _standIn._objectGameResult = _result;
+            ArenaBattleView(_battle, _battleUI);
         }
 
         /// <summary>
@@ -1640,6 +1642,117 @@ namespace Launcher
             GameObject _atlas = Node("BattleUIAtlas", _holder);
             _atlas.AddComponent<UIAtlas>().spriteNames = new List<string> { "icon_turn", "result_banner_kor", "result_banner_gl" };
             Engine.RegisterResource("Atlas/BattleUI/BattleUI", _atlas);
+        }
+    
+
+        /// <summary>
+        /// The arena battle's placing turns in the battle scene: ArenaBattleManager with the turn
+        /// guide (banner, units left, end-turn button, the opponent's progress), the pick order's
+        /// slots and the emoticon picker with its anchors over each team; and the replay of a
+        /// recorded match: ArenaHistoryBattleManager with its intro effect and the auto and manual
+        /// step buttons. Each script's object is filled in while inactive, so it wakes wired.
+        /// </summary>
+        static void ArenaBattleView(GameObject _battle, GameObject _battleUI)
+        {
+            GameObject _holder = Node("ArenaBattlePrefabs", null, false);
+            GameObject _slot = Node("ArenaBattleSequenceItem", _holder);
+            ArenaBattleSequenceItem _slotItem = _slot.AddComponent<ArenaBattleSequenceItem>();
+            _slotItem._objectSequenceText = TextNode("Number", _slot);
+            _slotItem._objectSequenceBackground = SpriteNode("Background", _slot);
+            _slotItem._objectFocus = Label("Focus", _slot, "*").gameObject;
+            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaBattleSequenceItem", _slot);
+            GameObject _emoticonItem = Node("ArenaBattleEmoticonGridItem", _holder);
+            _emoticonItem.AddComponent<ArenaBattleEmoticonGridItem>();
+            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaBattleEmoticonGridItem", _emoticonItem);
+            foreach (string[] _emoticon in new[] { new[] { "emoticon_hello", "Hello!" }, new[] { "emoticon_good", "Nice move!" }, new[] { "emoticon_angry", "Grr!" } })
+                Engine.RegisterResource("Prefab/" + _emoticon[0], Label(_emoticon[0], _holder, _emoticon[1]).gameObject);
+            Engine.RegisterResource("Prefabs/Effect/ArenaHistoryMatchEffect", Label("ArenaHistoryMatchEffect", _holder, "Replay").gameObject);
+
+            GameObject _guide = Node("ArenaBattleGuideContain", _battleUI, false);
+            ArenaBattleGuideContain _guideContain = _guide.AddComponent<ArenaBattleGuideContain>();
+            _guideContain._objectBattleReadyExtendWindow = _battle;
+            _guideContain._objectMyTurn = Label("MyTurn", _guide, "Your turn!").gameObject;
+            _guideContain._objectProgressGuideText = TextNode("ProgressGuide", _guide);
+            _guideContain._objectProgressGuideText.AddComponent<Launcher.ArenaCharPlacer>()._objectBattle = _battle;
+            _guideContain._objectTurnEndButton = MessageButton("TurnEndButton", _guide, "End turn", _guide, "OnClickTurnEnd");
+            _guideContain._objectEnemyTurnProgress = TextNode("EnemyTurnProgress", _guide);
+            _guide.SetActive(true);
+
+            GameObject _sequence = Node("ArenaBattleSequenceContain", _battleUI, false);
+            ArenaBattleSequenceContain _sequenceContain = _sequence.AddComponent<ArenaBattleSequenceContain>();
+            _sequenceContain._gapWidth = 40f;
+            _sequenceContain._blueStartPos = new Vector3(-300f, 0f, 0f);
+            _sequenceContain._redStartPos = new Vector3(300f, 0f, 0f);
+            _sequence.SetActive(true);
+
+            GameObject _emoticons = Node("ArenaBattleEmoticonContain", _battleUI, false);
+            ArenaBattleEmoticonContain _emoticonContain = _emoticons.AddComponent<ArenaBattleEmoticonContain>();
+            _emoticonContain._objectEmoticonSelectWindow = Node("EmoticonSelectWindow", _emoticons, false);
+            _emoticonContain._transformIconParent = _emoticonContain._objectEmoticonSelectWindow.transform;
+            _emoticonContain._objectEmoticonButton = MessageButton("EmoticonButton", _emoticons, "Emoticon", _emoticons, "OpenEmoticonSelectWindow");
+            _emoticonContain._transformBlueEmoticon = Node("BlueEmoticon", _emoticons).transform;
+            _emoticonContain._transformRedEmoticon = Node("RedEmoticon", _emoticons).transform;
+            _emoticons.SetActive(true);
+
+            GameObject _manager = Node("ArenaBattleManager", null, false);
+            ArenaBattleManager _arenaBattleManager = _manager.AddComponent<ArenaBattleManager>();
+            _arenaBattleManager._objectBattle = _battle;
+            _arenaBattleManager._objectTurnUIList = new GameObject[] { _guide, _sequence };
+            _manager.SetActive(true);
+
+            GameObject _controller = Node("ArenaBattleHistoryController", null, false);
+            ArenaBattleHistoryController _historyController = _controller.AddComponent<ArenaBattleHistoryController>();
+            _historyController._objectAutoButton = MessageButton("AutoButton", _controller, "Auto", _controller, "OnClickAutoButton");
+            _historyController._objectAutoActiveEffect = Node("AutoOn", _controller, false);
+            Label("Text", _historyController._objectAutoActiveEffect, "(auto on)");
+            _historyController._objectManualButton = MessageButton("ManualButton", _controller, "", _controller, "OnClickManualButton");
+            _historyController._objectManualButtonText = TextNode("Text", _historyController._objectManualButton);
+            _historyController._objectManualActiveEffect = Node("ManualOn", _controller, false);
+            Label("Text", _historyController._objectManualActiveEffect, "(manual on)");
+            _historyController._objectManualNextIcon = MessageButton("NextIcon", _historyController._objectManualButton, "Next turn >", _controller, "OnClickManualButton");
+            _historyController._objectManualNextIcon.SetActive(false);
+
+            GameObject _replay = Node("ArenaHistoryBattleManager", null, false);
+            ArenaHistoryBattleManager _historyManager = _replay.AddComponent<ArenaHistoryBattleManager>();
+            _historyManager._objectGameManager = _battle;
+            _historyManager._objectBattleReadyWindow = _battle;
+            _historyManager._objectWidgetMain = Node("WidgetMain", _battleUI, false);
+            _historyManager._objectArenaBattleHistoryController = _controller;
+            _historyManager._transformBattleReadyHighPanel = Node("BattleReadyHighPanel", _replay).transform;
+            _replay.SetActive(true);
+        }
+
+        /// <summary>
+        /// The arena's battle history: the detail window of a record, opened from the history list
+        /// that stands in for the missing screen (`ArenaHistoryButton Open N`), with the usable
+        /// character icons that it instantiates.
+        /// </summary>
+        static void ArenaHistoryWindows(GameObject _arenaContents)
+        {
+            GameObject _holder = Node("ArenaHistoryPrefabs", null, false);
+            GameObject _icon = Node("ArenaUsableCharIcon", _holder);
+            _icon.AddComponent<Launcher.UsableCharIcon>()._label = Label("Name", _icon);
+            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaUsableCharIcon", _icon);
+
+            GameObject _window = Node("ArenaBattleHistoryDetailWindow", null, false);
+            ArenaBattleHistoryDetailWindow _detail = _window.AddComponent<ArenaBattleHistoryDetailWindow>();
+            _detail._objectTitle = TextNode("Title", _window);
+            _detail._objectBlueID = TextNode("BlueID", _window);
+            _detail._objectBlueRank = TextNode("BlueRank", _window);
+            _detail._objectBlueRatingSort = Node("BlueRatingSort", _window);
+            _detail._objectBlueRating = TextNode("BlueRating", _detail._objectBlueRatingSort);
+            _detail._transformBlueUsableChar = Node("BlueUsableChar", _window).transform;
+            _detail._objectRedID = TextNode("RedID", _window);
+            _detail._objectRedRank = TextNode("RedRank", _window);
+            _detail._objectRedRatingSort = Node("RedRatingSort", _window);
+            _detail._objectRedRating = TextNode("RedRating", _detail._objectRedRatingSort);
+            _detail._transformRedUsableChar = Node("RedUsableChar", _window).transform;
+            _detail._objectShowButton = MessageButton("ShowHistoryButton", _window, "", _window, "OnClickShowHistory");
+            _detail._objectShowButtonText = TextNode("Text", _detail._objectShowButton);
+            MessageButton("HistoryCloseButton", _window, "Close", _window, "OnClickClose");
+
+            GameObject _list = Label("ArenaHistoryButton", _arenaContents, "History").gameObject;
+            _list.AddComponent<Launcher.ArenaHistoryList>()._window = _window;
         }
     }
 }

@@ -16,4 +16,6 @@ public class ArenaBattleInfoBasic
 
     [XmlElement(Type = typeof(ArenaBattleTierBasic))]
     public List<ArenaBattleTierBasic> _tierList;
+
+    public int _maxRegisterCharCount; // the most arena characters that can be saved
 }

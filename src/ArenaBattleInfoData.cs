@@ -62,4 +62,39 @@ public static class ArenaBattleInfoData
     {
         return GetPvEModeArenaBattleAIBasicList().Count;
     }
+
+    private static ArenaBattleModeBasicList _arenaBattleModeBasicList;
+    private static ArenaEmoticonBasicList _arenaEmoticonBasicList;
+
+    /// <summary>
+    /// The arena battle's placing steps.
+    /// </summary>
+    public static ArenaBattleModeBasicList GetArenaBattleModeBasicList()
+    {
+        if (_arenaBattleModeBasicList == null)
+        {
+            _arenaBattleModeBasicList = XmlManager.LoadXML("ArenaBattleModeBasicList", typeof(ArenaBattleModeBasicList)) as ArenaBattleModeBasicList;
+        }
+        return _arenaBattleModeBasicList;
+    }
+
+    public static int GetArenaBattleModeMap()
+    {
+        return GetArenaBattleModeBasicList()._battleMapIndex;
+    }
+
+    /// <summary>
+    /// The arena battle's emoticons.
+    /// </summary>
+    public static ArenaEmoticonBasicList EmoticonData
+    {
+        get
+        {
+            if (_arenaEmoticonBasicList == null)
+            {
+                _arenaEmoticonBasicList = XmlManager.LoadXML("ArenaEmoticonBasicList", typeof(ArenaEmoticonBasicList)) as ArenaEmoticonBasicList;
+            }
+            return _arenaEmoticonBasicList;
+        }
+    }
 }

@@ -36,4 +36,12 @@ public static class ArenaObserverManager
         ArenaObserverManager._serverIp = _serverIp;
         ArenaObserverManager._serverPort = _serverPort;
     }
+
+    /// <summary>
+    /// The player of that side.
+    /// </summary>
+    public static string GetUserIDByTeamType(TeamType _teamType)
+    {
+        return _teamType == TeamType.TEAM_BLUE ? _blueUserInfo.Name : _redUserInfo.Name;
+    }
 }

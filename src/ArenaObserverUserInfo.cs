@@ -46,4 +46,9 @@ public class ArenaObserverUserInfo
     {
         return _usableDeckList;
     }
+
+    /// <summary>
+    /// The units that this side has placed in the steps settled so far.
+    /// </summary>
+    public int FixedCharCount { get; set; }
 }

@@ -15,4 +15,29 @@ public class BattlePlayData
     {
         return _charDataList.Exists(x => x != null && x.GetGridIndex() != _exceptGridIndex && x.GetCharBasic() != null && x.GetCharBasic().GetUniqueCode() == _uniqueCode);
     }
+
+    private TeamType _teamType = TeamType.TEAM_BLUE;
+
+    public BattlePlayData()
+    {
+    }
+
+    public BattlePlayData(TeamType _teamType)
+    {
+        this._teamType = _teamType;
+    }
+
+    public TeamType GetTeam()
+    {
+        return _teamType;
+    }
+
+    /// <summary>
+    /// A recorded pick: the character takes its grid position in the deck, in place of any there.
+    /// </summary>
+    public void SetDuelDeckChar(SimpleBattleData _data)
+    {
+        _charDataList.RemoveAll(x => x != null && x.GetGridIndex() == _data._position);
+        _charDataList.Add(new BattleCharData(_data));
+    }
 }

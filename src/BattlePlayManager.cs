@@ -320,4 +320,63 @@ public static class BattlePlayManager
     {
         return _battleModeType == BattleModeType.BATTLE_MODE_TERRITORIAL_HISTORY;
     }
+
+    private static ArenaBattleHistoryBasic _arenaBattleHistoryBasic = null;
+    private static BattlePlayData[] _playDataList = { new BattlePlayData(TeamType.TEAM_BLUE), new BattlePlayData(TeamType.TEAM_RED) };
+
+    /// <summary>
+    /// An arena battle with placing turns: against the AI, a tournament match, or one watched.
+    /// </summary>
+    public static bool IsArena()
+    {
+        return IsArenaBattleMode() || IsArenaTournamentObserverMode();
+    }
+
+    public static bool IsArenaHistory()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_ARENA_HISTORY || _battleModeType == BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT_HISTORY;
+    }
+
+    /// <summary>
+    /// Clears the play data before a new battle is set up.
+    /// </summary>
+    public static void Initialize()
+    {
+        _isBattleStart = false;
+        _ownerInvenIndexList = new List<uint>();
+        _ownerDeckList = new List<SimpleBattleData>();
+        _enemyDeckList = new List<SimpleBattleData>();
+        _enemyName = string.Empty;
+        _enemyRating = 0;
+        _ownerTeam = (int)TeamType.TEAM_BLUE;
+        _arenaBattleHistoryBasic = null;
+        _playDataList = new BattlePlayData[] { new BattlePlayData(TeamType.TEAM_BLUE), new BattlePlayData(TeamType.TEAM_RED) };
+        ResultData = new ResultData();
+    }
+
+    /// <summary>
+    /// A recorded arena match becomes the play data: both sides start with empty decks that the
+    /// replay fills pick by pick; the user watches from the blue side.
+    /// </summary>
+    public static void SetPlayDataArenaBattleHistory(ArenaBattleHistoryBasic _basic)
+    {
+        _arenaBattleHistoryBasic = _basic;
+        _ownerTeam = (int)TeamType.TEAM_BLUE;
+        _enemyName = _basic.RedID;
+        _enemyRating = _basic.RedRating;
+        _playDataList = new BattlePlayData[] { new BattlePlayData(TeamType.TEAM_BLUE), new BattlePlayData(TeamType.TEAM_RED) };
+    }
+
+    public static ArenaBattleHistoryBasic GetArenaBattleHistoryBasic()
+    {
+        return _arenaBattleHistoryBasic;
+    }
+
+    /// <summary>
+    /// The side's deck being set up.
+    /// </summary>
+    public static BattlePlayData GetPlayData(TeamType _teamType)
+    {
+        return _playDataList[(int)_teamType];
+    }
 }

@@ -33,9 +33,12 @@ public class BattleStandIn : MonoBehaviour
 		{
 			_enemyCharList.Add(new BattleCharData(_data));
 		}
-		SetUpTeam(_ownerCharList, _ownerTeam);
-		SetUpTeam(_enemyCharList, _enemyTeam);
-		StartCoroutine(StartAwakenBuff());
+		if (StartPlacing() == false)
+		{
+			SetUpTeam(_ownerCharList, _ownerTeam);
+			SetUpTeam(_enemyCharList, _enemyTeam);
+			StartCoroutine(StartAwakenBuff());
+		}
 
 		BattlePlayManager.SetOwnerBattleCharList(_ownerCharList);
 		BattlePlayManager.SetWinTeam(ResultType.RESULT_NONE);
@@ -105,21 +108,29 @@ public class BattleStandIn : MonoBehaviour
 	/// </summary>
 	void SetUpTeam(List<BattleCharData> _list, TeamType _team)
 	{
-		Transform _parent = _team == TeamType.TEAM_BLUE ? _transformBlueTeam : _transformRedTeam;
 		for (int i = 0; i < _list.Count; ++i)
 		{
-			GameObject _object = (GameObject)Instantiate(Resources.Load(_charPrefabPath, typeof(GameObject)), Vector3.zero, Quaternion.identity);
-			_object.name = _parent.name + "Char" + (i + 1);
-			_object.transform.parent = _parent;
-			_object.transform.localPosition = new Vector3(0f, -100f * i, 0f);
-			Transform _name = _object.transform.Find("Name");
-			if (_name != null)
-			{
-				_name.GetComponent<UILabel>().text = _list[i].GetChar()._name;
-			}
-			_object.SendMessage("SetTeam", _team, SendMessageOptions.DontRequireReceiver);
-			_object.SendMessage("SetBattleCharData", _list[i]);
+			SetUpChar(_list[i], _team, i + 1);
 		}
+	}
+
+	/// <summary>
+	/// Places one character as its team's Nth.
+	/// </summary>
+	void SetUpChar(BattleCharData _data, TeamType _team, int _number)
+	{
+		Transform _parent = _team == TeamType.TEAM_BLUE ? _transformBlueTeam : _transformRedTeam;
+		GameObject _object = (GameObject)Instantiate(Resources.Load(_charPrefabPath, typeof(GameObject)), Vector3.zero, Quaternion.identity);
+		_object.name = _parent.name + "Char" + _number;
+		_object.transform.parent = _parent;
+		_object.transform.localPosition = new Vector3(0f, -100f * (_number - 1), 0f);
+		Transform _name = _object.transform.Find("Name");
+		if (_name != null)
+		{
+			_name.GetComponent<UILabel>().text = _data.GetChar()._name;
+		}
+		_object.SendMessage("SetTeam", _team, SendMessageOptions.DontRequireReceiver);
+		_object.SendMessage("SetBattleCharData", _data);
 	}
 
 	/// <summary>
@@ -165,6 +176,11 @@ public class BattleStandIn : MonoBehaviour
 		{
 			return;
 		}
+		if (_isPlacing == true)
+		{
+			_pendingResult = _isOwnerWin ? 1 : 0;
+			return;
+		}
 		_isBattleEnd = true;
 
 		TeamType _ownerTeam = BattlePlayManager.GetOwnerTeam();
@@ -202,5 +218,139 @@ public class BattleStandIn : MonoBehaviour
 	void OnCompleteClear()
 	{
 		_objectGameResult.SendMessage("BattleResultReward", BattlePlayManager.ResultData);
+	}
+
+	private List<BattleCharData> _ownerPlacedList = new List<BattleCharData>();
+	private List<BattleCharData> _enemyPlacedList = new List<BattleCharData>();
+	private bool _isPlacing = false;
+	private int _pendingResult = -1;
+	public float _placeSeconds = 0.5f;
+
+	/// <summary>
+	/// An arena battle places its units in turns before it starts (ArenaBattleManager), a recorded
+	/// match's replay pick by pick (ArenaHistoryBattleManager); the battle waits for the end of the
+	/// placing (a `Battle Win` or `Battle Lose` typed meanwhile ends it then). False for a battle
+	/// whose teams stand at once.
+	/// </summary>
+	bool StartPlacing()
+	{
+		if (BattlePlayManager.IsArenaHistory())
+		{
+			_isPlacing = true;
+			return true;
+		}
+		if (BattlePlayManager.IsArena() == false || ArenaBattleManager.instance == null)
+		{
+			return false;
+		}
+		_isPlacing = true;
+		bool _isOwnerBlue = BattlePlayManager.GetOwnerTeam() == TeamType.TEAM_BLUE;
+		ArenaBattleManager.instance.StartArenaBattle(_isOwnerBlue ? _ownerCharList.Count : _enemyCharList.Count, _isOwnerBlue ? _enemyCharList.Count : _ownerCharList.Count);
+		return true;
+	}
+
+	List<BattleCharData> GetPlacedList(TeamType _team)
+	{
+		return _team == BattlePlayManager.GetOwnerTeam() ? _ownerPlacedList : _enemyPlacedList;
+	}
+
+	void PlaceChar(BattleCharData _data, TeamType _team)
+	{
+		List<BattleCharData> _placedList = GetPlacedList(_team);
+		_placedList.Add(_data);
+		SetUpChar(_data, _team, _placedList.Count);
+	}
+
+	/// <summary>
+	/// A typed `Battle Place N`: in the user's turn, the user's Nth character (1 for the first) is
+	/// placed, unless it stands already or the step's units are all placed.
+	/// </summary>
+	void Place(int _number)
+	{
+		if (ArenaBattleManager.instance == null || ArenaBattleManager.instance.IsOwnerTurn() == false || _number < 1 || _number > _ownerCharList.Count)
+		{
+			return;
+		}
+		BattleCharData _data = _ownerCharList[_number - 1];
+		if (_ownerPlacedList.Contains(_data) || ArenaBattleManager.instance.OnCharDeckIn(BattlePlayManager.GetOwnerTeam()) == false)
+		{
+			return;
+		}
+		PlaceChar(_data, BattlePlayManager.GetOwnerTeam());
+	}
+
+	/// <summary>
+	/// The opponent's turn (or either side's, watched): its characters not placed yet go in, in
+	/// their deck's order, one each _placeSeconds, until the step takes no more; then it ends the
+	/// turn.
+	/// </summary>
+	void OnArenaTeamTurn(TeamType _team)
+	{
+		StartCoroutine(PlaceTeamTurn(_team));
+	}
+
+	IEnumerator PlaceTeamTurn(TeamType _team)
+	{
+		List<BattleCharData> _list = _team == BattlePlayManager.GetOwnerTeam() ? _ownerCharList : _enemyCharList;
+		yield return new WaitForSeconds(_placeSeconds);
+		foreach (BattleCharData _data in _list)
+		{
+			if (GetPlacedList(_team).Contains(_data))
+			{
+				continue;
+			}
+			if (ArenaBattleManager.instance.OnCharDeckIn(_team) == false)
+			{
+				break;
+			}
+			PlaceChar(_data, _team);
+			yield return new WaitForSeconds(_placeSeconds);
+		}
+		ArenaBattleManager.instance.EndTurn(_team);
+	}
+
+	/// <summary>
+	/// Both sides have placed: the placed characters fight, and the first turn's buffs go on.
+	/// </summary>
+	void OnArenaPlaceEnd()
+	{
+		_isPlacing = false;
+		_ownerCharList = _ownerPlacedList;
+		_enemyCharList = _enemyPlacedList;
+		BattlePlayManager.SetOwnerBattleCharList(_ownerCharList);
+		StartCoroutine(StartAwakenBuff());
+		if (_pendingResult >= 0)
+		{
+			EndBattle(_pendingResult == 1);
+		}
+	}
+
+	/// <summary>
+	/// The battle room takes the user's emoticon; the AI opponent does not answer.
+	/// </summary>
+	void OnArenaEmoticon(ArenaBattleEmoticonData _data)
+	{
+		GameUtil.Log("Battle: emoticon " + _data._emoticonIndex + " sent by " + _data._teamType);
+	}
+
+	/// <summary>
+	/// A recorded pick of the replay: the character that the play data holds at that grid position.
+	/// </summary>
+	void OnBlueCharDeckInByPosition(int _position)
+	{
+		PlaceChar(BattlePlayManager.GetPlayData(TeamType.TEAM_BLUE)._charDataList.Find(x => x.GetGridIndex() == _position), TeamType.TEAM_BLUE);
+	}
+
+	void OnRedCharDeckInByPosition(int _position)
+	{
+		PlaceChar(BattlePlayManager.GetPlayData(TeamType.TEAM_RED)._charDataList.Find(x => x.GetGridIndex() == _position), TeamType.TEAM_RED);
+	}
+
+	/// <summary>
+	/// The replay's picks are done: the battle starts.
+	/// </summary>
+	void OnCompleteBattleScript()
+	{
+		OnArenaPlaceEnd();
 	}
 }

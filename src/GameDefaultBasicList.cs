@@ -9,4 +9,6 @@ public class GameDefaultBasicList
     public int _nickNameMinimumCount; // shortest nickname, in characters
     public int _nickNameMaximumCount; // longest nickname, in characters
     public int _scoutShopSaleSeconds; // how long a scout shop discount lasts
+
+    public int _battleBalanceVersion; // the battle rules' version; a replay of an older one is refused
 }

@@ -41,4 +41,18 @@ public static class LoadingManager
         _loadLevel = _level;
         SceneManager.LoadScene(_level);
     }
+
+    /// <summary>
+    /// The scenes by build index.
+    /// </summary>
+    public enum LevelType
+    {
+        LT_LOBBY = 6,
+        LT_BATTLE_VIEW = 7,
+    }
+
+    public static void LoadLevelAsync(LevelType _levelType, string _mapPath)
+    {
+        LoadLevelAsync((int)_levelType, _mapPath);
+    }
 }

@@ -64,4 +64,9 @@ public class SimpleBattleData
         }
         return _basic._star * 100 + _level;
     }
+
+    /// <summary>
+    /// The character's place in its side's pick order (a recorded match's deck).
+    /// </summary>
+    public int _sequence;
 }

@@ -14,4 +14,8 @@ public class SoundExtendBasicList
     public string _battleResultLose; // a battle lost
     public string _battleResultWinBGM; // result screen music after a win
     public string _battleResultLoseBGM; // result screen music after a loss
+
+    public string _arenaMyTurn1; // the user's turn in the arena's first placing steps
+    public string _arenaMyTurn2; // in the middle steps
+    public string _arenaMyTurn3; // in the last steps
 }
