@@ -1660,6 +1660,9 @@ namespace Launcher
             _slotItem._objectSequenceText = TextNode("Number", _slot);
             _slotItem._objectSequenceBackground = SpriteNode("Background", _slot);
             _slotItem._objectFocus = Label("Focus", _slot, "*").gameObject;
+            _slotItem._firstSequence = "ArenaGUI*sequence_first";
+            _slotItem._normalSequence = "ArenaGUI*sequence_normal";
+            _slotItem._disableSequence = "ArenaGUI*sequence_disable";
             Engine.RegisterResource("Prefabs/ArenaGUI/ArenaBattleSequenceItem", _slot);
             GameObject _emoticonItem = Node("ArenaBattleEmoticonGridItem", _holder);
             _emoticonItem.AddComponent<ArenaBattleEmoticonGridItem>();
