@@ -9,7 +9,9 @@ using UnityEngine;
 /// `Battle Win` or `Battle Lose` ends the battle with the user's team as winner or loser. From
 /// there it hands the program's own code what a real battle's end hands it: the winning team, the
 /// stars and the result data (from the campaign stage's clear reply), through the messages that
-/// GameResultStepManager takes, and starts the result steps.
+/// GameResultStepManager takes, and starts the result steps. An arena battle places its units in
+/// ArenaBattleManager's turns first (the opponent's side is the stand-in's), a recorded match as
+/// ArenaHistoryBattleManager replays it.
 /// </summary>
 public class BattleStandIn : MonoBehaviour
 {
