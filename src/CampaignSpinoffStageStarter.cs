@@ -95,6 +95,6 @@ public class CampaignSpinoffStageStarter : MonoBehaviour {
 	void LoadBattleViewScene()
 	{
 		GameUtil.Log(" LoadBattleViewScene LevelType.LT_BATTLE_VIEW ");
-		LoadingManager.LoadLevelAsync( 7, BackgroundMapData.GetUiMapPath(BattlePlayManager.GetBackgroundMapIndex())); 
+		LoadingManager.LoadLevelAsync( LoadingManager.LevelType.LT_BATTLE_VIEW, BackgroundMapData.GetUiMapPath(BattlePlayManager.GetBackgroundMapIndex())); 
 	}
 }
