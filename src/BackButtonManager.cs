@@ -28,9 +28,4 @@ public static class BackButtonManager
     {
         _isBackButtonBlock = _isBlock;
     }
-
-    public static bool IsBackButtonBlock()
-    {
-        return _isBackButtonBlock;
-    }
 }

@@ -7,11 +7,6 @@ public static class BattlePlayManager
 {
     private static BattleModeType _battleModeType = BattleModeType.BATTLE_MODE_NONE;
 
-    public static void SetBattleModeType(BattleModeType _modeType)
-    {
-        _battleModeType = _modeType;
-    }
-
     public static bool IsArenaTournamentMode()
     {
         return _battleModeType == BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT;
@@ -21,8 +16,6 @@ public static class BattlePlayManager
     private static bool _isBattleStart = false;
     private static List<uint> _ownerInvenIndexList = new List<uint>();
     private static List<SimpleBattleData> _enemyDeckList = new List<SimpleBattleData>();
-    private static string _enemyName = string.Empty;
-    private static int _enemyRating = 0;
     private static int _ownerTeam = 0;
     private static int _battleSeed = 0;
 
@@ -53,15 +46,12 @@ public static class BattlePlayManager
 
     /// <summary>
     /// The arena match that ArenaManager holds becomes the play data: the user's usable characters
-    /// against the opponent (deck, name, rating), the user's side, and the seed that the battle
-    /// draws from.
+    /// against the opponent's deck, the user's side, and the seed that the battle draws from.
     /// </summary>
     public static void SetPlayDataByArena()
     {
         _ownerInvenIndexList = new List<uint>(ArenaManager.GetUsableCharList());
         _enemyDeckList = new List<SimpleBattleData>(ArenaManager.GetMatchAIDeckList());
-        _enemyName = ArenaManager.GetMatchName();
-        _enemyRating = ArenaManager.GetMatchRating();
         _ownerTeam = ArenaManager.GetMatchOrganization();
         _battleSeed = ArenaManager.GetMatchAISeed();
     }
@@ -82,7 +72,7 @@ public static class BattlePlayManager
     }
 
     /// <summary>
-    /// Marks the play data as a battle to play; the battle scene starts from it when it loads.
+    /// Marks the play data as a battle to play.
     /// </summary>
     public static void StartBattle()
     {
@@ -127,8 +117,6 @@ public static class BattlePlayManager
         _enemyBattleIndex = _basic.GetBattleIndex(_campaignStageLevel);
         _enemyBattleLevel = _basic.GetBattleLevel(_campaignStageLevel);
         _enemyDeckList = new List<SimpleBattleData>();
-        _enemyName = string.Empty;
-        _enemyRating = 0;
         _ownerTeam = (int)TeamType.TEAM_BLUE;
     }
 
@@ -161,11 +149,6 @@ public static class BattlePlayManager
         _simulationSeconds = _seconds;
     }
 
-    public static float GetSimulationSeconds()
-    {
-        return _simulationSeconds;
-    }
-
     private static List<SimpleBattleData> _ownerDeckList = new List<SimpleBattleData>();
 
     /// <summary>
@@ -177,8 +160,6 @@ public static class BattlePlayManager
         _ownerInvenIndexList = new List<uint>();
         _ownerDeckList = new List<SimpleBattleData>(ArenaObserverManager.BlueUserInfo.GetUsableDeckList());
         _enemyDeckList = new List<SimpleBattleData>(ArenaObserverManager.RedUserInfo.GetUsableDeckList());
-        _enemyName = ArenaObserverManager.RedUserInfo.Name;
-        _enemyRating = ArenaObserverManager.RedUserInfo.Rating;
         _ownerTeam = (int)TeamType.TEAM_BLUE;
     }
 
@@ -208,8 +189,7 @@ public static class BattlePlayManager
         _enemyBattleIndex = _basic.GetBattleIndex();
         _enemyBattleLevel = _basic.GetBattleLevel();
         _enemyDeckList = new List<SimpleBattleData>();
-        _enemyName = string.Empty;
-        _enemyRating = 0;
+        _ownerTeam = (int)TeamType.TEAM_BLUE;
         _ownerPlayData = new BattlePlayData();
         ResultData = new ResultData();
     }
@@ -276,11 +256,6 @@ public static class BattlePlayManager
     public static void SetBattlePlayStateType(BattlePlayStateType _stateType)
     {
         _battlePlayStateType = _stateType;
-    }
-
-    public static BattlePlayStateType GetBattlePlayStateType()
-    {
-        return _battlePlayStateType;
     }
 
     /// <summary>
@@ -421,8 +396,6 @@ public static class BattlePlayManager
         _ownerInvenIndexList = new List<uint>();
         _ownerDeckList = new List<SimpleBattleData>();
         _enemyDeckList = new List<SimpleBattleData>();
-        _enemyName = string.Empty;
-        _enemyRating = 0;
         _ownerTeam = (int)TeamType.TEAM_BLUE;
         _arenaBattleHistoryBasic = null;
         _playDataList = new BattlePlayData[] { new BattlePlayData(TeamType.TEAM_BLUE), new BattlePlayData(TeamType.TEAM_RED) };
@@ -437,8 +410,6 @@ public static class BattlePlayManager
     {
         _arenaBattleHistoryBasic = _basic;
         _ownerTeam = (int)TeamType.TEAM_BLUE;
-        _enemyName = _basic.RedID;
-        _enemyRating = _basic.RedRating;
         _playDataList = new BattlePlayData[] { new BattlePlayData(TeamType.TEAM_BLUE), new BattlePlayData(TeamType.TEAM_RED) };
     }
 

@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The black screen between scenes and windows: SetFadeIn darkens the screen and then calls its
 /// delegate (the caller loads a scene or opens a window behind it); SetFadeOut clears it again. It
-/// lives across scenes, so a fade that ends in a scene load finishes.
+/// lives across scenes, so a fade that ends in a scene load finishes. Nothing is drawn: a fade is
+/// its time.
 /// </summary>
 public class BlackScene : MonoBehaviour
 {
@@ -13,11 +14,6 @@ public class BlackScene : MonoBehaviour
     public const float DEFAULT_FADE_TIME = 0.3f;
 
     private static BlackScene _instance = null;
-
-    /// <summary>
-    /// 0 clear, 1 black.
-    /// </summary>
-    private float _alpha = 0f;
 
     public static BlackScene instance
     {
@@ -33,34 +29,21 @@ public class BlackScene : MonoBehaviour
         }
     }
 
-    public float GetAlpha()
-    {
-        return _alpha;
-    }
-
     public void SetFadeIn(FadeCompleteDelegate _onComplete, float _time = DEFAULT_FADE_TIME)
     {
         StopAllCoroutines();
-        StartCoroutine(Fade(1f, _time, _onComplete));
+        StartCoroutine(Fade(_time, _onComplete));
     }
 
     public void SetFadeOut(FadeCompleteDelegate _onComplete, float _time = DEFAULT_FADE_TIME)
     {
         StopAllCoroutines();
-        StartCoroutine(Fade(0f, _time, _onComplete));
+        StartCoroutine(Fade(_time, _onComplete));
     }
 
-    IEnumerator Fade(float _target, float _time, FadeCompleteDelegate _onComplete)
+    IEnumerator Fade(float _time, FadeCompleteDelegate _onComplete)
     {
-        float _start = _alpha;
-        float _elapsed = 0f;
-        while (_elapsed < _time)
-        {
-            yield return null;
-            _elapsed += Time.deltaTime;
-            _alpha = _start + (_target - _start) * Mathf.Min(1f, _elapsed / _time);
-        }
-        _alpha = _target;
+        yield return new WaitForSeconds(_time);
         if (_onComplete != null)
         {
             _onComplete();

@@ -115,11 +115,6 @@ public static class CharDeckManager
         _guildDeckList = GetDeckListByString(_deckList);
     }
 
-    public static List<uint> GetDuelDeckList()
-    {
-        return _duelDeckList;
-    }
-
     /// <summary>
     /// The deck that the ready screen started from; IsDeckChange compares the edited deck with it.
     /// </summary>

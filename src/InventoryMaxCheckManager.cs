@@ -2,14 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// Refuses to start a battle while the character or equipment inventory holds more than its
-/// maximum, with a box that says which. The counts are the session's, set as the inventories change.
+/// maximum, with a box that says which; the counts are the session's inventories.
 /// </summary>
 public class InventoryMaxCheckManager : MonoBehaviour
 {
     public static InventoryMaxCheckManager instance = null;
-
-    private static int _charInvenCount = 0;
-    private static int _equipInvenCount = 0;
 
     void Awake()
     {
@@ -22,21 +19,15 @@ public class InventoryMaxCheckManager : MonoBehaviour
             instance = null;
     }
 
-    public static void SetInvenCount(int _charCount, int _equipCount)
-    {
-        _charInvenCount = _charCount;
-        _equipInvenCount = _equipCount;
-    }
-
     /// <summary>
     /// True when both inventories are within their maximum; otherwise shows the box and gives false.
     /// </summary>
     public bool IsOpenAbleByBattleStartInven()
     {
         int _textIndex = 0;
-        if (_charInvenCount > UserDataManager.UserData.GetMaxCharInventory())
+        if (CharInvenManager.GetInvenList().Count > UserDataManager.UserData.GetMaxCharInventory())
             _textIndex = 8801;
-        else if (_equipInvenCount > UserDataManager.UserData.GetMaxEquipInventory())
+        else if (EquipInvenManager.GetInvenList().Count > UserDataManager.UserData.GetMaxEquipInventory())
             _textIndex = 8802;
         if (_textIndex == 0)
             return true;
@@ -54,6 +45,6 @@ public class InventoryMaxCheckManager : MonoBehaviour
     /// </summary>
     public bool IsAbleBackgroundBattleStart()
     {
-        return _charInvenCount < UserDataManager.UserData.GetMaxCharInventory() && _equipInvenCount < UserDataManager.UserData.GetMaxEquipInventory();
+        return CharInvenManager.GetInvenList().Count < UserDataManager.UserData.GetMaxCharInventory() && EquipInvenManager.GetInvenList().Count < UserDataManager.UserData.GetMaxEquipInventory();
     }
 }

@@ -95,11 +95,6 @@ namespace UnityEngine
             _pendingScene = _index;
         }
 
-        internal static bool IsLoading
-        {
-            get { return _pendingScene >= 0; }
-        }
-
         /// <summary>
         /// Runs one frame: a pending scene load, Start, Update, the coroutines, LateUpdate, then the
         /// destruction queue.

@@ -23,7 +23,7 @@ namespace Game.Tests
             CharInvenManager.InsertInven(new CharInvenBasic(12, 1011, 9, 0, 0, 0, 0, 50, 0, 0, 0, 0, 0), false);
             ArenaManager.SetOwnerArenaData(0, 0, 0, 0, 0, false);
             BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE, false);
-            InventoryMaxCheckManager.SetInvenCount(0, 0);
+            UserDataManager.UserData.SetMaxCharInventory(50);
             WriteApi("arenaPhaseInfo", "{\"result\":0,\"phase\":2,\"phase_open\":1,\"today_arena_state\":1,\"new_phase_ranking\":0}");
             WriteApi("ownerArenaData", "{\"result\":0,\"arena_rating\":1400,\"arena_top_rating\":1400,\"arena_rank\":42,\"win_count\":7,\"lose_count\":3,\"arena_sword\":5,\"new_season\":0,\"tournament_reward\":0}");
             WriteApi("arenaUsableCharSelect", "{\"result\":0,\"char_inven_index_list\":\"3*7*12*\"}");

@@ -21,7 +21,7 @@ namespace Game.Tests
         {
             ArenaManager.SetOwnerArenaData(0, 0, 0, 0, 0, false);
             BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE, false);
-            InventoryMaxCheckManager.SetInvenCount(0, 0);
+            UserDataManager.UserData.SetMaxCharInventory(50);
             WriteApi("arenaPhaseInfo", _phase);
             WriteApi("ownerArenaData", OwnerData(_rating, _swords, _tournamentReward, _newSeason));
             WriteApi("arenaUsableCharSelect", "{\"result\":0,\"char_inven_index_list\":\"3*7*12*\"}");
@@ -147,12 +147,13 @@ namespace Game.Tests
             Assert.Equal("The arena is closed today.", LabelText("MessageBox/Text"));
 
             GlobalDateManager.SetTodayArenaState(1);
-            InventoryMaxCheckManager.SetInvenCount(UserDataManager.UserData.GetMaxCharInventory() + 1, 0);
+            UserDataManager.UserData.SetMaxCharInventory(CharInvenManager.GetInvenList().Count - 1);
             _button.SendMessage("OnClick");
             Assert.Equal("The character inventory is full. Make room before the battle.", LabelText("MessageBox/Text"));
             Find("MessageBox").SendMessage("OnClickOk");
             Find("ArenaWindow/Contents/MatchingButton").SendMessage("OnClick");
             Assert.Equal("The character inventory is full. Make room before the battle.", LabelText("MessageBox/Text"));
+            UserDataManager.UserData.SetMaxCharInventory(50);
 
             Engine.Frame();
             Assert.Equal((int)ESceneIndex.GAME_LOBBY, Engine.LoadedScene);

@@ -54,9 +54,9 @@ namespace Game.Tests
         public void AFullInventoryEndsTheRepeatAndTheLowestClearTurnIsKept()
         {
             BackgroundBattleRepeatData _data = StartBackgroundBattle(11, BattleModeType.BATTLE_MODE_EVENT_DUNGEON);
-            InventoryMaxCheckManager.SetInvenCount(UserDataManager.UserData.GetMaxCharInventory(), 0);
+            UserDataManager.UserData.SetMaxCharInventory(CharInvenManager.GetInvenList().Count);
             RunUntil(() => _data.GetEndType() != BackgroundBattleEndType.NONE);
-            InventoryMaxCheckManager.SetInvenCount(0, 0);
+            UserDataManager.UserData.SetMaxCharInventory(50);
             Assert.Equal(BackgroundBattleEndType.BBET_FULL_INVENTORY, _data.GetEndType());
 
             BackgroundBattleManager.Instance.SetClearTurnByBattleIndex(911, 9);

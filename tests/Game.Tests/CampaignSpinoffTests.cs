@@ -204,12 +204,12 @@ namespace Game.Tests
             Tap("BattleButton OnClick");
             Assert.Equal("Not available: the spin-off is closed, or a required character is missing.", LabelText("MessageBox/Text"));
             Tap("MessageBox OnClickOk");
-            InventoryMaxCheckManager.SetInvenCount(UserDataManager.UserData.GetMaxCharInventory() + 1, 0);
+            UserDataManager.UserData.SetMaxCharInventory(CharInvenManager.GetInvenList().Count - 1);
             StageItem(1).SendMessage("OnClickStage");
             Tap("BattleButton OnClick");
             Assert.Equal("The character inventory is full. Make room before the battle.", LabelText("MessageBox/Text"));
             Tap("MessageBox OnClickOk");
-            InventoryMaxCheckManager.SetInvenCount(0, 0);
+            UserDataManager.UserData.SetMaxCharInventory(50);
 
             // Chapter 2 asks a higher level than the user's.
             Tap("CampaignSpinoffTile2 OnClickChapter");

@@ -118,12 +118,12 @@ namespace Game.Tests
             Assert.Equal(1.0f, _setting.GetBattleSpeedRate());
             try
             {
-                BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT);
+                BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT, true);
                 Assert.Equal(2.2f, _setting.GetBattleSpeedRate());
             }
             finally
             {
-                BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE);
+                BattlePlayManager.SetBattleModeType(BattleModeType.BATTLE_MODE_NONE, true);
             }
         }
 
