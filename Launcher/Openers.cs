@@ -155,7 +155,7 @@ namespace Launcher
 
         void SetCharacterSimpleData(BattleCharData _data)
         {
-            _label.text = _data.GetCharBasic()._name + " " + new string('*', _data.GetCharBasic()._star) + " Lv " + _data._level;
+            _label.text = _data.GetChar()._name + " " + new string('*', _data.GetChar()._star) + " Lv " + _data._level;
         }
 
         void SetCharAbilltyGridInfo(CharCardModalViewerInfo _info)

@@ -142,11 +142,7 @@ public static class ArenaManager
     /// </summary>
     public static void SetUsableCharList(string _list)
     {
-        _usableCharList.Clear();
-        foreach (string _index in _list.Split(new char[] { '*' }, StringSplitOptions.RemoveEmptyEntries))
-        {
-            _usableCharList.Add(Convert.ToUInt32(_index));
-        }
+        _usableCharList = CharDeckManager.GetDeckListByString(_list);
     }
 
     public static List<uint> GetUsableCharList()

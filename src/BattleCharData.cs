@@ -26,14 +26,9 @@ public class BattleCharData
         this._costumeCode = _costumeCode;
     }
 
-    public CharBasic GetCharBasic()
-    {
-        return CharInfoData.GetCharBasicByCode(_code);
-    }
-
     public CharDesignBasic GetCharDesignBasic()
     {
-        return GetCharBasic().GetCharDesignBasic(_costumeCode);
+        return GetChar().GetCharDesignBasic(_costumeCode);
     }
 
     public uint _invenIndex;
@@ -62,7 +57,7 @@ public class BattleCharData
 
     public CharBasic GetChar()
     {
-        return GetCharBasic();
+        return CharInfoData.GetCharBasicByCode(_code);
     }
 
     public bool IsBattleCharByFriend()

@@ -13,7 +13,7 @@ public class BattlePlayData
     /// </summary>
     public bool IsDeckAlreadyCharCode(int _exceptGridIndex, int _uniqueCode)
     {
-        return _charDataList.Exists(x => x != null && x.GetGridIndex() != _exceptGridIndex && x.GetCharBasic() != null && x.GetCharBasic().GetUniqueCode() == _uniqueCode);
+        return _charDataList.Exists(x => x != null && x.GetGridIndex() != _exceptGridIndex && x.GetChar() != null && x.GetChar().GetUniqueCode() == _uniqueCode);
     }
 
     /// <summary>
@@ -32,9 +32,9 @@ public class BattlePlayData
         int _cost = 0;
         foreach (BattleCharData _data in _charDataList)
         {
-            if (_data != null && _data.GetCharBasic() != null)
+            if (_data != null && _data.GetChar() != null)
             {
-                _cost += _data.GetCharBasic()._star;
+                _cost += _data.GetChar()._star;
             }
         }
         return _cost;

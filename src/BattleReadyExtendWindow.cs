@@ -30,7 +30,7 @@ public class BattleReadyExtendWindow : MonoBehaviour
     /// </summary>
     public static bool IsReadyMode()
     {
-        return BattlePlayManager.IsCampaignBattleModeAllSeason() || BattlePlayManager.IsCampaignSpinoffBattleMode();
+        return BattleRepeatManager.IsSupportRepeatPlayMode();
     }
 
     void Start()
@@ -175,7 +175,7 @@ public class BattleReadyExtendWindow : MonoBehaviour
             case CharSortType.CIST_MUST:
                 CampaignSpinoffBattleBasic _basic = BattlePlayManager.GetCampaignSpinoffBattleBasic();
                 List<int> _mustList = _basic == null ? new List<int>() : _basic.GetMustCharCodeList();
-                _list = _list.OrderByDescending(x => _mustList.Contains(x._code / 10));
+                _list = _list.OrderByDescending(x => _mustList.Contains(x.GetUniqueCode()));
                 break;
             default:
                 _list = _list.OrderByDescending(x => x.GetGrade());
@@ -225,6 +225,9 @@ public class BattleReadyExtendWindow : MonoBehaviour
 
     void OnFailStartCampaignSpinoffTimeOver()
     {
-        GameUtil.Log("BattleReadyExtendWindow the spin-off chapter's time is over");
+        if (FindObjectManager.instance)
+        {
+            FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(6913), null, MsgBoxType.MSG_SHADOW_OK));
+        }
     }
 }

@@ -53,21 +53,13 @@ public class BattleStandIn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A campaign or spin-off stage, played from the stage's start.
-	/// </summary>
-	bool IsStageBattle()
-	{
-		return BattlePlayManager.IsCampaignBattleModeAllSeason() || BattlePlayManager.IsCampaignSpinoffBattleMode();
-	}
-
-	/// <summary>
 	/// The owner's side: in a campaign or spin-off stage the deck chosen on the battle ready screen,
 	/// in a watched match the blue side's deck, otherwise the arena's usable characters.
 	/// </summary>
 	List<BattleCharData> GetOwnerCharList()
 	{
 		List<BattleCharData> _list = new List<BattleCharData>();
-		if (IsStageBattle())
+		if (BattleReadyExtendWindow.IsReadyMode())
 		{
 			_list.AddRange(BattlePlayManager.GetOwnerPlayData()._charDataList);
 		}
@@ -98,7 +90,7 @@ public class BattleStandIn : MonoBehaviour
 	/// </summary>
 	List<SimpleBattleData> GetEnemyDeckList()
 	{
-		if (IsStageBattle())
+		if (BattleReadyExtendWindow.IsReadyMode())
 		{
 			return BattleDeckGeneratorData.GetGeneratorDeckList((int)BattlePlayManager.GetBattleModeType(), BattlePlayManager.GetEnemyBattleLevel(),
 				BattlePlayManager.GetEnemyBattleIndex(), BattlePlayManager.GetEnemyBattleIndex());

@@ -8,6 +8,13 @@ public class LevelUpWindow : MonoBehaviour
 {
     private static LevelUpWindow _instance = null;
 
+    /// <summary>
+    /// What the window shows when the result steps open it: the level before and the level now.
+    /// The window object stays on (it holds the instance); this view opens and closes.
+    /// </summary>
+    public GameObject _objectView;
+    public UILabel _labelLevel;
+
     // The level before the first of a chain of level-ups; -1 when none is waiting to show.
     private short _startLevel = -1;
 
@@ -37,16 +44,9 @@ public class LevelUpWindow : MonoBehaviour
 
         if (_isMissionReward)
         {
-            gameObject.SetActive(true);
+            StartLevelUpEventProcess();
         }
     }
-
-    /// <summary>
-    /// What the window shows when the result steps open it: the level before and the level now.
-    /// The window object stays on (it holds the instance); this view opens and closes.
-    /// </summary>
-    public GameObject _objectView;
-    public UILabel _labelLevel;
 
     /// <summary>
     /// True when a level-up waits to be shown.

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Plain stand-in for the in-app web view: the event page that it would open once a session, after
-/// the lobby's first popups, is written to the log.
+/// the lobby's first popups, is written to the log. It lives across scenes, so the session's first
+/// open is kept.
 /// </summary>
 public class WebViewManager : MonoBehaviour
 {
@@ -13,7 +14,13 @@ public class WebViewManager : MonoBehaviour
 
     void Awake()
     {
+        if (instance != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
         instance = this;
+        DontDestroyOnLoad(gameObject);
     }
 
     void OnDestroy()

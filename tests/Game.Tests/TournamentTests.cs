@@ -43,7 +43,8 @@ namespace Game.Tests
             Tap("ArenaButton", "OnClick");
             if (Find("LargeTalkWindow") != null)
                 Tap("LargeTalkWindow", "OnClickSkip");
-            RunUntil(() => Find("TournamentButton") != null);
+            // The tournament's time and state come with the arena data.
+            RunUntil(() => Find("TournamentButton") != null && LabelText("ArenaWindow/Contents/RewardInfoContain/Info").StartsWith("Rating"));
             Tap("TournamentButton", "OnClick");
             RunUntil(() => Find(Cell(7, "RoundTitle")) != null);
         }
