@@ -23,6 +23,7 @@ public class ArenaObserverUserInfo
     {
         SetInfo(0, string.Empty, 0, 0, 0, 0, 0, 0);
         _usableDeckList.Clear();
+        FixedCharCount = 0;
     }
 
     public void SetInfo(uint _ownerIndex, string _name, int _rank, int _rating, short _level, int _leaderCode, int _leaderFrameCode, int _leaderCostumeCode)

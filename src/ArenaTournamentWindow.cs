@@ -35,6 +35,7 @@ public class ArenaTournamentWindow : MonoBehaviour
     private uint _enemyOwnerIndex = 0;
     private int _matchRequestCount = 0;
     private ArenaTournamentMatchInfo _observerMatchInfo;
+    private bool _isObserverEnter = false;
 
     void OnEnable()
     {
@@ -97,6 +98,7 @@ public class ArenaTournamentWindow : MonoBehaviour
     /// </summary>
     public void OnClickMatch()
     {
+        _isObserverEnter = false;
         if (!ArenaTournamentManager.IsPossibleMatchReady())
         {
             return;
@@ -121,7 +123,7 @@ public class ArenaTournamentWindow : MonoBehaviour
     /// </summary>
     void SetEnemyEnterFlag(int _enterFlag)
     {
-        (ArenaObserverManager.IsObserverMode ? _objectObserverEnter2 : _objectEnemyEnter).SetActive(_enterFlag == 1);
+        (_isObserverEnter ? _objectObserverEnter2 : _objectEnemyEnter).SetActive(_enterFlag == 1);
     }
 
     void OnCompleteWaitRoomEnter()
@@ -213,6 +215,7 @@ public class ArenaTournamentWindow : MonoBehaviour
     void OnObserverEnter(ArenaTournamentMatchInfo _info)
     {
         _observerMatchInfo = _info;
+        _isObserverEnter = true;
         WebServerModule.instance.Request(new ArenaTournamentMatchWaitRoomObserverEnterRequest(_info, gameObject, 1, OnCompleteObserverEnter));
     }
 
@@ -242,8 +245,7 @@ public class ArenaTournamentWindow : MonoBehaviour
 
     void OnObserverMatchFailed(int _detachInfoType)
     {
-        LeaveObserverRoom();
-        ShowMessage(773);
+        OnObserverRequestFailed();
     }
 
     void OnObserverRequestFailed()

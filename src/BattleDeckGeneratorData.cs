@@ -37,7 +37,7 @@ public static class BattleDeckGeneratorData
 
             int _maxLevel = CharInfoData.GetCharBasicByCode(_code)._growthInfo._maxLevel;
             int _level = Mathf.Min(_maxLevel, Mathf.Max(1, _genValue + _random.GetRandom(-2, 3)));
-            SimpleBattleData _data = new SimpleBattleData(_code, (short)_level, 0, 0, 0, 0, 1, 0, 0, 0, 0, false, 0, 0);
+            SimpleBattleData _data = GameUtil.ConvertSimpleByCharCode(_code, (short)_level, 0);
             _data._position = i;
             _deckList.Add(_data);
         }

@@ -37,8 +37,7 @@ public class BlackScene : MonoBehaviour
 
     public void SetFadeOut(FadeCompleteDelegate _onComplete, float _time = DEFAULT_FADE_TIME)
     {
-        StopAllCoroutines();
-        StartCoroutine(Fade(_time, _onComplete));
+        SetFadeIn(_onComplete, _time);
     }
 
     IEnumerator Fade(float _time, FadeCompleteDelegate _onComplete)

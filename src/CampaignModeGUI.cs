@@ -93,7 +93,7 @@ public class CampaignModeGUI : MonoBehaviour
 		if (!IsSeasonOpen(_season))
 		{
 			CampaignModeSeasonData _data = CampaignModeData.Data(_season);
-			string _text = LocalTextData.GetLocalText(6910);
+			string _text = LocalTextData.GetLocalText(5023);
 			CampaignModeSeasonData _checkData = CampaignModeData.Data(_data.GetCheckSeasonType());
 			CampaignModeBattleBasic _basic = _checkData.GetCampaignBattleBasicByNumber(_data.GetStageLimit(), false);
 			if (_data.GetOpenSeason() != 0 && _basic != null)

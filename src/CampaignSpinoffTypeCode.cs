@@ -1,9 +1,9 @@
 /// <summary>
-/// A spin-off chapter's type as its table row gives it: a story chapter (0) or one open for a
-/// limited time (1).
+/// A spin-off chapter's type as its table row gives it (CampaignSpinoffType's values): a story
+/// chapter or one open for a limited time.
 /// </summary>
 public static class CampaignSpinoffTypeCode
 {
-    public const int CSTC_STORY = 0;
-    public const int CSTC_LIMITED = 1;
+    public const int CSTC_STORY = (int)CampaignSpinoffType.CSOT_NORMAL;
+    public const int CSTC_LIMITED = (int)CampaignSpinoffType.CSOT_LIMITED;
 }

@@ -1,8 +1,7 @@
 /// <summary>
-/// A spin-off chapter tile's kind, as its table row's type gives it: 1 is a chapter open for a
-/// limited time.
+/// A spin-off chapter tile's kind, as its table row's type gives it (CampaignSpinoffType's values).
 /// </summary>
 public static class CampaignTileType
 {
-    public const int CSOT_LIMITED = 1;
+    public const int CSOT_LIMITED = (int)CampaignSpinoffType.CSOT_LIMITED;
 }

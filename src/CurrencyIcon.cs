@@ -47,4 +47,13 @@ public class CurrencyIcon : MonoBehaviour
             _objectEventTrigger.SendMessage("OnSelectTrigger", _uniqueIndex);
         }
     }
+
+    void OnColliderEnabled(bool _isEnabled)
+    {
+        Collider _collider = GetComponent<Collider>();
+        if (_collider != null)
+        {
+            _collider.enabled = _isEnabled;
+        }
+    }
 }

@@ -1,14 +1,12 @@
 /// <summary>
-/// Goods to reveal with the scout effect, and the effect's animation.
+/// Goods to reveal with the scout effect (the effect's animation is drawn by nothing here).
 /// </summary>
 public class DefaultCharScoutEffectData
 {
     public RandomGoodsBasic _goodsBasic;
-    public string _animationName;
 
     public DefaultCharScoutEffectData(RandomGoodsBasic _goodsBasic, string _animationName)
     {
         this._goodsBasic = _goodsBasic;
-        this._animationName = _animationName;
     }
 }

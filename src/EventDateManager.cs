@@ -1,6 +1,3 @@
-using System;
-using System.Globalization;
-
 /// <summary>
 /// The game's events by date, from the event table.
 /// </summary>
@@ -8,18 +5,20 @@ public static class EventDateManager
 {
     private static EventDateBasicList _eventDateBasicList;
 
-    /// <summary>
-    /// True when an event of this type for this code runs now.
-    /// </summary>
-    public static bool IsEventCheckByTypeAndCode(int _eventType, uint _code)
+    static void LoadXML()
     {
         if (_eventDateBasicList == null)
         {
             _eventDateBasicList = XmlManager.LoadXML("EventDateBasicList", typeof(EventDateBasicList)) as EventDateBasicList;
         }
-        DateTime _now = DateTime.Now;
-        return _eventDateBasicList._itemList.Exists(x => x._eventType == _eventType && x._code == _code
-            && DateTime.Parse(x._startDate, CultureInfo.InvariantCulture) <= _now && _now < DateTime.Parse(x._endDate, CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>
+    /// True when an event of this type for this code runs now.
+    /// </summary>
+    public static bool IsEventCheckByTypeAndCode(int _eventType, uint _code)
+    {
+        return GetEventCountByEventType(_eventType, (int)_code) > 0;
     }
 
     /// <summary>
@@ -27,10 +26,7 @@ public static class EventDateManager
     /// </summary>
     public static EventDateData GetEventDateData(int _eventType, int _code)
     {
-        if (_eventDateBasicList == null)
-        {
-            _eventDateBasicList = XmlManager.LoadXML("EventDateBasicList", typeof(EventDateBasicList)) as EventDateBasicList;
-        }
+        LoadXML();
         EventDateBasic _basic = _eventDateBasicList._itemList.Find(x => x._eventType == _eventType && x._code == (uint)_code);
         return _basic == null ? null : new EventDateData(_basic);
     }
@@ -40,10 +36,7 @@ public static class EventDateManager
     /// </summary>
     public static int GetEventCountByEventType(int _eventType, int _code)
     {
-        if (_eventDateBasicList == null)
-        {
-            _eventDateBasicList = XmlManager.LoadXML("EventDateBasicList", typeof(EventDateBasicList)) as EventDateBasicList;
-        }
+        LoadXML();
         return _eventDateBasicList._itemList.FindAll(x => x._eventType == _eventType && (_code == -1 || x._code == (uint)_code) && new EventDateData(x).IsLiveEvent()).Count;
     }
 
@@ -60,10 +53,7 @@ public static class EventDateManager
     /// </summary>
     public static int GetEventGrowthDungeonLowRemainSec()
     {
-        if (_eventDateBasicList == null)
-        {
-            _eventDateBasicList = XmlManager.LoadXML("EventDateBasicList", typeof(EventDateBasicList)) as EventDateBasicList;
-        }
+        LoadXML();
         EventDateBasic _basic = _eventDateBasicList._itemList.Find(x => x._eventType == (int)EventPeriodType.EVENT_TYPE_GROWTH_DUNGEON_LOW && new EventDateData(x).IsLiveEvent());
         return _basic == null ? 0 : new EventDateData(_basic).GetEventRemainSec();
     }

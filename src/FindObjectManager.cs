@@ -57,16 +57,12 @@ public class FindObjectManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the scene's scout effect window on the goods given, as a scout reveals a character.
+    /// Reveals the goods given, as a scout reveals a character: the scout effect's own window is not
+    /// in the first commit, so the card viewer shows them.
     /// </summary>
     public void SetDefaultCharScoutEffect(DefaultCharScoutEffectData _data)
     {
-        GameObject _effect = GetObject("DefaultCharScoutEffect");
-        if (_effect != null)
-        {
-            _effect.SetActive(true);
-            _effect.SendMessage("SetDefaultCharScoutEffect", _data);
-        }
+        SetViewer(new ViewerCardInfo(_data._goodsBasic._type, _data._goodsBasic._code, _data._goodsBasic._count));
     }
 
     /// <summary>

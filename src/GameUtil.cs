@@ -62,7 +62,6 @@ public static class GameUtil
         return _value;
     }
 
-    /// <summary>
     public static void LogWarning(string _text)
     {
         Debug.LogWarning(_text);

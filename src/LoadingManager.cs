@@ -8,12 +8,12 @@ public static class LoadingManager
     private static int _loadLevel = -1;
 
     /// <summary>
-    /// Loads the scene at once, without the loading screen that would show the map path.
+    /// Loads the scene without the loading screen that would show the map path; the engine loads it
+    /// at the next frame.
     /// </summary>
     public static void LoadLevelDirect(int _level, string _mapPath)
     {
-        _loadLevel = _level;
-        SceneManager.LoadScene(_level);
+        LoadLevelAsync(_level, _mapPath);
     }
 
     /// <summary>

@@ -33,12 +33,7 @@ public static class PlatformManager
     /// </summary>
     static void OnLoginSuccess(PlatformLoginType _loginType, string _msg)
     {
-        Dictionary<string, object> _dic = JSON.FromJson<Dictionary<string, object>>(_msg);
-        Dictionary<string, object> _value = _dic["value"] as Dictionary<string, object>;
-        Dictionary<string, object> _member = _value["member"] as Dictionary<string, object>;
-
-        UserDataManager.UserData.SetPlatformLoginData((int)_loginType, _value["access_token"] as string);
-        UserDataManager.UserData.SetPlatformGameId(((long)_member["member_id"]).ToString());
+        Dictionary<string, object> _member = KeepAccount(_loginType, _msg);
 
         object _leaveStatus = null;
         if (PlatformClassData.GetParameter("leave_status", _member, ref _leaveStatus) && "Y".Equals(_leaveStatus))
@@ -175,11 +170,21 @@ public static class PlatformManager
     /// </summary>
     static void OnLinkSuccess(PlatformLoginType _type, GameObject _object, string _msg)
     {
+        KeepAccount(_type, _msg);
+        _object.SendMessage("OnRequestPlatformLogin");
+    }
+
+    /// <summary>
+    /// Keeps the signed-in account's type, token and member id from the platform's answer; gives
+    /// the answer's member.
+    /// </summary>
+    static Dictionary<string, object> KeepAccount(PlatformLoginType _type, string _msg)
+    {
         Dictionary<string, object> _value = JSON.FromJson<Dictionary<string, object>>(_msg)["value"] as Dictionary<string, object>;
         Dictionary<string, object> _member = _value["member"] as Dictionary<string, object>;
         UserDataManager.UserData.SetPlatformLoginData((int)_type, _value["access_token"] as string);
         UserDataManager.UserData.SetPlatformGameId(((long)_member["member_id"]).ToString());
-        _object.SendMessage("OnRequestPlatformLogin");
+        return _member;
     }
 
     static void OnLinkFail(PlatformConnectFailData _fail)

@@ -16,6 +16,10 @@ public static class StoryBookNovelData
         {
             _storyBookNovelBasicList = XmlManager.LoadXML("StoryBookNovelBasicList", typeof(StoryBookNovelBasicList)) as StoryBookNovelBasicList;
         }
+        if (_storyBookNovelBasicList == null)
+        {
+            return null;
+        }
         List<StoryBookNovelBasic> _list = _storyBookNovelBasicList._itemList.FindAll(x => x._sceneCode == _sceneCode);
         return _list.Count == 0 ? null : _list;
     }

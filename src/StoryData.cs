@@ -34,12 +34,7 @@ public static class StoryData
     /// </summary>
     public static StoryDataBasic GetCampaignStoryByLargeStory(CampaignModeBattleBasic _battleBasic)
     {
-        StoryDataBasic _basic = GetStoryDataBasicByCode(_battleBasic._storyDataListCode);
-        if (_basic == null || _basic._startTalkStartCode == 0)
-        {
-            return null;
-        }
-        return _basic;
+        return GetLargeStory(_battleBasic._storyDataListCode);
     }
 
     /// <summary>
@@ -47,7 +42,12 @@ public static class StoryData
     /// </summary>
     public static StoryDataBasic GetCampaignSpinoffStoryByLargeStory(CampaignSpinoffBattleBasic _battleBasic)
     {
-        StoryDataBasic _basic = GetStoryDataBasicByCode(_battleBasic._storyDataListCode);
+        return GetLargeStory(_battleBasic._storyDataListCode);
+    }
+
+    static StoryDataBasic GetLargeStory(int _storyCode)
+    {
+        StoryDataBasic _basic = GetStoryDataBasicByCode(_storyCode);
         if (_basic == null || _basic._startTalkStartCode == 0)
         {
             return null;

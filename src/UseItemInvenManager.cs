@@ -6,14 +6,12 @@ using System.Collections.Generic;
 /// </summary>
 public static class UseItemInvenManager
 {
-    static List<int> _buffTypeList = new List<int>();
+    static List<UseItemInvenBasic> _buffList = new List<UseItemInvenBasic>();
 
     public static int GetBuffCount(int _type)
     {
-        return _buffTypeList.FindAll(x => x == _type).Count;
+        return GetBuffList(_type).Count;
     }
-
-    static List<UseItemInvenBasic> _buffList = new List<UseItemInvenBasic>();
 
     /// <summary>
     /// An item put to use: its boost runs for the session.
@@ -21,7 +19,6 @@ public static class UseItemInvenManager
     public static void AddBuff(UseItemInvenBasic _basic)
     {
         _buffList.Add(_basic);
-        _buffTypeList.Add(_basic._useItemType);
     }
 
     public static List<UseItemInvenBasic> GetBuffList(int _type)

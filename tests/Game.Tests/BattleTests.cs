@@ -26,7 +26,7 @@ namespace Game.Tests
             CharInvenManager.InsertInven(new CharInvenBasic(1002, 1063, 9, 0, 0, 0, 0, 50, 0, 0, 0, 0, 0), false);
             WriteApi("userCampaignData", "{\"result\":0,\"campaign_list\":[{\"season\":0,\"level\":0,\"stage_number\":4,\"star_list\":\"3*2*1*\",\"new_chapter\":0}]}");
             WriteApi("userCampaignStageClear", "{\"result\":0,\"campaign_list\":[{\"season\":0,\"level\":0,\"stage_number\":5,\"star_list\":\"3*2*1*3*\",\"new_chapter\":3}],"
-                + "\"clear_gold\":400,\"clear_exp\":34,\"clear_char_exp\":20,\"reward_list\":[{\"index\":0,\"type\":7,\"code\":0,\"count\":400},"
+                + "\"clear_gold\":400,\"clear_exp\":34,\"clear_char_exp\":20,\"reward_list\":[{\"index\":0,\"type\":8,\"code\":0,\"count\":10},"
                 + "{\"index\":2001,\"type\":6,\"code\":501,\"count\":2},{\"index\":0,\"type\":5,\"code\":502,\"count\":1},{\"index\":5101,\"type\":1,\"code\":1011,\"count\":1},"
                 + "{\"index\":0,\"type\":19,\"code\":40011,\"count\":1},{\"index\":3101,\"type\":2,\"code\":30011,\"count\":1},{\"index\":0,\"type\":4,\"code\":101101,\"count\":1}]}");
             StartServer();
@@ -118,9 +118,9 @@ namespace Game.Tests
             Assert.Equal("Victory", LabelText("ResultWindow/Result"));
             Assert.Equal("Gold +400  EXP +34", LabelText("ResultWindow/Currency"));
             Transform _grid = Find("ResultWindow/AllReciveResult/Grid").transform;
-            Assert.Equal(new[] { "Gold 400", "Growth stone 2", "Chance Box 1", "Aria", "Ardin's soul stone", "Iron rune", "Aria's Festival Dress" },
+            Assert.Equal(new[] { "Jewelry 10", "Growth stone 2", "Chance Box 1", "Aria", "Ardin's soul stone", "Iron rune", "Aria's Festival Dress" },
                 Enumerable.Range(0, 7).Select(i => _grid.GetChild(i).Find("Info").GetComponent<UILabel>().text));
-            Assert.Equal("Gold", _grid.GetChild(0).Find("CurrencyIcon(Clone)/Count").GetComponent<UILabel>().text);
+            Assert.Equal("Jewelry", _grid.GetChild(0).Find("CurrencyIcon(Clone)/Count").GetComponent<UILabel>().text);
             Assert.NotNull(_grid.GetChild(3).Find("CharSimpleIcon(Clone)"));
             Assert.NotNull(_grid.GetChild(4).Find("SoulItemIcon(Clone)"));
             Assert.False(_grid.GetChild(7).gameObject.activeSelf);
