@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The battle being played: its mode.
+/// The battle being played: its mode, the play data that each way into a battle sets (the arena's
+/// match, a campaign or spin-off stage, a watched or recorded match), and what the battle scene
+/// reports back (the winner, the characters on the field, the result).
 /// </summary>
 public static class BattlePlayManager
 {

@@ -1,12 +1,11 @@
 /// <summary>
-/// Another player's card as the server describes it: owner index, name and level, the week's duel
+/// Another player's card as the server describes it: owner index and name, the week's duel
 /// rank and rating, and the time since the last access.
 /// </summary>
 public class GamePlayerInfoCardBasic
 {
     public uint _ownerIndex;
     public string _name;
-    public int _level;
 
     public int _weekDuelRank;
     public int _weekDuelRating;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// What the large talk window plays: the talk lines, and the message that it sends to the target
-/// when the talk ends. The two flags say whether the talk may be skipped and whether it is a replay.
+/// when the talk ends. The flag says whether the talk may be skipped.
 /// </summary>
 public class LargeTalkValue
 {
@@ -11,7 +11,6 @@ public class LargeTalkValue
     public GameObject _objectTarget;
     public string _endFunctionName;
     public bool _isSkip;
-    public bool _isReplay;
 
     public LargeTalkValue(List<StoryTalkDataBasic> _talkList, GameObject _objectTarget, string _endFunctionName, bool _isSkip, bool _isReplay)
     {
@@ -19,6 +18,5 @@ public class LargeTalkValue
         this._objectTarget = _objectTarget;
         this._endFunctionName = _endFunctionName;
         this._isSkip = _isSkip;
-        this._isReplay = _isReplay;
     }
 }

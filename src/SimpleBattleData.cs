@@ -1,21 +1,15 @@
 /// <summary>
-/// A character as a deck holds it: code, level, stats, skill level, slots, costume and deck
-/// position.
+/// A character as a deck holds it: code, level, skill level, slots, costume and deck position (the
+/// stats that the server also sends are not kept: nothing here reads them).
 /// </summary>
 public class SimpleBattleData
 {
     public int _code;
     public short _level;
-    public int _battlePower;
-    public int _health;
-    public int _class;
-    public int _element;
     public int _skillLevel;
     public int _slot1;
     public int _slot2;
-    public int _slot3;
     public int _costumeCode;
-    public bool _isLock;
     public uint _guid;
     public int _selectedTrans;
     public int _position;
@@ -29,16 +23,10 @@ public class SimpleBattleData
     {
         this._code = _code;
         this._level = _level;
-        this._battlePower = _battlePower;
-        this._health = _health;
-        this._class = _class;
-        this._element = _element;
         this._skillLevel = _skillLevel;
         this._slot1 = _slot1;
         this._slot2 = _slot2;
-        this._slot3 = _slot3;
         this._costumeCode = _costumeCode;
-        this._isLock = _isLock;
         this._guid = _guid;
         this._selectedTrans = _selectedTrans;
     }

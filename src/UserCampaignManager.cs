@@ -109,11 +109,6 @@ public static class UserCampaignManager
 		_selectChapterNumber[_seasonType] = _chapterIndex;
 	}
 
-	public static int GetSelectChapterNumber(int _seasonType)
-	{
-		return _selectChapterNumber[_seasonType];
-	}
-
 	/// <summary>
 	/// The stage whose start talk may play: the season's newest stage of the first level.
 	/// </summary>

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// What a card viewer or an equip request is about: the goods' type, code and count (an
-/// equipment's slot), the character and the other inventory index, and whom to tell on close.
+/// equipment's slot), the character and the other inventory index, and whom to tell on close (the
+/// viewer closes on its tap, whatever the caller asks).
 /// </summary>
 public class ViewerCardInfo
 {
@@ -11,11 +12,8 @@ public class ViewerCardInfo
     private int _count;
     private uint _charInvenIndex;
     private uint _otherInvenIndex;
-    private GameObject _objectParent;
     private GameObject _objectTarget;
     private string _functionName;
-    private bool _isClose;
-    private int _value;
 
     public ViewerCardInfo(int _type, int _code, int _count, uint _charInvenIndex = 0, uint _otherInvenIndex = 0, GameObject _objectParent = null, GameObject _objectTarget = null, string _functionName = null, bool _isClose = true, int _value = 0)
     {
@@ -24,11 +22,8 @@ public class ViewerCardInfo
         this._count = _count;
         this._charInvenIndex = _charInvenIndex;
         this._otherInvenIndex = _otherInvenIndex;
-        this._objectParent = _objectParent;
         this._objectTarget = _objectTarget;
         this._functionName = _functionName;
-        this._isClose = _isClose;
-        this._value = _value;
     }
 
     public ViewerCardInfo(ViewerCardType _type, int _code, int _count, uint _charInvenIndex = 0, uint _otherInvenIndex = 0, GameObject _objectParent = null, GameObject _objectTarget = null, string _functionName = null, bool _isClose = true, int _value = 0)

@@ -79,7 +79,6 @@ namespace Game.Tests
             Assert.Equal(4, BattlePlayManager.GetCampaignModeBattleBasic()._index);
             Assert.Equal(104, BattlePlayManager.GetEnemyBattleIndex());
             Assert.Equal(12, BattlePlayManager.GetBackgroundMapIndex());
-            Assert.Equal(2, UserCampaignManager.GetSelectChapterNumber(0));
         }
 
         [Fact]
