@@ -46,11 +46,16 @@ public class PurchaseManager
         return _resultGoodsList;
     }
 
+    /// <summary>
+    /// The paid purchase (the platform's list of payments, as a promotion's) is checked with the
+    /// server, which delivers it.
+    /// </summary>
     void OnPurchaseSuccess(string _msg)
     {
-        Dictionary<string, object> _value = JSON.FromJson<Dictionary<string, object>>(_msg)["value"] as Dictionary<string, object>;
-        PurchasePaymentData _payment = new PurchasePaymentData(_value["developer_payload"] as string, _value["purchase_token"] as string, string.Empty, _value["pay_id"] as string, _value["store_product_id"] as string);
-        WebServerModule.instance.Request(new OnRetryCheckBillingRequestResult(_payment, OnCheckComplete));
+        foreach (PurchasePaymentData _payment in new PlatformPromotionPurchaseData(_msg).GetPurchasePaymentDataList())
+        {
+            WebServerModule.instance.Request(new OnRetryCheckBillingRequestResult(_payment, OnCheckComplete));
+        }
     }
 
     void OnCheckComplete()

@@ -27,6 +27,7 @@ namespace PmangPlus.Unity
     public class PPPlugController : MonoBehaviour
     {
         public const string GuestProvider = "guest";
+        const string MemberIdKey = "PPGuestMemberId";
 
         private static PPPlugController _instance;
         public const string AlreadyLinkedCode = "20021";
@@ -73,11 +74,11 @@ namespace PmangPlus.Unity
                 _answers.Add(() => _handler._onFail("{\"response_code\":600,\"result\":0,\"value\":{\"result_code\":\"30001\",\"result_msg\":\"" + _provider + " sign-in is not available on this device.\"}}"));
                 return;
             }
-            string _memberId = PlayerPrefs.GetString("PPGuestMemberId");
+            string _memberId = PlayerPrefs.GetString(MemberIdKey);
             if (string.IsNullOrEmpty(_memberId))
             {
                 _memberId = (DateTime.UtcNow.Ticks % 1000000000L).ToString();
-                PlayerPrefs.SetString("PPGuestMemberId", _memberId);
+                PlayerPrefs.SetString(MemberIdKey, _memberId);
                 PlayerPrefs.Save();
             }
             string _token = Guid.NewGuid().ToString("N");
@@ -113,17 +114,13 @@ namespace PmangPlus.Unity
         /// </summary>
         public void Link(string _provider, PPEventHandler _handler)
         {
-            string _memberId = PlayerPrefs.GetString("PPGuestMemberId");
-            string _owner = PlayerPrefs.GetString(LinkKey(_provider));
-            if (!string.IsNullOrEmpty(_owner) && _owner != _memberId)
+            string _owner = OtherOwner(_provider);
+            if (_owner != null)
             {
-                _pendingProvider = _provider;
                 _answers.Add(() => _handler._onFail("{\"response_code\":400,\"result\":0,\"value\":{\"result_code\":\"" + AlreadyLinkedCode + "\",\"result_msg\":\"The account is already linked.\",\"member_id\":" + _owner + "}}"));
                 return;
             }
-            PlayerPrefs.SetString(LinkKey(_provider), _memberId);
-            PlayerPrefs.Save();
-            _answers.Add(() => _handler._onSuccess(MemberReply(_memberId, string.Empty)));
+            _answers.Add(() => _handler._onSuccess(MemberReply(PlayerPrefs.GetString(MemberIdKey), string.Empty)));
         }
 
         /// <summary>
@@ -132,17 +129,31 @@ namespace PmangPlus.Unity
         /// </summary>
         public void Connect(string _provider, PPEventHandler _handler)
         {
-            string _memberId = PlayerPrefs.GetString("PPGuestMemberId");
+            string _owner = OtherOwner(_provider);
+            if (_owner != null)
+            {
+                _answers.Add(() => _handler._onSuccess(MemberReply(_owner, "\"conflict_yn\":\"Y\",\"connecter_user_srl\":\"" + _owner + "\",")));
+                return;
+            }
+            _answers.Add(() => _handler._onSuccess(MemberReply(PlayerPrefs.GetString(MemberIdKey), "\"conflict_yn\":\"N\",")));
+        }
+
+        /// <summary>
+        /// The other member that the provider's account is kept for, left pending for the choice; or
+        /// null, the account now kept for the signed-in member.
+        /// </summary>
+        string OtherOwner(string _provider)
+        {
+            string _memberId = PlayerPrefs.GetString(MemberIdKey);
             string _owner = PlayerPrefs.GetString(LinkKey(_provider));
             if (!string.IsNullOrEmpty(_owner) && _owner != _memberId)
             {
                 _pendingProvider = _provider;
-                _answers.Add(() => _handler._onSuccess(MemberReply(_owner, "\"conflict_yn\":\"Y\",\"connecter_user_srl\":\"" + _owner + "\",")));
-                return;
+                return _owner;
             }
             PlayerPrefs.SetString(LinkKey(_provider), _memberId);
             PlayerPrefs.Save();
-            _answers.Add(() => _handler._onSuccess(MemberReply(_memberId, "\"conflict_yn\":\"N\",")));
+            return null;
         }
 
         /// <summary>
@@ -168,7 +179,7 @@ namespace PmangPlus.Unity
             }
             if (_isCurrentMember)
             {
-                PlayerPrefs.SetString(LinkKey(_provider), PlayerPrefs.GetString("PPGuestMemberId"));
+                PlayerPrefs.SetString(LinkKey(_provider), PlayerPrefs.GetString(MemberIdKey));
             }
             ChooseMember(_provider, PlayerPrefs.GetString(LinkKey(_provider)), _handler);
         }
@@ -176,7 +187,7 @@ namespace PmangPlus.Unity
         void ChooseMember(string _provider, string _memberId, PPEventHandler _handler)
         {
             _pendingProvider = string.Empty;
-            PlayerPrefs.SetString("PPGuestMemberId", _memberId);
+            PlayerPrefs.SetString(MemberIdKey, _memberId);
             PlayerPrefs.Save();
             _answers.Add(() => _handler._onSuccess(MemberReply(_memberId, string.Empty)));
         }
