@@ -14,6 +14,14 @@ public class BattleCharData
     public int _slot2;
     public int _trans;
     public int _costumeCode;
+    public uint _invenIndex;
+    public int _gridIndex;
+    public int _sequence;
+    public bool _isFriend;
+    private GameObject _objectChar = null;
+    private int _prevCostumeCode = -1;
+    private bool _isDie = false;
+    private List<BuffParent> _buffList = new List<BuffParent>();
 
     public BattleCharData(int _code, int _level, int _skillLevel, int _slot1, int _slot2, int _trans, int _costumeCode)
     {
@@ -30,10 +38,6 @@ public class BattleCharData
     {
         return GetChar().GetCharDesignBasic(_costumeCode);
     }
-
-    public uint _invenIndex;
-    public int _gridIndex;
-    public int _sequence;
 
     /// <summary>
     /// The character of a deck entry: its code, level, skill level, slots and costume.
@@ -53,7 +57,6 @@ public class BattleCharData
         this._gridIndex = _gridIndex;
         this._sequence = _sequence;
     }
-    public bool _isFriend;
 
     public CharBasic GetChar()
     {
@@ -79,11 +82,6 @@ public class BattleCharData
     {
         return _sequence;
     }
-
-    private GameObject _objectChar = null;
-    private int _prevCostumeCode = -1;
-    private bool _isDie = false;
-    private List<BuffParent> _buffList = new List<BuffParent>();
 
     /// <summary>
     /// The character's object on the battle field.

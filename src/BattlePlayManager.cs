@@ -8,18 +8,39 @@ using System.Collections.Generic;
 public static class BattlePlayManager
 {
     private static BattleModeType _battleModeType = BattleModeType.BATTLE_MODE_NONE;
-
-    public static bool IsArenaTournamentMode()
-    {
-        return _battleModeType == BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT;
-    }
-
     private static int _backgroundMapIndex = 0;
     private static bool _isBattleStart = false;
     private static List<uint> _ownerInvenIndexList = new List<uint>();
     private static List<SimpleBattleData> _enemyDeckList = new List<SimpleBattleData>();
     private static int _ownerTeam = 0;
     private static int _battleSeed = 0;
+    private static TerritoryInvenBasic _territoryInvenBasic = null;
+    private static CampaignModeBattleBasic _campaignModeBattleBasic = null;
+    private static StageLevelValue _campaignStageLevel = StageLevelValue.SLV_LEVEL0;
+    private static int _enemyBattleIndex = 0;
+    private static int _enemyBattleLevel = 0;
+    private static float _simulationSeconds = 0f;
+    private static List<SimpleBattleData> _ownerDeckList = new List<SimpleBattleData>();
+    private static CampaignSpinoffBattleBasic _campaignSpinoffBattleBasic = null;
+    private static BattlePlayData _ownerPlayData = new BattlePlayData();
+
+    /// <summary>
+    /// What the battle's end brought; the clear reply fills it.
+    /// </summary>
+    public static ResultData ResultData = new ResultData();
+
+    private static bool _isBattlePlay = true;
+    private static ResultType _winTeam = ResultType.RESULT_NONE;
+    private static BattlePlayStateType _battlePlayStateType = BattlePlayStateType.BPST_NONE;
+    private static List<BattleCharData> _ownerBattleCharList = new List<BattleCharData>();
+    public const int DEFAULT_DECK_CHAR_COUNT_LIMIT = 5;
+    private static ArenaBattleHistoryBasic _arenaBattleHistoryBasic = null;
+    private static BattlePlayData[] _playDataList = { new BattlePlayData(TeamType.TEAM_BLUE), new BattlePlayData(TeamType.TEAM_RED) };
+
+    public static bool IsArenaTournamentMode()
+    {
+        return _battleModeType == BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT;
+    }
 
     /// <summary>
     /// The mode, and whether the battle is played by the user (false for a replay or a simulation).
@@ -86,8 +107,6 @@ public static class BattlePlayManager
         return _isBattleStart;
     }
 
-    private static TerritoryInvenBasic _territoryInvenBasic = null;
-
     /// <summary>
     /// The territory that the battle is for.
     /// </summary>
@@ -100,12 +119,6 @@ public static class BattlePlayManager
     {
         return _territoryInvenBasic;
     }
-
-    private static CampaignModeBattleBasic _campaignModeBattleBasic = null;
-    private static StageLevelValue _campaignStageLevel = StageLevelValue.SLV_LEVEL0;
-    private static int _enemyBattleIndex = 0;
-    private static int _enemyBattleLevel = 0;
-    private static float _simulationSeconds = 0f;
 
     /// <summary>
     /// The campaign stage chosen in its season's selected level becomes the play data: the stage,
@@ -151,8 +164,6 @@ public static class BattlePlayManager
         _simulationSeconds = _seconds;
     }
 
-    private static List<SimpleBattleData> _ownerDeckList = new List<SimpleBattleData>();
-
     /// <summary>
     /// A watched tournament match becomes the play data: the blue side's deck in the owner's
     /// place, the red side as the enemy, the user plays neither.
@@ -172,14 +183,6 @@ public static class BattlePlayManager
     {
         return _ownerDeckList;
     }
-
-    private static CampaignSpinoffBattleBasic _campaignSpinoffBattleBasic = null;
-    private static BattlePlayData _ownerPlayData = new BattlePlayData();
-
-    /// <summary>
-    /// What the battle's end brought; the clear reply fills it.
-    /// </summary>
-    public static ResultData ResultData = new ResultData();
 
     /// <summary>
     /// The spin-off stage becomes the play data: the stage, its enemy formation and battle level,
@@ -213,11 +216,6 @@ public static class BattlePlayManager
     {
         return _ownerPlayData;
     }
-
-    private static bool _isBattlePlay = true;
-    private static ResultType _winTeam = ResultType.RESULT_NONE;
-    private static BattlePlayStateType _battlePlayStateType = BattlePlayStateType.BPST_NONE;
-    private static List<BattleCharData> _ownerBattleCharList = new List<BattleCharData>();
 
     /// <summary>
     /// The side that the user plays: blue, or red when the arena match puts the user there.
@@ -353,8 +351,6 @@ public static class BattlePlayManager
         return _battleModeType == BattleModeType.BATTLE_MODE_WORLD_BOSS || _battleModeType == BattleModeType.BATTLE_MODE_TRAINING;
     }
 
-    public const int DEFAULT_DECK_CHAR_COUNT_LIMIT = 5;
-
     /// <summary>
     /// How many characters the deck may hold in this battle: a stage's own limit when its table
     /// sets one, otherwise the deck's five places.
@@ -372,9 +368,6 @@ public static class BattlePlayManager
         }
         return _limit > 0 ? _limit : DEFAULT_DECK_CHAR_COUNT_LIMIT;
     }
-
-    private static ArenaBattleHistoryBasic _arenaBattleHistoryBasic = null;
-    private static BattlePlayData[] _playDataList = { new BattlePlayData(TeamType.TEAM_BLUE), new BattlePlayData(TeamType.TEAM_RED) };
 
     /// <summary>
     /// An arena battle with placing turns: against the AI, a tournament match, or one watched.

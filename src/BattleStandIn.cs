@@ -25,6 +25,12 @@ public class BattleStandIn : MonoBehaviour
 	private List<BattleCharData> _enemyCharList = new List<BattleCharData>();
 	private bool _isBattleEnd = false;
 	private int _star = 0;
+	private bool _isReadyStart = false;
+	private List<BattleCharData> _ownerPlacedList = new List<BattleCharData>();
+	private List<BattleCharData> _enemyPlacedList = new List<BattleCharData>();
+	private bool _isPlacing = false;
+	private int _pendingResult = -1;
+	public float _placeSeconds = 0.5f;
 
 	void Start()
 	{
@@ -215,8 +221,6 @@ public class BattleStandIn : MonoBehaviour
 		_objectGameResult.SendMessage("BattleResultReward", BattlePlayManager.ResultData);
 	}
 
-	private bool _isReadyStart = false;
-
 	/// <summary>
 	/// The battle ready screen's start: the battle sets up with the deck chosen there.
 	/// </summary>
@@ -225,12 +229,6 @@ public class BattleStandIn : MonoBehaviour
 		_isReadyStart = true;
 		Start();
 	}
-
-	private List<BattleCharData> _ownerPlacedList = new List<BattleCharData>();
-	private List<BattleCharData> _enemyPlacedList = new List<BattleCharData>();
-	private bool _isPlacing = false;
-	private int _pendingResult = -1;
-	public float _placeSeconds = 0.5f;
 
 	/// <summary>
 	/// An arena battle places its units in turns before it starts (ArenaBattleManager), a recorded

@@ -10,6 +10,9 @@ using UnityEngine;
 public class ChannelManager
 {
     private static ChannelManager _instance = null;
+    private List<ChannelChatItem> _chatList = new List<ChannelChatItem>();
+    private List<ChannelChatItem> _rowList = new List<ChannelChatItem>();
+    private float _buttonOffTime = 0f;
 
     public static ChannelManager instance
     {
@@ -27,10 +30,6 @@ public class ChannelManager
     {
         GameUtil.Log("ChannelManager.SendAlarm " + _type + " " + _alarmType + " : " + _invenIndex);
     }
-
-    private List<ChannelChatItem> _chatList = new List<ChannelChatItem>();
-    private List<ChannelChatItem> _rowList = new List<ChannelChatItem>();
-    private float _buttonOffTime = 0f;
 
     /// <summary>
     /// A new login starts with an empty channel and the chat button on.

@@ -5,14 +5,13 @@ public class CurrencyIconData
 {
     public CURRENCY_TYPE _type;
     public int _count;
+    public IconCount _iconCount = IconCount.SHOW;
 
     public CurrencyIconData(CURRENCY_TYPE _type, int _count)
     {
         this._type = _type;
         this._count = _count;
     }
-
-    public IconCount _iconCount = IconCount.SHOW;
 
     /// <summary>
     /// The currency of that goods type, its count shown or not as the icon count says.

@@ -13,6 +13,10 @@ public class SimpleBattleData
     public uint _guid;
     public int _selectedTrans;
     public int _position;
+    /// <summary>
+    /// The character's place in its side's pick order (a recorded match's deck).
+    /// </summary>
+    public int _sequence;
 
     public SimpleBattleData()
     {
@@ -53,8 +57,4 @@ public class SimpleBattleData
         return _basic._star * 100 + _level;
     }
 
-    /// <summary>
-    /// The character's place in its side's pick order (a recorded match's deck).
-    /// </summary>
-    public int _sequence;
 }

@@ -16,6 +16,14 @@ public class StoryDataBasic
     [XmlElement(Type = typeof(StoryTalkDataBasic))]
     public List<StoryTalkDataBasic> _endTalkList = new List<StoryTalkDataBasic>();
 
+    /// <summary>
+    /// The story's line of text (a chapter's name for a name row, a stage's word for its speaker)
+    /// and the speaker who says it in the campaign, with the speaker's icon.
+    /// </summary>
+    public string _storyDescription = string.Empty;
+    public string _ararmCharacterName = string.Empty;
+    public string _ararmIconFile = string.Empty;
+
     public List<StoryTalkDataBasic> GetStartTalkList()
     {
         return _startTalkList;
@@ -25,11 +33,4 @@ public class StoryDataBasic
     {
         return _endTalkList;
     }
-    /// <summary>
-    /// The story's line of text (a chapter's name for a name row, a stage's word for its speaker)
-    /// and the speaker who says it in the campaign, with the speaker's icon.
-    /// </summary>
-    public string _storyDescription = string.Empty;
-    public string _ararmCharacterName = string.Empty;
-    public string _ararmIconFile = string.Empty;
 }

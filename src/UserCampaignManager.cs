@@ -11,7 +11,6 @@ public static class UserCampaignManager
 {
 	private const int _seasonCount = 2;
 	private const int _levelCount = 2;
-
 	private static int[,] _stageNumber = new int[_seasonCount, _levelCount];
 	private static Dictionary<int, int>[,] _stageClearStar = new Dictionary<int, int>[_seasonCount, _levelCount];
 	private static StageLevelValue[] _selectChapterLevel = new StageLevelValue[_seasonCount];
@@ -21,6 +20,7 @@ public static class UserCampaignManager
 	private static int[] _newChapterHard = new int[_seasonCount];
 	private static int[] _newSeason = new int[_seasonCount];
 	private static List<int>[] _clearLargeTalk = new List<int>[_seasonCount];
+	private static List<int>[] _clearSmallTalk = new List<int>[_seasonCount];
 
 	/// <summary>
 	/// Reads the reply's "campaign_list": for each season and level its next stage, the stars of
@@ -235,8 +235,6 @@ public static class UserCampaignManager
 	{
 		return _campaignModeState;
 	}
-
-	private static List<int>[] _clearSmallTalk = new List<int>[_seasonCount];
 
 	/// <summary>
 	/// Whether the battle talk that starts at that step has played in the season this session.
