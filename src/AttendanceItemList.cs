@@ -20,7 +20,7 @@ public class AttendanceItemList : MonoBehaviour
     void SetAttendance(AttendanceSetData _data)
     {
         int _today = Mathf.Max(1, _data.GetAttendanceCount());
-        _week = (_today - 1) / AttendanceRewardData.WEEK_DAYS;
+        _week = AttendanceRewardData.GetWeekByDay(_today);
         bool _isEvent = _data.GetAttenDanceEvent() == AttendanceEvent.AE_REWARD;
         _checkCount = _isEvent ? _today - 1 : _data.GetAttendanceCount();
         ShowItems();

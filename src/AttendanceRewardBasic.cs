@@ -13,6 +13,6 @@ public class AttendanceRewardBasic
 
     public int GetWeek()
     {
-        return (_day - 1) / AttendanceRewardData.WEEK_DAYS;
+        return AttendanceRewardData.GetWeekByDay(_day);
     }
 }

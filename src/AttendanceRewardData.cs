@@ -18,6 +18,14 @@ public static class AttendanceRewardData
         return _attendanceRewardBasicList._itemList;
     }
 
+    /// <summary>
+    /// The week (from 0) of an attendance day (from 1).
+    /// </summary>
+    public static int GetWeekByDay(int _day)
+    {
+        return (_day - 1) / WEEK_DAYS;
+    }
+
     public static List<AttendanceRewardBasic> GetWeekRewardList(int _week)
     {
         return GetList().FindAll(x => x.GetWeek() == _week);

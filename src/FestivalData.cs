@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// The festival table.
 /// </summary>
@@ -5,21 +7,22 @@ public static class FestivalData
 {
     private static FestivalDataBasicList _festivalDataBasicList;
 
-    public static FestivalDataBasic GetFestivalDataBasic(int _index)
+    private static List<FestivalDataBasic> GetList()
     {
         if (_festivalDataBasicList == null)
         {
             _festivalDataBasicList = XmlManager.LoadXML("FestivalDataBasicList", typeof(FestivalDataBasicList)) as FestivalDataBasicList;
         }
-        return _festivalDataBasicList._itemList.Find(r => r._index == _index);
+        return _festivalDataBasicList._itemList;
+    }
+
+    public static FestivalDataBasic GetFestivalDataBasic(int _index)
+    {
+        return GetList().Find(r => r._index == _index);
     }
 
     public static FestivalDataBasic GetFestivalDataBasicByPackageType(int _packageType)
     {
-        if (_festivalDataBasicList == null)
-        {
-            _festivalDataBasicList = XmlManager.LoadXML("FestivalDataBasicList", typeof(FestivalDataBasicList)) as FestivalDataBasicList;
-        }
-        return _festivalDataBasicList._itemList.Find(r => r._packageType == _packageType);
+        return GetList().Find(r => r._packageType == _packageType);
     }
 }
