@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Asks the server for the channel's messages, oldest first, and hands them to ChannelManager.
 /// </summary>
@@ -12,7 +14,7 @@ public class ChannelChatListRequest : WebRequestBasic
         int _result = int.Parse(GetJsonToString(_json, "result"));
         if (_result == 0)
         {
-            System.Collections.Generic.List<ChannelChatItem> _list = new System.Collections.Generic.List<ChannelChatItem>();
+            List<ChannelChatItem> _list = new List<ChannelChatItem>();
             JSONObject _chatList = _json.GetField("chat_list");
             if (_chatList != null)
             {

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Duel mode settings and the tiers.
 /// </summary>
@@ -7,5 +9,5 @@ public class DuelBattleModeData
     public int _duelSwordReduceMin; // minutes for one duel ticket to come back
 
     [System.Xml.Serialization.XmlElement(Type = typeof(DuelBattleTierBasic))]
-    public System.Collections.Generic.List<DuelBattleTierBasic> _tierList;
+    public List<DuelBattleTierBasic> _tierList;
 }

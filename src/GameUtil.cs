@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class GameUtil
@@ -36,7 +37,7 @@ public static class GameUtil
         return Debug.isDebugBuild;
     }
 
-    private static System.Collections.Generic.List<GameObject> _dontDestroyObjectList = new System.Collections.Generic.List<GameObject>();
+    private static List<GameObject> _dontDestroyObjectList = new List<GameObject>();
 
     /// <summary>
     /// Keeps the objects that live across scenes.

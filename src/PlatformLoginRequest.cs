@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -96,9 +97,9 @@ public class PlatformLoginRequest : WebRequestBasic
     /// <summary>
     /// The reply's list of that name; a reply without it lists nothing.
     /// </summary>
-    static System.Collections.Generic.List<JSONObject> ListOf(JSONObject _json, string _name)
+    static List<JSONObject> ListOf(JSONObject _json, string _name)
     {
         JSONObject _list = _json.GetField(_name);
-        return _list == null ? new System.Collections.Generic.List<JSONObject>() : _list.list;
+        return _list == null ? new List<JSONObject>() : _list.list;
     }
 }

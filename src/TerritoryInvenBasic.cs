@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// A territory that the user battles for, by its object index, and the deck that defends it.
 /// </summary>
@@ -5,10 +7,10 @@ public class TerritoryInvenBasic
 {
     public int _objectIndex;
 
-    public System.Collections.Generic.List<BattleCharData> _deckList = new System.Collections.Generic.List<BattleCharData>();
+    public List<BattleCharData> _deckList = new List<BattleCharData>();
 
-    public void ChangeDeck(System.Collections.Generic.List<BattleCharData> _list)
+    public void ChangeDeck(List<BattleCharData> _list)
     {
-        _deckList = new System.Collections.Generic.List<BattleCharData>(_list);
+        _deckList = new List<BattleCharData>(_list);
     }
 }
