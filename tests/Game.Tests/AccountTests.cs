@@ -31,6 +31,13 @@ namespace Game.Tests
             RunUntil(() => Find("MessageBox") != null);
             Assert.Equal(LocalTextData.GetLocalText(1316), LabelText("MessageBox/Text"));
             Assert.Equal((int)PlatformLoginType.FACEBOOK, UserDataManager.UserData.GetPlatformLoginType());
+            Tap("MessageBox", "OnClickOk");
+
+            // A platform that the device does not link (Game Center here) says so and asks nothing.
+            Find("GoogleGearingButton").GetComponent<PlatformGearingButton>()._data._type = PlatformLoginType.GAMECENTER;
+            Tap("GoogleGearingButton", "OnClickPlatfomrGearingButton");
+            Assert.Equal("Not Support API By Pmang", LabelText("MessageBox/Text"));
+            Assert.Equal((int)PlatformLoginType.FACEBOOK, UserDataManager.UserData.GetPlatformLoginType());
         }
 
         [Fact]
