@@ -85,10 +85,7 @@ namespace Launcher
             ++_confirmCount;
         }
     }
-}
 
-namespace Launcher
-{
     /// <summary>
     /// The chat server's push of new messages, which the chat service would send and is not here:
     /// a typed `ChatServer Push` has ChannelManager ask the game server for the channel's messages.
@@ -104,7 +101,7 @@ namespace Launcher
     /// <summary>
     /// The new star duel's main window, whose script is not in the first commit: the first entry on
     /// this device shows the intro window, each entry shows this week's bans in its widget, and the
-    /// intro's button asks for the deck setting (the battle ready screen, not built).
+    /// intro's button asks for the deck setting (the new star duel's own deck screen, not built).
     /// </summary>
     public class NewStarDuelMain : MonoBehaviour
     {
@@ -168,10 +165,7 @@ namespace Launcher
             gameObject.SetActive(false);
         }
     }
-}
 
-namespace Launcher
-{
     /// <summary>
     /// The special-mode window's dungeon stage screen, which the first commit does not hold: a typed
     /// `BackgroundBattleButton Open N` sends stage N of the special mode table to the background
@@ -181,9 +175,9 @@ namespace Launcher
     {
         public UILabel _label;
 
-        static BattleModeType ModeType(SpecialModeBattleBasic _basic)
+        static BattleModeType ModeType(SpecialModeType _type)
         {
-            switch ((SpecialModeType)_basic._specialModeType)
+            switch (_type)
             {
                 case SpecialModeType.SMT_RUNE:
                     return BattleModeType.BATTLE_MODE_RUNE_DUNGEON;
@@ -194,9 +188,11 @@ namespace Launcher
             }
         }
 
+        static readonly SpecialModeType[] _typeList = { SpecialModeType.SMT_RUNE, SpecialModeType.SMT_EVENT, SpecialModeType.SMT_GROWTH };
+
         static SpecialModeBattleBasic Find(int _index)
         {
-            foreach (SpecialModeType _type in new[] { SpecialModeType.SMT_RUNE, SpecialModeType.SMT_EVENT, SpecialModeType.SMT_GROWTH })
+            foreach (SpecialModeType _type in _typeList)
             {
                 SpecialModeBattleBasic _basic = SpecialModeData.GetBattleBasicByTypeAndIndex(_type, _index);
                 if (_basic != null)
@@ -208,12 +204,17 @@ namespace Launcher
         public void Open(int _index)
         {
             SpecialModeBattleBasic _basic = Find(_index);
-            BackgroundBattleManager.Instance.InsertBackgroundBattleRepeatDataList(new BackgroundBattleRepeatData((int)ModeType(_basic), _basic._index, _basic._maxRepeatCount, 1, _basic._repeatSec));
+            if (_basic == null)
+                return;
+            BackgroundBattleManager.Instance.InsertBackgroundBattleRepeatDataList(new BackgroundBattleRepeatData((int)ModeType((SpecialModeType)_basic._specialModeType), _basic._index, _basic._maxRepeatCount, 1, _basic._repeatSec));
         }
 
         public void Cancel(int _index)
         {
-            BackgroundBattleRepeatData _data = BackgroundBattleManager.Instance.GetBackgroundBattleRepeatDataByMode((int)ModeType(Find(_index)));
+            SpecialModeBattleBasic _basic = Find(_index);
+            if (_basic == null)
+                return;
+            BackgroundBattleRepeatData _data = BackgroundBattleManager.Instance.GetBackgroundBattleRepeatDataByMode((int)ModeType((SpecialModeType)_basic._specialModeType));
             if (_data != null && _data.GetEndType() == BackgroundBattleEndType.NONE)
                 WebServerModule.instance.Request(new BackgroundBattleCancelRequest(_data, null));
         }
@@ -221,10 +222,9 @@ namespace Launcher
         void Update()
         {
             List<string> _lines = new List<string>();
-            foreach (SpecialModeType _type in new[] { SpecialModeType.SMT_RUNE, SpecialModeType.SMT_EVENT, SpecialModeType.SMT_GROWTH })
+            foreach (SpecialModeType _type in _typeList)
             {
-                BattleModeType _mode = _type == SpecialModeType.SMT_RUNE ? BattleModeType.BATTLE_MODE_RUNE_DUNGEON : _type == SpecialModeType.SMT_EVENT ? BattleModeType.BATTLE_MODE_EVENT_DUNGEON : BattleModeType.BATTLE_MODE_GROWTH_DUNGEON;
-                BackgroundBattleRepeatData _data = BackgroundBattleManager.Instance.GetBackgroundBattleRepeatDataByMode((int)_mode);
+                BackgroundBattleRepeatData _data = BackgroundBattleManager.Instance.GetBackgroundBattleRepeatDataByMode((int)ModeType(_type));
                 if (_data == null)
                     continue;
                 string _rewards = string.Join(", ", _data.GetRepeatResultList().Values.Select(x => x._type + ":" + x._code + " x" + x._count));
@@ -318,10 +318,7 @@ namespace Launcher
             _label.text = _data.GetCharBasic()._name + " Lv " + _data._level;
         }
     }
-}
 
-namespace Launcher
-{
     /// <summary>
     /// The battle ready window's character list, whose script is not in the first commit: it lies on
     /// the guide's placing text, so it shows while the user has units to place, and a typed

@@ -268,7 +268,7 @@ namespace Launcher
         static void Reachable(GameObject _window)
         {
             FindObjectManager _manager = GameObject.Find("FindObjectManager").GetComponent<FindObjectManager>();
-            _manager._objectList = new System.Collections.Generic.List<GameObject>(_manager._objectList) { _window }.ToArray();
+            _manager._objectList = new List<GameObject>(_manager._objectList) { _window }.ToArray();
         }
 
         /// <summary>
@@ -283,14 +283,14 @@ namespace Launcher
 
             GameObject _window = MainWindow("ChangeNickName", _windowManager, "Change nickname", 80);
             ChangeNickName _changeNickName = _window.AddComponent<ChangeNickName>();
-            GameObject _contents = _window.transform.Find("Contents").gameObject;
+            GameObject _contents = _window.GetComponent<LobbyMainWindow>()._objectContents;
             _changeNickName._objectArchivesContain = _archives;
             _changeNickName._labelTitle = Label("ItemName", _contents);
             _changeNickName._inputScript = Node("NickNameInput", _contents).AddComponent<UIInput>();
             _changeNickName._inputScript.label = Label("InputLabel", _changeNickName._inputScript.gameObject);
             _changeNickName._inputScript.onChange.Add(new EventDelegate(_changeNickName, "OnChange"));
             Label("ButtonOk", _contents, "OK");
-            OpenButton("ChangeNickNameButton", _archives.transform.Find("Contents").gameObject, "Change nickname", _window);
+            OpenButton("ChangeNickNameButton", _archives.GetComponent<LobbyMainWindow>()._objectContents, "Change nickname", _window);
         }
 
         static PlatformGearingData GearingData(PlatformLoginType _type, GameObject _button, GameObject _gearingWindow)
@@ -312,7 +312,7 @@ namespace Launcher
         {
             GameObject _gearing = MainWindow("AccountGearingWindow", _windowManager, "Link account", 60);
             AccountGearingWindow _gearingWindow = _gearing.AddComponent<AccountGearingWindow>();
-            GameObject _contents = _gearing.transform.Find("Contents").gameObject;
+            GameObject _contents = _gearing.GetComponent<LobbyMainWindow>()._objectContents;
             _gearingWindow._labelTitle = _contents.transform.Find("Title").GetComponent<UILabel>();
             _gearingWindow._gearingWorrningInfo = Label("Warning", _contents);
             _gearingWindow._labelPrevText = Label("PrevText", _contents);
@@ -326,7 +326,7 @@ namespace Launcher
 
             GameObject _setting = MainWindow("SettingWindow", _windowManager, "Settings", 50);
             OpenButton("SettingButton", _topBlind, "Settings", _setting);
-            GameObject _settingContents = _setting.transform.Find("Contents").gameObject;
+            GameObject _settingContents = _setting.GetComponent<LobbyMainWindow>()._objectContents;
             foreach (PlatformLoginType _type in new PlatformLoginType[] { PlatformLoginType.GOOGLE, PlatformLoginType.FACEBOOK })
             {
                 string _name = _type == PlatformLoginType.GOOGLE ? "Google" : "Facebook";
@@ -345,10 +345,18 @@ namespace Launcher
         static GameObject MessageButton(string _name, GameObject _parent, string _text, GameObject _target, string _functionName)
         {
             GameObject _button = Label(_name, _parent, _text).gameObject;
+            ButtonMessage(_button, _target, _functionName);
+            return _button;
+        }
+
+        /// <summary>
+        /// Has a tap on the button send the function's name to the target.
+        /// </summary>
+        static void ButtonMessage(GameObject _button, GameObject _target, string _functionName)
+        {
             UIButtonMessage _message = _button.AddComponent<UIButtonMessage>();
             _message.target = _target;
             _message.functionName = _functionName;
-            return _button;
         }
 
         static GameObject TextNode(string _name, GameObject _parent, bool _active = true)
@@ -360,28 +368,51 @@ namespace Launcher
         }
 
         /// <summary>
-        /// The prefabs that the arena's lists instantiate: an AI list row with its char and currency
-        /// icons, and the tier up effect. They wait under an inactive holder, so only their copies run.
+        /// A char icon prefab: the character's sprite, type, name and level.
         /// </summary>
-        static void ArenaPrefabs()
+        static GameObject CharIconPrefab(string _path)
         {
-            GameObject _holder = Node("Prefabs", null, false);
-
-            GameObject _charIcon = Node("CharIcon", _holder);
+            GameObject _charIcon = HeldPrefab(_path);
             CharIcon _char = _charIcon.AddComponent<CharIcon>();
             _char._spriteChar = _charIcon.AddComponent<UISprite>();
             _char._spriteType = Node("Type", _charIcon).AddComponent<UISprite>();
             _char._labelName = Label("Name", _charIcon);
             _char._objectLevel = Label("Level", _charIcon, "Lv").gameObject;
-            Engine.RegisterResource("Prefabs/Icon/CharIcon", _charIcon);
+            return _charIcon;
+        }
 
-            GameObject _currencyIcon = Node("CurrencyIcon", _holder);
+        /// <summary>
+        /// The currency icon prefab: the currency's sprite and count.
+        /// </summary>
+        static void CurrencyIconPrefab()
+        {
+            GameObject _currencyIcon = HeldPrefab("Prefabs/Icon/CurrencyIcon");
             CurrencyIcon _currency = _currencyIcon.AddComponent<CurrencyIcon>();
             _currency._spriteIcon = _currencyIcon.AddComponent<UISprite>();
             _currency._labelCount = Label("Count", _currencyIcon);
-            Engine.RegisterResource("Prefabs/Icon/CurrencyIcon", _currencyIcon);
+        }
 
-            GameObject _row = Node("ArenaAIListItem", _holder);
+        /// <summary>
+        /// The item icon prefab with its count, and the equipment and soul item icon prefabs.
+        /// </summary>
+        static void ItemIconPrefabs()
+        {
+            GameObject _itemIcon = HeldPrefab("Prefabs/Icon/ItemIcon");
+            _itemIcon.AddComponent<ItemIcon>()._labelCount = Label("Count", _itemIcon);
+            HeldPrefab("Prefabs/Icon/EquipIcon");
+            HeldPrefab("Prefabs/Icon/SoulItemIcon");
+        }
+
+        /// <summary>
+        /// The prefabs that the arena's lists instantiate: an AI list row with its char and currency
+        /// icons, and the tier up effect. They wait under an inactive holder, so only their copies run.
+        /// </summary>
+        static void ArenaPrefabs()
+        {
+            CharIconPrefab("Prefabs/Icon/CharIcon");
+            CurrencyIconPrefab();
+
+            GameObject _row = HeldPrefab("Prefabs/ArenaGUI/ArenaAIListItem");
             ArenaAiGridItem _item = _row.AddComponent<ArenaAiGridItem>();
             _item._labelAiName = Label("Name", _row);
             _item._labelTierName = Label("Tier", _row);
@@ -391,9 +422,8 @@ namespace Launcher
             _item._objectButton = MessageButton("BattleButton", _row, "Battle", _row, "OnClickBattle");
             _item._objectButton.AddComponent<LabelText>();
             _item._objectCoution = TextNode("RatingLock", _row);
-            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaAIListItem", _row);
 
-            Engine.RegisterResource("Prefabs/Effect/levelup_eff", Node("levelup_eff", _holder));
+            HeldPrefab("Prefabs/Effect/levelup_eff");
         }
 
         /// <summary>
@@ -499,8 +529,6 @@ namespace Launcher
             ArenaHistoryWindows(_contents);
         }
 
-    
-
         static Opener OpenerNode(string _name, GameObject _window, params KeyValuePair<string, Func<int, object>>[] _messageList)
         {
             Opener _opener = Node(_name).AddComponent<Opener>();
@@ -580,11 +608,8 @@ namespace Launcher
                 Message("SetSelectList", n => EquipInvenManager.GetInvenList().Where(x => x._invenIndex != n).Select(x => x._invenIndex).ToList()),
                 Message("SetStuffList", n => new List<EquipGrowRequestData> { new EquipGrowRequestData((uint)n) }));
 
-            Prefab("Prefabs/Icon/EquipIcon");
-            GameObject _itemIcon = Prefab("Prefabs/Icon/ItemIcon");
-            _itemIcon.AddComponent<ItemIcon>()._labelCount = Label("Count", _itemIcon);
+            ItemIconPrefabs();
             Prefab("Prefabs/Icon/CharSkillRangeIcon");
-            Prefab("Prefabs/Icon/SoulItemIcon");
 
             _window = Node("EquipmentTooltip", null, false);
             EquipmentTooltip _equipTooltip = _window.AddComponent<EquipmentTooltip>();
@@ -661,9 +686,7 @@ namespace Launcher
         /// </summary>
         static void CampaignPrefabs()
         {
-            GameObject _holder = Node("CampaignPrefabs", null, false);
-
-            GameObject _tile = Node("CampaignModeTile", _holder);
+            GameObject _tile = HeldPrefab("Prefabs/CampaignGUI/CampaignModeTile");
             CampaignModeTile _modeTile = _tile.AddComponent<CampaignModeTile>();
             _modeTile._objectFocurs = Label("Focus", _tile, "Current").gameObject;
             _modeTile._objectFieldSprite = SpriteNode("Field", _tile);
@@ -673,12 +696,9 @@ namespace Launcher
             _modeTile._unClearColorBot = Color.gray;
             _modeTile._clearColorTop = Color.white;
             _modeTile._clearColorBot = new Color(1f, 0.9f, 0.5f);
-            UIButtonMessage _tileButton = _tile.AddComponent<UIButtonMessage>();
-            _tileButton.target = _tile;
-            _tileButton.functionName = "OnClickChapter";
-            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignModeTile", _tile);
+            ButtonMessage(_tile, _tile, "OnClickChapter");
 
-            GameObject _item = Node("CampaignStageListItem", _holder);
+            GameObject _item = HeldPrefab("Prefabs/CampaignGUI/CampaignStageListItem");
             CampaignStageGridItem _gridItem = _item.AddComponent<CampaignStageGridItem>();
             _gridItem._objectCharacter = SpriteNode("Boss", _item);
             GameObject _title = Node("StageTitle", _item);
@@ -701,10 +721,52 @@ namespace Launcher
             _gridItem._rewardScaleHalf = new Vector3(0.5f, 0.5f, 1f);
             _gridItem._rewardPos = new Vector3(0f, 60f, 0f);
             _gridItem._rewardPosHalf = new Vector3(0f, 40f, 0f);
-            UIButtonMessage _itemButton = _item.AddComponent<UIButtonMessage>();
-            _itemButton.target = _item;
-            _itemButton.functionName = "OnClickStage";
-            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignStageListItem", _item);
+            ButtonMessage(_item, _item, "OnClickStage");
+        }
+
+        /// <summary>
+        /// The campaign NPC with its speech balloon, whose text lies at the given position.
+        /// </summary>
+        static GameObject Npc(GameObject _parent, Vector3 _contentPosition)
+        {
+            GameObject _npc = Node("Npc", _parent);
+            CampaignNpcController _npcController = _npc.AddComponent<CampaignNpcController>();
+            _npcController._curNpcObject = SpriteNode("NpcSprite", _npc);
+            GameObject _balloon = Node("SpeechBalloon", _npc);
+            CampaignSpeechBalloon _speechBalloon = _balloon.AddComponent<CampaignSpeechBalloon>();
+            _speechBalloon._backGroundSprite = _balloon.AddComponent<UISprite>();
+            _speechBalloon._backGroundSprite.width = 400;
+            _speechBalloon._backGroundSprite.border = new Vector4(10f, 12f, 10f, 12f);
+            _speechBalloon._curLabelNpcName = Label("NpcName", _balloon);
+            _speechBalloon._contentLabel = Label("Content", _balloon);
+            _speechBalloon._contentLabel.width = 360;
+            _speechBalloon._contentLabel.transform.localPosition = _contentPosition;
+            _npcController._objcetStaroy = _balloon;
+            return _npc;
+        }
+
+        /// <summary>
+        /// The new chapter box, with its effect and label colours a chapter type, made reachable by
+        /// name.
+        /// </summary>
+        static GameObject NewChapterMessageBox(Color[] _colorEffect, Color[] _colorLabelTop, Color[] _colorLabelBot)
+        {
+            GameObject _box = Node("NewChapterMessageBox", null, false);
+            NewChapterMessageBox _chapterBox = _box.AddComponent<NewChapterMessageBox>();
+            _box.AddComponent<PopupFadeProcess>();
+            _chapterBox._background = Node("Background", _box);
+            _chapterBox._labelChapterNum = Label("ChapterNum", _box);
+            _chapterBox._labelChapterName = Label("ChapterName", _box);
+            _chapterBox._labelMent = Label("Ment", _box);
+            _chapterBox._spriteUiEffect = Node("Effect", _box).AddComponent<UISprite>();
+            _chapterBox._colorEffect = _colorEffect;
+            _chapterBox._colorLabelTop = _colorLabelTop;
+            _chapterBox._colorLabelBot = _colorLabelBot;
+            _chapterBox._objectIcon = SpriteNode("Icon", _box, false);
+            _chapterBox._iconPath = new string[] { "CampaignGUI1*season1_icon", "CampaignGUI1*season2_icon" };
+            Label("ButtonOk", _box, "OK");
+            Reachable(_box);
+            return _box;
         }
 
         static GameObject TabButton(string _name, GameObject _parent, string _text, StageLevelValue _level, GameObject _contain)
@@ -763,20 +825,7 @@ namespace Launcher
             _tabs.SetActive(true);
             _gui.SetActive(true);
 
-            GameObject _npc = Node("Npc", _gui);
-            CampaignNpcController _npcController = _npc.AddComponent<CampaignNpcController>();
-            _npcController._curNpcObject = SpriteNode("NpcSprite", _npc);
-            GameObject _balloon = Node("SpeechBalloon", _npc);
-            CampaignSpeechBalloon _speechBalloon = _balloon.AddComponent<CampaignSpeechBalloon>();
-            _speechBalloon._backGroundSprite = _balloon.AddComponent<UISprite>();
-            _speechBalloon._backGroundSprite.width = 400;
-            _speechBalloon._backGroundSprite.border = new Vector4(10f, 12f, 10f, 12f);
-            _speechBalloon._curLabelNpcName = Label("NpcName", _balloon);
-            _speechBalloon._contentLabel = Label("Content", _balloon);
-            _speechBalloon._contentLabel.width = 360;
-            _speechBalloon._contentLabel.transform.localPosition = new Vector3(20f, -20f, 0f);
-            _npcController._objcetStaroy = _balloon;
-            _modeGUI._objectNpc = _npc;
+            _modeGUI._objectNpc = Npc(_gui, new Vector3(20f, -20f, 0f));
 
             GameObject _starter = Node("CampaignStageStarter");
             CampaignStageStarter _stageStarter = _starter.AddComponent<CampaignStageStarter>();
@@ -796,22 +845,10 @@ namespace Launcher
             _moveController._objectCampaignWindow = _window;
             _moveController._objectCampaignModeGUI = _gui;
 
-            GameObject _box = Node("NewChapterMessageBox", null, false);
-            NewChapterMessageBox _chapterBox = _box.AddComponent<NewChapterMessageBox>();
-            _box.AddComponent<PopupFadeProcess>();
-            _chapterBox._background = Node("Background", _box);
-            _chapterBox._labelChapterNum = Label("ChapterNum", _box);
-            _chapterBox._labelChapterName = Label("ChapterName", _box);
-            _chapterBox._labelMent = Label("Ment", _box);
-            _chapterBox._spriteUiEffect = Node("Effect", _box).AddComponent<UISprite>();
-            _chapterBox._colorEffect = new Color[] { Color.white, new Color(1f, 0.3f, 0.3f), new Color(0.7f, 0.3f, 1f), new Color(1f, 0.9f, 0.3f), new Color(0.3f, 1f, 0.5f) };
-            _chapterBox._colorLabelTop = new Color[] { Color.white, new Color(1f, 0.6f, 0.6f), new Color(0.8f, 0.6f, 1f), new Color(1f, 1f, 0.6f), new Color(0.6f, 1f, 0.7f) };
-            _chapterBox._colorLabelBot = new Color[] { Color.gray, new Color(0.8f, 0.1f, 0.1f), new Color(0.5f, 0.1f, 0.8f), new Color(0.9f, 0.7f, 0.1f), new Color(0.1f, 0.7f, 0.3f) };
-            _chapterBox._objectIcon = SpriteNode("Icon", _box, false);
-            _chapterBox._iconPath = new string[] { "CampaignGUI1*season1_icon", "CampaignGUI1*season2_icon" };
-            Label("ButtonOk", _box, "OK");
-            _modeGUI._objectNewChapterMessageBox = _box;
-            Reachable(_box);
+            _modeGUI._objectNewChapterMessageBox = NewChapterMessageBox(
+                new Color[] { Color.white, new Color(1f, 0.3f, 0.3f), new Color(0.7f, 0.3f, 1f), new Color(1f, 0.9f, 0.3f), new Color(0.3f, 1f, 0.5f) },
+                new Color[] { Color.white, new Color(1f, 0.6f, 0.6f), new Color(0.8f, 0.6f, 1f), new Color(1f, 1f, 0.6f), new Color(0.6f, 1f, 0.7f) },
+                new Color[] { Color.gray, new Color(0.8f, 0.1f, 0.1f), new Color(0.5f, 0.1f, 0.8f), new Color(0.9f, 0.7f, 0.1f), new Color(0.1f, 0.7f, 0.3f) });
         }
 
         /// <summary>
@@ -821,8 +858,7 @@ namespace Launcher
         /// </summary>
         static void StoryModeWindows(GameObject _bottom, GameObject _windowManager)
         {
-            GameObject _holder = Node("StoryModePrefabs", null, false);
-            GameObject _row = Node("StoryModeItemx4", _holder);
+            GameObject _row = HeldPrefab("Prefabs/StoryMode/StoryModeItemx4");
             GridItemListOut _listOut = _row.AddComponent<GridItemListOut>();
             _listOut._objectItemList = new GameObject[4];
             for (int i = 0; i < 4; ++i)
@@ -834,12 +870,9 @@ namespace Launcher
                 _item._objectNewTitle = Node("NewTitle", _book, false);
                 _item._objectLock = TextNode("Lock", _book, false);
                 _item._objectLock.AddComponent<Collider>();
-                UIButtonMessage _button = _book.AddComponent<UIButtonMessage>();
-                _button.target = _book;
-                _button.functionName = "OnClickStoryModeItem";
+                ButtonMessage(_book, _book, "OnClickStoryModeItem");
                 _listOut._objectItemList[i] = _book;
             }
-            Engine.RegisterResource("Prefabs/StoryMode/StoryModeItemx4", _row);
 
             GameObject _window = MainWindow("StoryModeWindow", _windowManager, "Story", 100);
             GameObject _contents = _window.GetComponent<LobbyMainWindow>()._objectContents;
@@ -945,9 +978,7 @@ namespace Launcher
 
             GameObject _icon = HeldPrefab("Prefabs/NewStarDuelGUI/NewStarDuelBanCharIcon");
             _icon.AddComponent<NewStarDuelBanCharIcon>()._objectCharName = TextNode("Name", _icon);
-            UIButtonMessage _iconButton = _icon.AddComponent<UIButtonMessage>();
-            _iconButton.target = _icon;
-            _iconButton.functionName = "OnClickCharInfo";
+            ButtonMessage(_icon, _icon, "OnClickCharInfo");
             Reachable(CharCardWindow("CharCardSimpleWindow"));
 
             GameObject _banWindow = Node("NewStarDuelBanCharWindow", null, false);
@@ -1215,9 +1246,7 @@ namespace Launcher
         /// </summary>
         static void CampaignSpinoffPrefabs()
         {
-            GameObject _holder = Node("CampaignSpinoffPrefabs", null, false);
-
-            GameObject _tile = Node("CampaignSpinoffTile", _holder);
+            GameObject _tile = HeldPrefab("Prefabs/CampaignGUI/CampaignSpinoffTile");
             CampaignSpinoffTile _spinoffTile = _tile.AddComponent<CampaignSpinoffTile>();
             _spinoffTile._objectFocurs = Label("Focus", _tile, "Last played").gameObject;
             _spinoffTile._objectFieldSprite = SpriteNode("Field", _tile);
@@ -1232,13 +1261,10 @@ namespace Launcher
             _spinoffTile._clearStarImgName = "star_full";
             _spinoffTile._strOtherField = "field_other";
             _spinoffTile._strCurrentField = "field_current";
-            UIButtonMessage _tileButton = _tile.AddComponent<UIButtonMessage>();
-            _tileButton.target = _tile;
-            _tileButton.functionName = "OnClickChapter";
-            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffTile", _tile);
-            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffLimitedEffect", Label("CampaignSpinoffLimitedEffect", _holder, "Limited!").gameObject);
+            ButtonMessage(_tile, _tile, "OnClickChapter");
+            HeldPrefab("Prefabs/CampaignGUI/CampaignSpinoffLimitedEffect").AddComponent<UILabel>().text = "Limited!";
 
-            GameObject _item = Node("CampaignSpinoffListItem", _holder);
+            GameObject _item = HeldPrefab("Prefabs/CampaignGUI/CampaignSpinoffListItem");
             CampaignSpinoffStageGridItem _gridItem = _item.AddComponent<CampaignSpinoffStageGridItem>();
             _gridItem._objectCharacter = SpriteNode("Boss", _item, false);
             GameObject _title = Node("StageTitle", _item);
@@ -1263,19 +1289,9 @@ namespace Launcher
             _gridItem._rewardScaleHalf = new Vector3(0.5f, 0.5f, 1f);
             _gridItem._rewardPos = new Vector3(0f, 60f, 0f);
             _gridItem._rewardPosHalf = new Vector3(0f, 40f, 0f);
-            UIButtonMessage _itemButton = _item.AddComponent<UIButtonMessage>();
-            _itemButton.target = _item;
-            _itemButton.functionName = "OnClickStage";
-            Engine.RegisterResource("Prefabs/CampaignGUI/CampaignSpinoffListItem", _item);
+            ButtonMessage(_item, _item, "OnClickStage");
 
-            GameObject _charIcon = Node("CharSimpleIcon", _holder);
-            CharIcon _char = _charIcon.AddComponent<CharIcon>();
-            _char._spriteChar = _charIcon.AddComponent<UISprite>();
-            _char._spriteType = Node("Type", _charIcon).AddComponent<UISprite>();
-            _char._labelName = Label("Name", _charIcon);
-            _char._objectLevel = Label("Level", _charIcon, "Lv").gameObject;
-            _charIcon.AddComponent<Collider>();
-            Engine.RegisterResource("Prefabs/Icon/CharSimpleIcon", _charIcon);
+            CharIconPrefab("Prefabs/Icon/CharSimpleIcon").AddComponent<Collider>();
         }
 
         /// <summary>
@@ -1342,19 +1358,7 @@ namespace Launcher
             _stageList._distance = 120f;
             _stageWindow._objectGrid = _grid;
 
-            GameObject _npc = Node("Npc", _stage);
-            CampaignNpcController _npcController = _npc.AddComponent<CampaignNpcController>();
-            _npcController._curNpcObject = SpriteNode("NpcSprite", _npc);
-            GameObject _balloon = Node("SpeechBalloon", _npc);
-            CampaignSpeechBalloon _speechBalloon = _balloon.AddComponent<CampaignSpeechBalloon>();
-            _speechBalloon._backGroundSprite = _balloon.AddComponent<UISprite>();
-            _speechBalloon._backGroundSprite.width = 400;
-            _speechBalloon._backGroundSprite.border = new Vector4(10f, 12f, 10f, 12f);
-            _speechBalloon._curLabelNpcName = Label("NpcName", _balloon);
-            _speechBalloon._contentLabel = Label("Content", _balloon);
-            _speechBalloon._contentLabel.width = 360;
-            _npcController._objcetStaroy = _balloon;
-            _stageWindow._objectNpcStroy = _npc;
+            _stageWindow._objectNpcStroy = Npc(_stage, Vector3.zero);
 
             _stageWindow._transformFirstReward = Node("FirstReward", _stage).transform;
             _stageWindow._objectFirstRewardLabel = Label("FirstRewardLabel", _stage, "First win reward").gameObject;
@@ -1363,9 +1367,7 @@ namespace Launcher
             _stageWindow._objectBattleButton = SpriteNode("BattleButton", _stage, false);
             _stageWindow._objectBattleButton.AddComponent<UILabel>();
             _stageWindow._objectBattleButton.AddComponent<LabelText>();
-            UIButtonMessage _battle = _stageWindow._objectBattleButton.AddComponent<UIButtonMessage>();
-            _battle.target = _stage;
-            _battle.functionName = "OnStageBattleClick";
+            ButtonMessage(_stageWindow._objectBattleButton, _stage, "OnStageBattleClick");
             _stageWindow._normalButton = "btn_normal";
             _stageWindow._disableButton = "btn_disable";
 
@@ -1398,8 +1400,7 @@ namespace Launcher
         /// </summary>
         static void SpinoffTalkBookWindows()
         {
-            GameObject _holder = Node("SpinoffTalkBookPrefabs", null, false);
-            GameObject _group = Node("SpinoffStoryTalkBookGroupGridItem", _holder);
+            GameObject _group = HeldPrefab("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookGroupGridItem");
             SpinoffStoryTalkBookGroupGridItem _groupItem = _group.AddComponent<SpinoffStoryTalkBookGroupGridItem>();
             _groupItem._labelGroupTitle = Label("Title", _group);
             _groupItem._spriteBack = Node("Back", _group).AddComponent<UISprite>();
@@ -1409,12 +1410,9 @@ namespace Launcher
             _groupItem._normalBot = Color.gray;
             _groupItem._selectTop = Color.white;
             _groupItem._selectBot = Color.white;
-            UIButtonMessage _groupButton = _group.AddComponent<UIButtonMessage>();
-            _groupButton.target = _group;
-            _groupButton.functionName = "OnClickGroup";
-            Engine.RegisterResource("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookGroupGridItem", _group);
+            ButtonMessage(_group, _group, "OnClickGroup");
 
-            GameObject _row = Node("SpinoffStoryTalkBookListGridItem", _holder);
+            GameObject _row = HeldPrefab("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookListGridItem");
             SpinoffStoryTalkBookListGridItem _rowItem = _row.AddComponent<SpinoffStoryTalkBookListGridItem>();
             _rowItem._objectMapBg = SpriteNode("MapBg", _row);
             _rowItem._objectNpcIcon = SpriteNode("NpcIcon", _row);
@@ -1430,7 +1428,6 @@ namespace Launcher
                 _talkButton.SetActive(false);
                 _rowItem._objectButtonList[i] = _talkButton;
             }
-            Engine.RegisterResource("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookListGridItem", _row);
 
             GameObject _talk = Node("LargeTalkWindow - Modal", null, false);
             LargeTalkWindow _talkWindow = _talk.AddComponent<LargeTalkWindow>();
@@ -1446,7 +1443,7 @@ namespace Launcher
             MessageButton("ScriptNext", _script, "Next", _script, "OnClickNext");
             Reachable(_script);
 
-            GameObject _contents = Root("StoryModeWindow").transform.Find("Contents").gameObject;
+            GameObject _contents = Root("StoryModeWindow").GetComponent<LobbyMainWindow>()._objectContents;
             GameObject _contain = Node("SpinoffTalkBook", _contents, false);
             SpinoffStoryTalkBookContain _talkBook = _contain.AddComponent<SpinoffStoryTalkBookContain>();
             _talkBook._objectGroupGridPanel = Node("GroupPanel", _contain, false);
@@ -1460,9 +1457,7 @@ namespace Launcher
             _contain.SetActive(true);
 
             GameObject _tab = _contents.transform.Find("SpinoffTab").gameObject;
-            UIButtonMessage _tabButton = _tab.AddComponent<UIButtonMessage>();
-            _tabButton.target = _contain;
-            _tabButton.functionName = "SelectWindow";
+            ButtonMessage(_tab, _contain, "SelectWindow");
         }
 
         /// <summary>
@@ -1479,9 +1474,9 @@ namespace Launcher
 
             GameObject _battleUI = Node("BattleUI");
             Label("Info", _battleUI, "Battle: type Battle Win or Battle Lose");
-            Node("TurnIcon", _battleUI).AddComponent<NguiAtlasAttach>();
-            _battleUI.transform.Find("TurnIcon").GetComponent<NguiAtlasAttach>()._atlasName = "BattleUI";
-            _battleUI.transform.Find("TurnIcon").GetComponent<NguiAtlasAttach>()._spriteName = "icon_turn";
+            NguiAtlasAttach _turnIcon = Node("TurnIcon", _battleUI).AddComponent<NguiAtlasAttach>();
+            _turnIcon._atlasName = "BattleUI";
+            _turnIcon._spriteName = "icon_turn";
 
             GameObject _result = Node("GameResult");
             GameResultStepManager _manager = _result.AddComponent<GameResultStepManager>();
@@ -1514,9 +1509,10 @@ namespace Launcher
             _manager._objectResultWindow = _window;
 
             GameObject _rewards = Node("AllReciveResult", _window);
-            _rewards.AddComponent<AllReciveResult>()._objectGrid = Node("Grid", _rewards);
-            _rewards.GetComponent<AllReciveResult>()._objectGrid.AddComponent<UIWrapContent>().itemSize = 60;
-            _rewards.GetComponent<AllReciveResult>()._objectGrid.AddComponent<AllReciveResultGrid>();
+            AllReciveResult _allRecive = _rewards.AddComponent<AllReciveResult>();
+            _allRecive._objectGrid = Node("Grid", _rewards);
+            _allRecive._objectGrid.AddComponent<UIWrapContent>().itemSize = 60;
+            _allRecive._objectGrid.AddComponent<AllReciveResultGrid>();
             _rewards.AddComponent<GameResultReward>()._objectGameResultStepManager = _result;
             Label("ButtonOk", _rewards, "OK");
             _manager._objectResultResward = _rewards;
@@ -1528,21 +1524,8 @@ namespace Launcher
             _levelUpWindow._labelLevel = Label("Level", _levelUpWindow._objectView);
             Label("ButtonOk", _levelUpWindow._objectView, "OK");
 
-            GameObject _box = Node("NewChapterMessageBox", null, false);
-            NewChapterMessageBox _chapterBox = _box.AddComponent<NewChapterMessageBox>();
-            _box.AddComponent<PopupFadeProcess>();
-            _chapterBox._background = Node("Background", _box);
-            _chapterBox._labelChapterNum = Label("ChapterNum", _box);
-            _chapterBox._labelChapterName = Label("ChapterName", _box);
-            _chapterBox._labelMent = Label("Ment", _box);
-            _chapterBox._spriteUiEffect = Node("Effect", _box).AddComponent<UISprite>();
-            _chapterBox._colorEffect = new Color[] { Color.white, Color.white, Color.white, Color.white, Color.white };
-            _chapterBox._colorLabelTop = _chapterBox._colorEffect;
-            _chapterBox._colorLabelBot = _chapterBox._colorEffect;
-            _chapterBox._objectIcon = SpriteNode("Icon", _box, false);
-            _chapterBox._iconPath = new string[] { "CampaignGUI1*season1_icon", "CampaignGUI1*season2_icon" };
-            Label("ButtonOk", _box, "OK");
-            Reachable(_box);
+            Color[] _white = new Color[] { Color.white, Color.white, Color.white, Color.white, Color.white };
+            NewChapterMessageBox(_white, _white, _white);
 
             GameObject _battle = Node("Battle");
             BattleStandIn _standIn = _battle.AddComponent<BattleStandIn>();
@@ -1562,9 +1545,7 @@ namespace Launcher
         /// </summary>
         static void BattlePrefabs()
         {
-            GameObject _holder = Node("BattlePrefabs", null, false);
-
-            GameObject _char = Node("BattleChar", _holder);
+            GameObject _char = HeldPrefab("Prefabs/Battle/BattleChar");
             Label("Name", _char);
             BattleCharAnim _anim = _char.AddComponent<BattleCharAnim>();
             _anim._animationParent = Node("Anim", _char).AddComponent<Animation>();
@@ -1582,13 +1563,9 @@ namespace Launcher
             AtlasAttach _shadow = Node("Shadow", _char).AddComponent<AtlasAttach>();
             _shadow._atlasName = "BattleEffect";
             _shadow._spriteName = "shadow";
-            Engine.RegisterResource("Prefabs/Battle/BattleChar", _char);
 
             foreach (string _name in new string[] { "bone_knight", "bone_mage", "bone_beast" })
-            {
-                Node(_name, _holder).AddComponent<Animation>();
-                Engine.RegisterResource("Prefab/" + _name, _holder.transform.Find(_name).gameObject);
-            }
+                HeldPrefab("Prefab/" + _name).AddComponent<Animation>();
             foreach (string _name in new string[] { "anim_idle", "anim_idle_red", "anim_cast", "anim_die", "anim_dodge", "anim_escape" })
             {
                 AnimationClip _clip = new AnimationClip();
@@ -1604,46 +1581,23 @@ namespace Launcher
                 new string[] { "result_particle_win", "" }, new string[] { "result_particle_lose", "" },
             };
             foreach (string[] _effect in _effects)
-                Engine.RegisterResource("Prefab/" + _effect[0], Label(_effect[0], _holder, _effect[1]).gameObject);
+                HeldPrefab("Prefab/" + _effect[0]).AddComponent<UILabel>().text = _effect[1];
             foreach (string _name in new string[] { "result_illust_char_elin1", "result_illust_char_elin2", "result_illust_char_elin3", "result_illust_char_elin_lose" })
-                Engine.RegisterResource("Prefabs/Npc/" + _name, Label(_name, _holder, "Captain Elin").gameObject);
+                HeldPrefab("Prefabs/Npc/" + _name).AddComponent<UILabel>().text = "Captain Elin";
 
-            GameObject _row = Node("AllReciveResultGridItem", _holder);
+            GameObject _row = HeldPrefab("Prefabs/AllReciveResult/AllReciveResultGridItem");
             AllReciveResultGridItem _item = _row.AddComponent<AllReciveResultGridItem>();
             _item._labelItemInfo = Label("Info", _row);
             _item._iconScale = Enumerable.Repeat(Vector3.one, 21).ToArray();
-            UIButtonMessage _show = _row.AddComponent<UIButtonMessage>();
-            _show.target = _row;
-            _show.functionName = "OnClickShow";
-            Engine.RegisterResource("Prefabs/AllReciveResult/AllReciveResultGridItem", _row);
+            ButtonMessage(_row, _row, "OnClickShow");
 
-            GameObject _charIcon = Node("CharSimpleIcon", _holder);
-            CharIcon _charIconScript = _charIcon.AddComponent<CharIcon>();
-            _charIconScript._spriteChar = _charIcon.AddComponent<UISprite>();
-            _charIconScript._spriteType = Node("Type", _charIcon).AddComponent<UISprite>();
-            _charIconScript._labelName = Label("Name", _charIcon);
-            _charIconScript._objectLevel = Label("Level", _charIcon, "Lv").gameObject;
-            Engine.RegisterResource("Prefabs/Icon/CharSimpleIcon", _charIcon);
-            GameObject _currencyIcon = Node("CurrencyIcon", _holder);
-            CurrencyIcon _currency = _currencyIcon.AddComponent<CurrencyIcon>();
-            _currency._spriteIcon = _currencyIcon.AddComponent<UISprite>();
-            _currency._labelCount = Label("Count", _currencyIcon);
-            Engine.RegisterResource("Prefabs/Icon/CurrencyIcon", _currencyIcon);
-            GameObject _itemIcon = Node("ItemIcon", _holder);
-            _itemIcon.AddComponent<ItemIcon>()._labelCount = Label("Count", _itemIcon);
-            Engine.RegisterResource("Prefabs/Icon/ItemIcon", _itemIcon);
-            Engine.RegisterResource("Prefabs/Icon/EquipIcon", Node("EquipIcon", _holder));
-            Engine.RegisterResource("Prefabs/Icon/SoulItemIcon", Node("SoulItemIcon", _holder));
+            CharIconPrefab("Prefabs/Icon/CharSimpleIcon");
+            CurrencyIconPrefab();
+            ItemIconPrefabs();
 
-            GameObject _collection = Node("BattleEffect", _holder);
-            _collection.AddComponent<tk2dSpriteCollectionData>().spriteNames = new List<string> { "shadow" };
-            Engine.RegisterResource("Atlas/BattleEffect/BattleEffect", _collection);
-            GameObject _dummy = Node("EffectDummy", _holder);
-            _dummy.AddComponent<tk2dSpriteCollectionData>().spriteNames = new List<string> { "dummy" };
-            Engine.RegisterResource("Atlas/EffectDummy/EffectDummy", _dummy);
-            GameObject _atlas = Node("BattleUIAtlas", _holder);
-            _atlas.AddComponent<UIAtlas>().spriteNames = new List<string> { "icon_turn", "result_banner_kor", "result_banner_gl" };
-            Engine.RegisterResource("Atlas/BattleUI/BattleUI", _atlas);
+            HeldPrefab("Atlas/BattleEffect/BattleEffect").AddComponent<tk2dSpriteCollectionData>().spriteNames = new List<string> { "shadow" };
+            HeldPrefab("Atlas/EffectDummy/EffectDummy").AddComponent<tk2dSpriteCollectionData>().spriteNames = new List<string> { "dummy" };
+            HeldPrefab("Atlas/BattleUI/BattleUI").AddComponent<UIAtlas>().spriteNames = new List<string> { "icon_turn", "result_banner_kor", "result_banner_gl" };
         }
 
         /// <summary>
@@ -1777,8 +1731,7 @@ namespace Launcher
         /// </summary>
         static void ArenaBattleView(GameObject _battle, GameObject _battleUI)
         {
-            GameObject _holder = Node("ArenaBattlePrefabs", null, false);
-            GameObject _slot = Node("ArenaBattleSequenceItem", _holder);
+            GameObject _slot = HeldPrefab("Prefabs/ArenaGUI/ArenaBattleSequenceItem");
             ArenaBattleSequenceItem _slotItem = _slot.AddComponent<ArenaBattleSequenceItem>();
             _slotItem._objectSequenceText = TextNode("Number", _slot);
             _slotItem._objectSequenceBackground = SpriteNode("Background", _slot);
@@ -1786,13 +1739,10 @@ namespace Launcher
             _slotItem._firstSequence = "ArenaGUI*sequence_first";
             _slotItem._normalSequence = "ArenaGUI*sequence_normal";
             _slotItem._disableSequence = "ArenaGUI*sequence_disable";
-            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaBattleSequenceItem", _slot);
-            GameObject _emoticonItem = Node("ArenaBattleEmoticonGridItem", _holder);
-            _emoticonItem.AddComponent<ArenaBattleEmoticonGridItem>();
-            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaBattleEmoticonGridItem", _emoticonItem);
+            HeldPrefab("Prefabs/ArenaGUI/ArenaBattleEmoticonGridItem").AddComponent<ArenaBattleEmoticonGridItem>();
             foreach (string[] _emoticon in new[] { new[] { "emoticon_hello", "Hello!" }, new[] { "emoticon_good", "Nice move!" }, new[] { "emoticon_angry", "Grr!" } })
-                Engine.RegisterResource("Prefab/" + _emoticon[0], Label(_emoticon[0], _holder, _emoticon[1]).gameObject);
-            Engine.RegisterResource("Prefabs/Effect/ArenaHistoryMatchEffect", Label("ArenaHistoryMatchEffect", _holder, "Replay").gameObject);
+                HeldPrefab("Prefab/" + _emoticon[0]).AddComponent<UILabel>().text = _emoticon[1];
+            HeldPrefab("Prefabs/Effect/ArenaHistoryMatchEffect").AddComponent<UILabel>().text = "Replay";
 
             GameObject _guide = Node("ArenaBattleGuideContain", _battleUI, false);
             ArenaBattleGuideContain _guideContain = _guide.AddComponent<ArenaBattleGuideContain>();
@@ -1855,10 +1805,8 @@ namespace Launcher
         /// </summary>
         static void ArenaHistoryWindows(GameObject _arenaContents)
         {
-            GameObject _holder = Node("ArenaHistoryPrefabs", null, false);
-            GameObject _icon = Node("ArenaUsableCharIcon", _holder);
+            GameObject _icon = HeldPrefab("Prefabs/ArenaGUI/ArenaUsableCharIcon");
             _icon.AddComponent<Launcher.UsableCharIcon>()._label = Label("Name", _icon);
-            Engine.RegisterResource("Prefabs/ArenaGUI/ArenaUsableCharIcon", _icon);
 
             GameObject _window = Node("ArenaBattleHistoryDetailWindow", null, false);
             ArenaBattleHistoryDetailWindow _detail = _window.AddComponent<ArenaBattleHistoryDetailWindow>();
