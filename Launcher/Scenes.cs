@@ -618,7 +618,7 @@ namespace Launcher
             _equipTooltip._labelEquipName = Label("Name", _equipTooltip._objectTilteSort);
             _equipTooltip._labelEquipLevel = Label("Level", _equipTooltip._objectTilteSort);
             _equipTooltip._objectStat = Node("Stat", _window);
-            _equipTooltip._objectStat.AddComponent<EquipmentStatInfo>()._labelStat = Label("Text", _equipTooltip._objectStat);
+            _equipTooltip._objectStat.AddComponent<StatInfo>()._labelStat = Label("Text", _equipTooltip._objectStat);
             OpenerNode("EquipInfoButton", _window, Message("SetEquipTooltip", n => new EquipmentTooltipData(EquipmentInfoData.GetEquipmentByCode(n))));
 
             _window = Node("ResourceTooltip", null, false);
@@ -645,7 +645,7 @@ namespace Launcher
             _soulTooltip._labelSoulItemLevel = Label("Level", _window);
             _soulTooltip._labelSoulItemCharName = Label("CharName", _window);
             _soulTooltip._objectStat = Node("Stat", _window);
-            _soulTooltip._objectStat.AddComponent<SoulItemStatInfo>()._labelStat = Label("Text", _soulTooltip._objectStat);
+            _soulTooltip._objectStat.AddComponent<StatInfo>()._labelStat = Label("Text", _soulTooltip._objectStat);
             OpenerNode("SoulItemInfoButton", _window, Message("SetSoulItemTooltip", n => new SoulItemExtendsData(n)));
 
             _window = Node("TerritoryBattleRewardInfoTooltip", null, false);
