@@ -75,7 +75,8 @@ namespace Launcher
         /// Sends the typed method to the named object once it is active, with the typed value (a
         /// number as an int, true or false as a bool) as its argument. As NGUI's touch would, an
         /// object whose collider is off takes no tap, and an active child with a collider of its
-        /// own, drawn over the object, takes the tap instead.
+        /// own, drawn over the object, takes the tap instead; a line with a value (a list's event,
+        /// the opener's or the keyboard's message) goes to the object itself.
         /// </summary>
         public static bool Tap(string _line)
         {
@@ -92,7 +93,7 @@ namespace Launcher
             if (_object.GetComponent<Collider>() != null && !_object.GetComponent<Collider>().enabled)
                 return true;
             Transform _tapped = _object.transform;
-            for (int i = 0; i < _tapped.childCount; ++i)
+            for (int i = 0; _parts.Length < 3 && i < _tapped.childCount; ++i)
             {
                 Transform _child = _tapped.GetChild(i);
                 if (_child.gameObject.activeSelf && _child.GetComponent<Collider>() != null && _child.GetComponent<Collider>().enabled)

@@ -51,7 +51,7 @@ namespace Game.Tests
 
         void SelectGroup(int _tab, string _title)
         {
-            Find("GroupItemList").SendMessage("OnSelectEvent", _tab);
+            Assert.True(Launcher.Program.Tap("GroupItemList OnSelectEvent " + _tab));
             RunUntil(() => LabelText(Bracket + "GroupTitle") == _title);
         }
 
