@@ -272,7 +272,7 @@ public class ArenaWindow : MonoBehaviour
         if (FindObjectManager.instance != null)
         {
             BlackScene.instance.SetFadeOut(null, 0.3f);
-            FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(817), gameObject, MsgBoxType.MSG_SHADOW_OK));
+            FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(_localTextCode), gameObject, MsgBoxType.MSG_SHADOW_OK));
         }
     }
 

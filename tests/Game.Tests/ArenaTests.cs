@@ -85,6 +85,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnAlreadyClaimedRewardSaysSo()
+        {
+            WriteApi("arenaTournamentReward", "{\"result\":3}");
+            StartLobby(1450, 5, 1);
+            EnterArena();
+            RunUntil(() => Find("MessageBox") != null);
+            Assert.Equal("The tournament rewards were claimed already.", LabelText("MessageBox/Text"));
+        }
+
+        [Fact]
         public void AiListShowsTheOpponentsAndAChosenOneStartsTheBattleWithItsDeck()
         {
             StartLobby(1400, 5);
