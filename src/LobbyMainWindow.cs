@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A main window of the lobby: it joins WindowManager's stack when it opens and leaves it when it
-/// closes; a window opened over it moves it out of sight until it is on top again.
+/// closes, however it is deactivated; a window opened over it moves it out of sight until it is on
+/// top again.
 /// </summary>
 public class LobbyMainWindow : MonoBehaviour
 {
@@ -22,6 +23,10 @@ public class LobbyMainWindow : MonoBehaviour
     public void OnClose()
     {
         gameObject.SetActive(false);
+    }
+
+    void OnDisable()
+    {
         _objectWindowManager.SendMessage("HideWindow", gameObject);
     }
 

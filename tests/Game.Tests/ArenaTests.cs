@@ -85,13 +85,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnAlreadyClaimedRewardSaysSo()
+        public void AnAlreadyClaimedRewardSaysSoAndTheBoxsOkGivesTheLobbyBack()
         {
             WriteApi("arenaTournamentReward", "{\"result\":3}");
             StartLobby(1450, 5, 1);
             EnterArena();
             RunUntil(() => Find("MessageBox") != null);
             Assert.Equal("The tournament rewards were claimed already.", LabelText("MessageBox/Text"));
+            Find("MessageBox").SendMessage("OnClickOk");
+            Assert.Null(Find("ArenaWindow"));
+            RunUntil(() => Find("LobbyUI/RightBlind/ArenaButton") != null);
         }
 
         [Fact]
