@@ -161,7 +161,7 @@ public class ArenaBattleManager : MonoBehaviour
     /// <summary>
     /// A step starts: the screens show it, and a turn that the user does not play goes to the
     /// battle; a step whose team has no units left is settled at once. After the last step the
-    /// battle is told that the placing is over.
+    /// screens clear and the battle is told that the placing is over.
     /// </summary>
     void SetState(ArenaRoomState _newState)
     {
@@ -171,6 +171,7 @@ public class ArenaBattleManager : MonoBehaviour
         {
             _state = ArenaRoomState.ARS_BATTLE;
             _uiUpdateInfo = null;
+            SendTurnUI("StartTurn");
             _objectBattle.SendMessage("OnArenaPlaceEnd");
             return;
         }

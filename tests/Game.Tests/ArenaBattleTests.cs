@@ -106,6 +106,9 @@ namespace Game.Tests
             Assert.Equal(_isOwnerBlue ? new[] { "Units left to place: 2", "Units left to place: 1", "Units left to place: 1" }
                 : new[] { "Units left to place: 1", "Units left to place: 2", "Units left to place: 1" }, _guideTexts);
             Assert.True(_isEnemyProgressShown);
+            // The guide clears as the battle starts.
+            Assert.Null(Find(Guide + "EnemyTurnProgress"));
+            Assert.Null(Find(Guide + "TurnEndButton"));
             Assert.Equal("Ardin Fenrir Aria", Names(_owner));
             Assert.Equal(3, Find("Battle/" + _enemy).transform.childCount);
 
