@@ -182,7 +182,7 @@ namespace Game.Tests
             Tap("TournamentMatchButton", "OnClick");
             RunUntil(() => Engine.LoadedScene == 7);
             Assert.Equal(BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT, BattlePlayManager.GetBattleModeType());
-            Assert.Equal(new uint[] { 3, 7, 12 }, BattlePlayManager.GetOwnerInvenIndexList());
+            Assert.Equal(new uint[] { 1001, 1002, 1003 }, BattlePlayManager.GetOwnerInvenIndexList());
             Assert.Equal(new[] { 1031, 1042 }, BattlePlayManager.GetEnemyDeckList().ConvertAll(x => x._code));
             Assert.Equal(3, BattlePlayManager.GetBackgroundMapIndex());
         }
