@@ -1164,7 +1164,13 @@ namespace Launcher
             Label("Title", _cheerStatus, "Cheers");
             _cheerStatusButton._objectCheerStatus = TextNode("Count", _cheerStatus);
             _cheerStatusButton._objectIssue = Label("Issue", _cheerStatus, "(can cheer)").gameObject;
-            _cheerStatusButton._objectCheerStatusWindow = Node("ArenaTournamentCheerStatusWindow", null, false);
+            GameObject _cheerStatusWindow = Node("ArenaTournamentCheerStatusWindow", null, false);
+            ArenaTournamentCheerStatusWindow _cheerStatusContents = _cheerStatusWindow.AddComponent<ArenaTournamentCheerStatusWindow>();
+            Label("Title", _cheerStatusWindow, "Cheer status");
+            _cheerStatusContents._objectCheerCount = TextNode("Count", _cheerStatusWindow);
+            _cheerStatusContents._objectCheerList = TextNode("CheerList", _cheerStatusWindow);
+            MessageButton("CheerStatusCloseButton", _cheerStatusWindow, "Close", _cheerStatusWindow, "OnClickClose");
+            _cheerStatusButton._objectCheerStatusWindow = _cheerStatusWindow;
             _tournament._objectCheerStatusButton = _cheerStatus;
 
             GameObject _prevReward = Node("PrevCheerRewardInfo", _window);

@@ -116,6 +116,11 @@ namespace Game.Tests
             Assert.Equal("2/2", LabelText("ArenaTournamentWindow/CheerStatusButton/Count"));
             Assert.Null(Find("ArenaTournamentWindow/CheerStatusButton/Issue"));
             Assert.False(ArenaTournamentManager.IsCheerPossible());
+
+            // The cheer status window lists both cheers.
+            Tap("CheerStatusButton", "OnClickCheerStatus");
+            Assert.Equal("2/2", LabelText("ArenaTournamentCheerStatusWindow/Count"));
+            Assert.Equal("Group 1: Edda\nGroup 2: Ivo", LabelText("ArenaTournamentCheerStatusWindow/CheerList"));
         }
 
         [Fact]
