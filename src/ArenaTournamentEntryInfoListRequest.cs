@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Asks for the players of a bracket group. Each player of the reply's list takes its place in
 /// its group of the asked round, and gets a player card to be filled when it is looked at; the
-/// asked group is kept, empty when nobody is listed, as the players of the current step.
+/// asked group is kept, empty when nobody is listed, as the players of the current step; the
+/// screen is told that the players are in.
 /// </summary>
 public class ArenaTournamentEntryInfoListRequest : WebRequestBasic
 {
@@ -54,6 +55,10 @@ public class ArenaTournamentEntryInfoListRequest : WebRequestBasic
                 int.Parse(GetJsonToString(_entry, "win_count")), int.Parse(GetJsonToString(_entry, "prev_win_count")),
                 int.Parse(GetJsonToString(_entry, "lose_count")), GetJsonToString(_entry, "battle_result"));
             _groupInfo.SetSyncStep();
+        }
+        if (_objectEventTrigger != null && _objectEventTrigger.activeInHierarchy)
+        {
+            _objectEventTrigger.SendMessage("OnCompleteEntryInfoList");
         }
         return _result;
     }

@@ -128,11 +128,24 @@ public class ArenaTournamentWindow : MonoBehaviour
 
     void OnCompleteWaitRoomEnter()
     {
-        GamePlayerInfoCardBasic _cardBasic = GamePlayerInfoManager.GetPlayerInfoCardByIndex(_enemyOwnerIndex);
-        _labelEnemyName.text = _cardBasic != null ? _cardBasic._name : _enemyOwnerIndex.ToString();
+        SetEnemyName();
         _objectWaitRoom.SetActive(true);
         _matchRequestCount = 0;
         StartCoroutine("RequestMatch");
+    }
+
+    /// <summary>
+    /// The wait room's opponent by name, or by owner index until a bracket reply lists the player.
+    /// </summary>
+    void SetEnemyName()
+    {
+        GamePlayerInfoCardBasic _cardBasic = GamePlayerInfoManager.GetPlayerInfoCardByIndex(_enemyOwnerIndex);
+        _labelEnemyName.text = _cardBasic != null ? _cardBasic._name : _enemyOwnerIndex.ToString();
+    }
+
+    void OnCompleteEntryInfoList()
+    {
+        SetEnemyName();
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace Game.Tests
             return "ArenaTournamentMatchDetailInfoWindow/" + _part;
         }
 
-        void OpenTournament()
+        void OpenTournament(bool _isBracketAwaited = true)
         {
             LoginToLobby();
             Tap("ArenaButton", "OnClick");
@@ -46,7 +46,8 @@ namespace Game.Tests
             // The tournament's time and state come with the arena data.
             RunUntil(() => Find("TournamentButton") != null && LabelText("ArenaWindow/Contents/RewardInfoContain/Info").StartsWith("Rating"));
             Tap("TournamentButton", "OnClick");
-            RunUntil(() => Find(Cell(7, "RoundTitle")) != null);
+            if (_isBracketAwaited)
+                RunUntil(() => Find(Cell(7, "RoundTitle")) != null);
         }
 
         void SelectGroup(int _tab, string _title)
@@ -121,6 +122,16 @@ namespace Game.Tests
             Tap("CheerStatusButton", "OnClickCheerStatus");
             Assert.Equal("2/2", LabelText("ArenaTournamentCheerStatusWindow/Count"));
             Assert.Equal("Group 1: Edda\nGroup 2: Ivo", LabelText("ArenaTournamentCheerStatusWindow/CheerList"));
+        }
+
+        [Fact]
+        public void TheWaitRoomEnteredBeforeTheBracketNamesTheOpponentOnceTheBracketComes()
+        {
+            WriteApi("arenaTournamentMatch", "{\"result\":0}");
+            OpenTournament(false);
+            Tap("TournamentMatchButton", "OnClick");
+            RunUntil(() => Find(Cell(7, "RoundTitle")) != null && Find("WaitRoom") != null);
+            Assert.Equal("Edda", LabelText("ArenaTournamentWindow/WaitRoom/EnemyName"));
         }
 
         [Fact]
