@@ -255,7 +255,7 @@ namespace Launcher
                 if (_number < 1 || _number > _request._historyList.Count)
                     return;
                 _window.SetActive(true);
-                _window.SendMessage("SetTabType", 0);
+                _window.SendMessage("SetTabType", (int)_request._historyList[_number - 1].WinTeam);
                 _window.SendMessage("SetData", _request._historyList[_number - 1]);
             });
             WebServerModule.instance.Request(_request);

@@ -142,7 +142,7 @@ namespace Game.Tests
             // characters of both sides.
             Tap("ArenaHistoryButton Open 2");
             RunUntil(() => Find("ArenaBattleHistoryDetailWindow") != null);
-            Assert.Equal("Attack: Edda won", LabelText("ArenaBattleHistoryDetailWindow/Title"));
+            Assert.Equal("Defence: Edda won", LabelText("ArenaBattleHistoryDetailWindow/Title"));
             Assert.Equal("Rank 1", LabelText("ArenaBattleHistoryDetailWindow/RedRank"));
             Assert.Null(Find("ArenaBattleHistoryDetailWindow/RedRatingSort"));
             Tap("HistoryCloseButton OnClick");
