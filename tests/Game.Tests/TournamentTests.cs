@@ -37,7 +37,7 @@ namespace Game.Tests
             return "ArenaTournamentMatchDetailInfoWindow/" + _part;
         }
 
-        void OpenTournament()
+        void OpenTournament(bool _isBracketAwaited = true)
         {
             LoginToLobby();
             Tap("ArenaButton", "OnClick");
@@ -46,12 +46,13 @@ namespace Game.Tests
             // The tournament's time and state come with the arena data.
             RunUntil(() => Find("TournamentButton") != null && LabelText("ArenaWindow/Contents/RewardInfoContain/Info").StartsWith("Rating"));
             Tap("TournamentButton", "OnClick");
-            RunUntil(() => Find(Cell(7, "RoundTitle")) != null);
+            if (_isBracketAwaited)
+                RunUntil(() => Find(Cell(7, "RoundTitle")) != null);
         }
 
         void SelectGroup(int _tab, string _title)
         {
-            Find("GroupItemList").SendMessage("OnSelectEvent", _tab);
+            Assert.True(Launcher.Program.Tap("GroupItemList OnSelectEvent " + _tab));
             RunUntil(() => LabelText(Bracket + "GroupTitle") == _title);
         }
 
@@ -116,6 +117,21 @@ namespace Game.Tests
             Assert.Equal("2/2", LabelText("ArenaTournamentWindow/CheerStatusButton/Count"));
             Assert.Null(Find("ArenaTournamentWindow/CheerStatusButton/Issue"));
             Assert.False(ArenaTournamentManager.IsCheerPossible());
+
+            // The cheer status window lists both cheers.
+            Tap("CheerStatusButton", "OnClickCheerStatus");
+            Assert.Equal("2/2", LabelText("ArenaTournamentCheerStatusWindow/Count"));
+            Assert.Equal("Group 1: Edda\nGroup 2: Ivo", LabelText("ArenaTournamentCheerStatusWindow/CheerList"));
+        }
+
+        [Fact]
+        public void TheWaitRoomEnteredBeforeTheBracketNamesTheOpponentOnceTheBracketComes()
+        {
+            WriteApi("arenaTournamentMatch", "{\"result\":0}");
+            OpenTournament(false);
+            Tap("TournamentMatchButton", "OnClick");
+            RunUntil(() => Find(Cell(7, "RoundTitle")) != null && Find("WaitRoom") != null);
+            Assert.Equal("Edda", LabelText("ArenaTournamentWindow/WaitRoom/EnemyName"));
         }
 
         [Fact]
@@ -182,7 +198,7 @@ namespace Game.Tests
             Tap("TournamentMatchButton", "OnClick");
             RunUntil(() => Engine.LoadedScene == 7);
             Assert.Equal(BattleModeType.BATTLE_MODE_ARENA_TOURNAMENT, BattlePlayManager.GetBattleModeType());
-            Assert.Equal(new uint[] { 3, 7, 12 }, BattlePlayManager.GetOwnerInvenIndexList());
+            Assert.Equal(new uint[] { 1001, 1002, 1003 }, BattlePlayManager.GetOwnerInvenIndexList());
             Assert.Equal(new[] { 1031, 1042 }, BattlePlayManager.GetEnemyDeckList().ConvertAll(x => x._code));
             Assert.Equal(3, BattlePlayManager.GetBackgroundMapIndex());
         }
