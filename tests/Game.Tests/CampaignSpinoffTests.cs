@@ -245,6 +245,9 @@ namespace Game.Tests
             Assert.Equal(new List<int> { 1006 }, CampaignSpinoffModeData.GetCampaignBattleBasicByIndex(103).GetMustCharCodeList());
             Assert.True(CampaignSpinoffModeData.GetCampaignBattleBasicByIndex(103).IsBossStage());
             Assert.False(CampaignSpinoffModeData.GetCampaignBattleBasicByIndex(102).IsBossStage());
+            // Each stage's window shows the NPC of the story that the stage names.
+            for (int _index = 101; _index <= 108; ++_index)
+                Assert.NotNull(StoryData.GetStoryDataBasicByCode(CampaignSpinoffModeData.GetCampaignBattleBasicByIndex(_index)._storyDataListCode));
         }
 
         [Fact]
