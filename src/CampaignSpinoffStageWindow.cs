@@ -398,7 +398,7 @@ public class CampaignSpinoffStageWindow : MonoBehaviour
     /// Counts the seconds down locally, once per WaitForSeconds(1), and does not re-read the server
     /// time, so drift can build up. At 0 it shows the end text and stops.
     /// </summary>
-    IEnumerator SetRemainTimeProcess(int _remainSec)
+    IEnumerator SetRemainTimeProcess(long _remainSec)
     {
         string _frontText = LocalTextData.GetLocalText(6546);
         string _day = LocalTextData.GetLocalText(11);

@@ -180,7 +180,7 @@ public class CampaignSpinoffTile : MonoBehaviour
         StartCoroutine("SetRemainTimeProcess", _eventData.GetEventRemainSec());
     }
 
-    IEnumerator SetRemainTimeProcess(int _remainSec)
+    IEnumerator SetRemainTimeProcess(long _remainSec)
     {
         string _frontText = LocalTextData.GetLocalText(6546);
         string _day = LocalTextData.GetLocalText(11);

@@ -47,8 +47,8 @@ public class EventDateData
     /// <summary>
     /// Whole seconds until the end date, 0 once it has passed.
     /// </summary>
-    public int GetEventRemainSec()
+    public long GetEventRemainSec()
     {
-        return Math.Max(0, (int)(GetEndDate() - DateTime.Now).TotalSeconds);
+        return Math.Max(0, (long)(GetEndDate() - DateTime.Now).TotalSeconds);
     }
 }

@@ -51,7 +51,7 @@ public static class EventDateManager
     /// <summary>
     /// The seconds left of the running growth dungeon event (every weekday's stage open), or 0.
     /// </summary>
-    public static int GetEventGrowthDungeonLowRemainSec()
+    public static long GetEventGrowthDungeonLowRemainSec()
     {
         LoadXML();
         EventDateBasic _basic = _eventDateBasicList._itemList.Find(x => x._eventType == (int)EventPeriodType.EVENT_TYPE_GROWTH_DUNGEON_LOW && new EventDateData(x).IsLiveEvent());

@@ -112,17 +112,17 @@ public static class GameUtil
     /// <summary>
     /// The hours of a time in seconds, within its day (0 to 23).
     /// </summary>
-    public static int GetRemainHour(int _seconds)
+    public static int GetRemainHour(long _seconds)
     {
-        return (_seconds % 86400) / 3600;
+        return (int)(_seconds % 86400) / 3600;
     }
 
     /// <summary>
     /// The minutes of a time in seconds, within its hour (0 to 59).
     /// </summary>
-    public static int GetRemainMin(int _seconds)
+    public static int GetRemainMin(long _seconds)
     {
-        return (_seconds % 3600) / 60;
+        return (int)(_seconds % 3600) / 60;
     }
 
     /// <summary>
@@ -136,9 +136,9 @@ public static class GameUtil
     /// <summary>
     /// Whole days of a remaining time in seconds (90000 gives 1).
     /// </summary>
-    public static int GetRemainDay(int _remainSec)
+    public static int GetRemainDay(long _remainSec)
     {
-        return _remainSec / 86400;
+        return (int)(_remainSec / 86400);
     }
 
     /// <summary>

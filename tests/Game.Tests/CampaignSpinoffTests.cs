@@ -80,7 +80,7 @@ namespace Game.Tests
             Assert.Equal("0/2", LabelText(Map + "CampaignSpinoffTile2/Star"));
             Assert.Equal(new Vector3(300f, 120f, 0f).ToString(), Find(Map + "CampaignSpinoffTile2").transform.localPosition.ToString());
             // The limited chapter 3 runs until its end date; chapter 4's period is over, so it has no tile.
-            Assert.StartsWith("Time left: ", LabelText(Map + "CampaignSpinoffTile3/TimeLimit"));
+            Assert.StartsWith("Time left: " + (int)(new System.DateTime(2099, 12, 31) - System.DateTime.Now).TotalDays + "d ", LabelText(Map + "CampaignSpinoffTile3/TimeLimit"));
             Assert.Null(Find(Map + "CampaignSpinoffTile4"));
             Assert.Equal(Vector3.zero.ToString(), Find(Select + "Interface/MapCamera").transform.localPosition.ToString());
 
