@@ -173,11 +173,11 @@ public class BattleStandIn : MonoBehaviour
 	/// </summary>
 	void EndBattle(bool _isOwnerWin)
 	{
-		if (_isBattleEnd == true || (BattleReadyExtendWindow.IsReadyMode() && !_isReadyStart))
+		if (_isBattleEnd == true)
 		{
 			return;
 		}
-		if (_isPlacing == true)
+		if (_isPlacing == true || (BattleReadyExtendWindow.IsReadyMode() && !_isReadyStart))
 		{
 			_pendingResult = _isOwnerWin ? 1 : 0;
 			return;
@@ -222,12 +222,17 @@ public class BattleStandIn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The battle ready screen's start: the battle sets up with the deck chosen there.
+	/// The battle ready screen's start: the battle sets up with the deck chosen there (a `Battle Win`
+	/// or `Battle Lose` typed before, while the spin-off's start request was on its way, ends it then).
 	/// </summary>
 	void OnBattleReadyStart()
 	{
 		_isReadyStart = true;
 		Start();
+		if (_pendingResult >= 0)
+		{
+			EndBattle(_pendingResult == 1);
+		}
 	}
 
 	/// <summary>

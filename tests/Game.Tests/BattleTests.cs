@@ -177,11 +177,10 @@ namespace Game.Tests
             WriteApi("userCampaignSpinoffStageStart", "{\"result\":0,\"rand_seed\":7}");
             LoadingManager.LoadLevelAsync(7, string.Empty);
             StartFromReadyScreen();
-            RunUntil(() => Find("Battle/BlueTeam/BlueTeamChar1") != null);
-            Assert.Equal("Ardin", LabelText("Battle/BlueTeam/BlueTeamChar1/Name"));
-
+            // Typed while the start request is on its way: the battle ends once it has started.
             Tap("Battle Win");
             RunUntil(() => Find("ResultWindow/LobbyButton") != null);
+            Assert.Equal("Ardin", LabelText("Battle/BlueTeam/BlueTeamChar1/Name"));
             Assert.Equal(3, UserCampaignSpinoffManager.GetChapterNumber(1));
             Assert.Equal("Gold +100  EXP +0", LabelText("ResultWindow/Currency"));
             Assert.Equal("Growth stone 2", LabelText("ResultWindow/AllReciveResult/Grid/AllReciveResultGridItem(Clone)/Info"));
