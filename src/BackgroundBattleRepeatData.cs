@@ -204,6 +204,8 @@ public class BackgroundBattleRepeatData
             case ElementType.ET_MONSTER_HORN:
             case ElementType.ET_EX_REFUND_MOMENT:
             case ElementType.ET_EX_REFUND_GROWTH_DAILYWIN:
+            case ElementType.ET_COSTUME_DUNGEON_TICKET:
+            case ElementType.ET_RUNE_DUNGEON_TICKET:
                 {
                     rewardKey += _reward._type * 10000000000;
                     rewardKey += _reward._code;
@@ -211,8 +213,9 @@ public class BackgroundBattleRepeatData
                     rewardCount = _reward._count;
                 }
                 break;
-            // Tier types and any type not listed keep only the type part of the key and a count of
-            // 0. Repeated ones merge into one entry that does not grow.
+            // Tier types and any type not listed above (the refund's dungeon tickets are) keep only
+            // the type part of the key and a count of 0. Repeated ones merge into one entry that
+            // does not grow.
             case ElementType.ET_EX_ARENA_TIER:
                 break;
             case ElementType.ET_EX_DUEL_TIER:

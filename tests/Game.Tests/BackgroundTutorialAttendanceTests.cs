@@ -44,7 +44,9 @@ namespace Game.Tests
         public void AnEventDungeonWhosePeriodEndedIsCancelledAfterItsTerm()
         {
             BackgroundBattleRepeatData _data = StartBackgroundBattle(12, BattleModeType.BATTLE_MODE_EVENT_DUNGEON);
-            RunUntil(() => _data.GetRepeatResultList().ContainsKey((long)ElementType.ET_RUNE_DUNGEON_TICKET * 10000000000000000));
+            RunUntil(() => _data.GetRepeatResultList().Values.Any(x => x._type == (int)ElementType.ET_RUNE_DUNGEON_TICKET));
+            // The cancel reply's refund (2 tickets) is listed with its count.
+            Assert.Equal(2, _data.GetRepeatResultList().Values.First(x => x._type == (int)ElementType.ET_RUNE_DUNGEON_TICKET)._count);
             Assert.Equal(BackgroundBattleEndType.BBET_MODE_CLOSE, _data.GetEndType());
             Assert.Equal(1, _data.GetCurrentRepeatCount());
             Assert.False(BackgroundBattleManager.Instance.IsLiveBackgroundBattle());
