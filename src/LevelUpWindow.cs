@@ -67,9 +67,15 @@ public class LevelUpWindow : MonoBehaviour
         return _objectView.activeSelf;
     }
 
+    /// <summary>
+    /// Closes the view; a level-up that the view has not shown yet stays waiting.
+    /// </summary>
     void OnClose()
     {
+        if (_objectView.activeSelf)
+        {
+            _startLevel = -1;
+        }
         _objectView.SetActive(false);
-        _startLevel = -1;
     }
 }

@@ -106,6 +106,9 @@ namespace Game.Tests
             Tap("BattleScriptWindow OnClickNext");
             RunUntil(() => Find("GameResult/ResultStar/result_effect_star_3(Clone)") != null);
             Assert.Null(Find("ResultWindow"));
+            // A close before the view opens leaves the waiting level-up in place.
+            RunUntil(() => LevelUpWindow.Instance.IsLevelUp());
+            Tap("LevelUpWindow OnClose");
             RunUntil(() => Find("LevelUpWindow/View") != null);
             Assert.False(Bone("RedTeam/RedTeamChar2").isPlaying);
             Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_idle"));
