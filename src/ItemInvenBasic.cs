@@ -7,6 +7,7 @@ public class ItemInvenBasic
     {
         IC_NONE,
         IC_RESOURCE,
+        IC_RANDOM_BOX,
     }
 
     public uint _invenIndex;

@@ -45,8 +45,8 @@ public static class UserDataManager
 
     /// <summary>
     /// Adds goods that a reply hands out to where they are kept, without waiting for a reload:
-    /// currencies to the user data, characters, equipment and resources to their inventories under
-    /// the reply's index.
+    /// currencies to the user data, characters, equipment, resources and random boxes to their
+    /// inventories under the reply's index.
     /// </summary>
     public static void AddUserItemByClient(uint _invenIndex, int _type, int _code, int _count, bool _isCash)
     {
@@ -68,10 +68,12 @@ public static class UserDataManager
                 EquipInvenManager.InsertInven(new EquipInvenBasic(_invenIndex, _code, 0), true);
                 break;
             case ElementType.ET_RESOURCES:
+            case ElementType.ET_RANDOM_BOX:
                 ItemInvenBasic _item = ItemInvenManager.GetItemInvenByIndex(_invenIndex);
                 if (_item == null)
                 {
-                    ItemInvenManager.InsertInven(new ItemInvenBasic(_invenIndex, (int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _code, _count));
+                    ItemInvenBasic.ItemCategory _category = _type == (int)ElementType.ET_RANDOM_BOX ? ItemInvenBasic.ItemCategory.IC_RANDOM_BOX : ItemInvenBasic.ItemCategory.IC_RESOURCE;
+                    ItemInvenManager.InsertInven(new ItemInvenBasic(_invenIndex, (int)_category, _code, _count));
                 }
                 else
                 {

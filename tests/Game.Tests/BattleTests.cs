@@ -127,6 +127,7 @@ namespace Game.Tests
             Assert.NotNull(_grid.GetChild(3).Find("CharSimpleIcon(Clone)"));
             Assert.NotNull(_grid.GetChild(4).Find("SoulItemIcon(Clone)"));
             Assert.False(_grid.GetChild(7).gameObject.activeSelf);
+            Assert.Equal(1, ItemInvenManager.GetItemInvenCountByCode((int)ItemInvenBasic.ItemCategory.IC_RANDOM_BOX, 502));
             Assert.Equal("Season 1 Ch.3", LabelText("NewChapterMessageBox/ChapterNum"));
             Assert.Null(Find("ResultWindow/LobbyButton"));
             Tap("NewChapterMessageBox OnClose");
