@@ -1540,8 +1540,9 @@ namespace Launcher
         /// What the battle scene loads as the asset bundles would hold it: the battle character
         /// (its clips' Animation, bone parent, additive image, buff icon with its turn and magic
         /// counts, a shadow from a sprite collection), the bones and clips that the character table
-        /// names, the result stars and effects, the stages' result illustrations, the received goods
-        /// row with its icons, and the atlases and sprite collections that the attach scripts read.
+        /// names, the result stars and effects, the stages' and the characters' result
+        /// illustrations, the received goods row with its icons, and the atlases and sprite
+        /// collections that the attach scripts read.
         /// </summary>
         static void BattlePrefabs()
         {
@@ -1584,6 +1585,9 @@ namespace Launcher
                 HeldPrefab("Prefab/" + _effect[0]).AddComponent<UILabel>().text = _effect[1];
             foreach (string _name in new string[] { "result_illust_char_elin1", "result_illust_char_elin2", "result_illust_char_elin3", "result_illust_char_elin_lose" })
                 HeldPrefab("Prefabs/Npc/" + _name).AddComponent<UILabel>().text = "Captain Elin";
+            // A three-star win may show one of the user's characters: a blank figure for each one of the table.
+            foreach (CharBasic _charBasic in (XmlManager.LoadXML("CharBasicList", typeof(CharBasicList)) as CharBasicList)._itemList)
+                HeldPrefab("Prefabs/Npc/" + _charBasic.GetCharDesignBasic(0)._npcPrefeb).AddComponent<UILabel>().text = _charBasic._name;
 
             GameObject _row = HeldPrefab("Prefabs/AllReciveResult/AllReciveResultGridItem");
             AllReciveResultGridItem _item = _row.AddComponent<AllReciveResultGridItem>();
