@@ -33,6 +33,7 @@ namespace Launcher
                 string _line;
                 while ((_line = Console.ReadLine()) != null)
                     _input.Add(_line);
+                _input.CompleteAdding();
             });
             _reader.IsBackground = true;
             _reader.Start();
@@ -57,15 +58,22 @@ namespace Launcher
                 while (_input.TryTake(out _typed))
                 {
                     if (_typed.Trim() == "quit")
+                    {
+                        Engine.Quit();
                         return 0;
+                    }
                     if (_typed.Trim().Length > 0)
                         _pending.Enqueue(_typed.Trim());
                 }
                 if (_pending.Count > 0 && Tap(_pending.Peek()))
                     _pending.Dequeue();
+                // Without --seconds, the end of the input ends the run once its lines are sent.
+                if (_seconds <= 0f && _input.IsCompleted && _pending.Count == 0)
+                    break;
 
                 Thread.Sleep((int)(Engine.FrameStep * 1000));
             }
+            Engine.Quit();
             foreach (string _url in Engine.OpenedUrls)
                 Console.WriteLine("Opened " + _url);
             return 0;

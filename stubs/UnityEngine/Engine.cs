@@ -95,6 +95,12 @@ namespace UnityEngine
             _pendingScene = _index;
         }
 
+        /// <summary>The run's end: PlayerPrefs are written, as the engine writes them when the application quits.</summary>
+        public static void Quit()
+        {
+            PlayerPrefs.Save();
+        }
+
         /// <summary>
         /// Runs one frame: a pending scene load, Start, Update, the coroutines, LateUpdate, then the
         /// destruction queue.

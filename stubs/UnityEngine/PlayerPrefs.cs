@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.PlayerPrefs: keys and values kept in a file under the persistent data
-// path, written by Save.
+// path, written by Save and when the run ends (Engine.Quit).
 using System.Collections.Generic;
 using System.IO;
 
