@@ -7,7 +7,8 @@ using UnityEngine;
 /// enemies' moves): when the battle scene loads (for a stage, at the battle ready screen's start)
 /// it sets up both teams' characters from BattlePlayManager's play data (each with its bone, clips
 /// and buff icon), and a typed
-/// `Battle Win` or `Battle Lose` ends the battle with the user's team as winner or loser. From
+/// `Battle Win` or `Battle Lose` ends the battle, after one exchange between the teams' first
+/// characters, with the user's team as winner or loser. From
 /// there it hands the program's own code what a real battle's end hands it: the winning team, the
 /// stars and the result data (from the campaign stage's clear reply), through the messages that
 /// GameResultStepManager takes, and starts the result steps. An arena battle places its units in
@@ -31,6 +32,8 @@ public class BattleStandIn : MonoBehaviour
 	private bool _isPlacing = false;
 	private int _pendingResult = -1;
 	public float _placeSeconds = 0.5f;
+	public string _woundedAnim = "anim_wounded";
+	private List<BuffParent> _buffList = new List<BuffParent>();
 
 	void Start()
 	{
@@ -136,11 +139,15 @@ public class BattleStandIn : MonoBehaviour
 
 	/// <summary>
 	/// At the first turn, once the characters have started, each one's awakened buff goes on unless
-	/// the battle's mode bans that buff.
+	/// the battle's mode bans that buff (none once the battle has ended).
 	/// </summary>
 	IEnumerator StartAwakenBuff()
 	{
 		yield return null;
+		if (_isBattleEnd == true)
+		{
+			yield break;
+		}
 		List<BattleCharData> _list = new List<BattleCharData>(_ownerCharList);
 		_list.AddRange(_enemyCharList);
 		foreach (BattleCharData _data in _list)
@@ -151,6 +158,7 @@ public class BattleStandIn : MonoBehaviour
 				BuffParent _buffParent = new BuffParent(_buffBasic, _data);
 				_data.AddBuff(_buffParent);
 				_data.GetCharObject().SendMessage("StartBuff", _buffParent);
+				_buffList.Add(_buffParent);
 			}
 		}
 	}
@@ -166,7 +174,7 @@ public class BattleStandIn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ends the battle once: the losing team's characters fall, the winner and the stars (three for
+	/// Ends the battle once: one exchange plays, the losing team's characters fall, the winner and the stars (three for
 	/// a win, none for a loss, as the stand-in's battle loses no one) go to the result steps, which
 	/// start; a won campaign or spin-off stage then sends its clear request, whose reply fills the
 	/// result data.
@@ -189,6 +197,7 @@ public class BattleStandIn : MonoBehaviour
 		BattlePlayManager.SetWinTeam(_winTeam == TeamType.TEAM_BLUE ? ResultType.RESULT_BLUE_WIN : ResultType.RESULT_RED_WIN);
 		BattlePlayManager.SetBattlePlayStateType(BattlePlayStateType.BPST_BATTLE_END);
 
+		PlayExchange(_isOwnerWin ? _ownerCharList : _enemyCharList, _isOwnerWin ? _enemyCharList : _ownerCharList);
 		foreach (BattleCharData _data in _isOwnerWin ? _enemyCharList : _ownerCharList)
 		{
 			_data.SetDie(true);
@@ -213,6 +222,36 @@ public class BattleStandIn : MonoBehaviour
 		else
 		{
 			OnCompleteClear();
+		}
+	}
+
+	/// <summary>
+	/// One exchange before the end, through the characters' own messages (no damage or turn
+	/// rules): the winners' first character moves, acts and casts, its buffs going on again
+	/// directly; the losers' first character dodges once and is wounded; the buffs shown end.
+	/// </summary>
+	void PlayExchange(List<BattleCharData> _winnerList, List<BattleCharData> _loserList)
+	{
+		if (_winnerList.Count > 0)
+		{
+			GameObject _winner = _winnerList[0].GetCharObject();
+			_winner.SendMessage("SetBoneMove");
+			_winner.SendMessage("SetBoneAction");
+			_winner.SendMessage("SetBoneCast");
+			foreach (BuffParent _buffParent in _buffList.FindAll(x => x.GetBuffOwner() == _winnerList[0]))
+			{
+				_winner.SendMessage("StartBuffDirect", _buffParent);
+			}
+		}
+		if (_loserList.Count > 0)
+		{
+			GameObject _loser = _loserList[0].GetCharObject();
+			_loser.SendMessage("SetDodge");
+			_loser.SendMessage("SetWounded", _woundedAnim);
+		}
+		foreach (BuffParent _buffParent in _buffList)
+		{
+			_buffParent.GetBuffOwner().GetCharObject().SendMessage("EndBuff", _buffParent);
 		}
 	}
 

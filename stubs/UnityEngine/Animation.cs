@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine's Animation, AnimationClip and AnimationState: no posing, only which
-// clips an Animation holds, which one plays, its speed, and its end after the clip's length in
-// game time (a clip of WrapMode.Loop plays until stopped).
+// clips an Animation holds, which one plays (written to the log as it starts), its speed, and its
+// end after the clip's length in game time (a clip of WrapMode.Loop plays until stopped).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -72,6 +72,10 @@ namespace UnityEngine
                 return false;
             _playing.time = 0f;
             _lastTime = Engine.GameTime;
+            string _path = name;
+            for (Transform _parent = transform.parent; _parent != null; _parent = _parent.parent)
+                _path = _parent.name + "/" + _path;
+            Debug.Log("Animation " + _path + " plays " + _animation);
             return true;
         }
 

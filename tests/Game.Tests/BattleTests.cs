@@ -95,8 +95,12 @@ namespace Game.Tests
             Assert.Equal("shadow", Find("Battle/RedTeam/RedTeamChar2/Shadow").GetComponent<tk2dSprite>().spriteName);
 
             Tap("Battle Win");
-            // The losers fall, and stay down after their die clip.
+            // One exchange first: the winners' first casts, the losers' first dodges, the buffs end;
+            // then the losers fall, and stay down after their die clip.
             Engine.Frame();
+            Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_cast"));
+            Assert.True(Find("Battle/RedTeam/RedTeamChar1/Anim").GetComponent<Animation>().IsPlaying("anim_dodge"));
+            Assert.Null(Find("Battle/RedTeam/RedTeamChar1/Buff"));
             Assert.True(Bone("RedTeam/RedTeamChar2").IsPlaying("anim_die"));
             RunUntil(() => Find("BattleScriptWindow") != null);
             Assert.Null(Find("BattleUI"));
