@@ -1462,8 +1462,8 @@ namespace Launcher
 
         /// <summary>
         /// Scene 7, the battle (LoadingManager's LT_BATTLE_VIEW): the battle stand-in "Battle" with
-        /// the two teams' sides, the battle UI, and the result steps' GameResultStepManager with its
-        /// talk window, star and illustration holders, result window and received goods list, the
+        /// the two teams' sides, the battle UI, and the result steps' GameResultStepManager (with the
+        /// voice player beside it) and its talk window, star and illustration holders, result window and received goods list, the
         /// level-up window and the new chapter box.
         /// </summary>
         static void BuildBattleView()
@@ -1486,6 +1486,8 @@ namespace Launcher
             _manager._transformBattleResultAniStar = Node("ResultStar", _result, false).transform;
             _manager._transformBattleResultAniChar = Node("ResultChar", _result, false).transform;
             _manager._objectInActiveArray = new GameObject[] { _battleUI };
+            _result.AddComponent<AudioSource>();
+            _result.AddComponent<BattleVoicePlayer>();
 
             GameObject _script = Node("BattleScriptWindow", null, false);
             BattleScriptWindow _scriptWindow = _script.AddComponent<BattleScriptWindow>();
@@ -1541,8 +1543,8 @@ namespace Launcher
         /// (its clips' Animation, bone parent, additive image, buff icon with its turn and magic
         /// counts, a shadow from a sprite collection), the bones and clips that the character table
         /// names, the result stars and effects, the stages' and the characters' result
-        /// illustrations, the received goods row with its icons, and the atlases and sprite
-        /// collections that the attach scripts read.
+        /// illustrations with the voice table's result lines, the received goods row with its icons,
+        /// and the atlases and sprite collections that the attach scripts read.
         /// </summary>
         static void BattlePrefabs()
         {
@@ -1588,6 +1590,8 @@ namespace Launcher
             // A three-star win may show one of the user's characters: a blank figure for each one of the table.
             foreach (CharBasic _charBasic in (XmlManager.LoadXML("CharBasicList", typeof(CharBasicList)) as CharBasicList)._itemList)
                 HeldPrefab("Prefabs/Npc/" + _charBasic.GetCharDesignBasic(0)._npcPrefeb).AddComponent<UILabel>().text = _charBasic._name;
+            foreach (CharacterVoiceBasic _voice in CharacterVoiceData.Data._itemList)
+                Engine.RegisterResource("Sound/" + _voice._battleResult, new AudioClip { name = _voice._battleResult });
 
             GameObject _row = HeldPrefab("Prefabs/AllReciveResult/AllReciveResultGridItem");
             AllReciveResultGridItem _item = _row.AddComponent<AllReciveResultGridItem>();

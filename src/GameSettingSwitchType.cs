@@ -5,4 +5,5 @@ public enum GameSettingSwitchType
 {
     GGST_QUEST_ALARM = 0,
     GGST_VIBRATION,
+    GGST_VOICE,
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Loads the assets that the asset bundles hold, by kind and name: a prefab or an animation clip
-/// registered under "Prefab/NAME" or "Anim/NAME".
+/// Loads the assets that the asset bundles hold, by kind and name: a prefab, an animation clip or a
+/// sound registered under "Prefab/NAME", "Anim/NAME" or "Sound/NAME".
 /// </summary>
 public static class ResourceManager
 {

@@ -1,15 +1,22 @@
 // Stand-in for the engine's audio and video players: a device plays nothing here, so they keep the
-// state that scripts set and read.
+// state that scripts set and read; an audio source writes the name of the clip it plays to the log.
 namespace UnityEngine
 {
+    public class AudioClip : Object
+    {
+    }
+
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
+        public AudioClip clip;
         public bool isPlaying { get; private set; }
 
         public void Play()
         {
             isPlaying = true;
+            if (clip != null)
+                Debug.Log("AudioSource " + name + " plays " + clip.name);
         }
 
         public void Stop()

@@ -242,6 +242,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheResultsCharacterSpeaksItsResultLineOnlyWhileTheVoiceSettingIsOn()
+        {
+            LoadStageBattle();
+            GameObject _result = Find("GameResult");
+            _result.SendMessage("SetBattleVoicePlayerType", BattleVoicePlayerType.BVPT_RESULT);
+            _result.SendMessage("AutoStartVoiceBattlePlay", "npc_10011");
+            Assert.Equal("kor_ardin_win", _result.GetComponent<AudioSource>().clip.name);
+
+            _result.GetComponent<AudioSource>().clip = null;
+            PlayerPrefs.SetInt("GameSettingSwitch" + (int)GameSettingSwitchType.GGST_VOICE, 0);
+            _result.SendMessage("AutoStartVoiceBattlePlay", "npc_10032");
+            Assert.Null(_result.GetComponent<AudioSource>().clip);
+        }
+
+        [Fact]
         public void AModeBansItsBuffsAndTheLastModeSharesTheOtherModesBans()
         {
             Assert.True(BanBuffInfoData.IsBanBuffCodeByCode((int)BattleModeType.BATTLE_MODE_CAMPAIGN_SEASON1, 702));
