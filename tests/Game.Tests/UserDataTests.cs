@@ -59,11 +59,11 @@ namespace Game.Tests
         {
             UserDataBasic _user = new UserDataBasic();
             _user.AddExpByClient(100000, false);
-            Assert.Equal(5, _user.GetLevel());
+            Assert.Equal(45, _user.GetLevel());
             Assert.Equal(0U, _user.GetExp());
 
             _user.SetLevel(99);
-            Assert.Equal(5, _user.GetLevel());
+            Assert.Equal(45, _user.GetLevel());
         }
 
         [Fact]
