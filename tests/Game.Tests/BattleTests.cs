@@ -95,8 +95,12 @@ namespace Game.Tests
             Assert.Equal("shadow", Find("Battle/RedTeam/RedTeamChar2/Shadow").GetComponent<tk2dSprite>().spriteName);
 
             Tap("Battle Win");
-            // The losers fall, and stay down after their die clip.
+            // One exchange first: the winners' first casts, the losers' first dodges, the buffs end;
+            // then the losers fall, and stay down after their die clip.
             Engine.Frame();
+            Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_cast"));
+            Assert.True(Find("Battle/RedTeam/RedTeamChar1/Anim").GetComponent<Animation>().IsPlaying("anim_dodge"));
+            Assert.Null(Find("Battle/RedTeam/RedTeamChar1/Buff"));
             Assert.True(Bone("RedTeam/RedTeamChar2").IsPlaying("anim_die"));
             RunUntil(() => Find("BattleScriptWindow") != null);
             Assert.Null(Find("BattleUI"));
@@ -106,6 +110,9 @@ namespace Game.Tests
             Tap("BattleScriptWindow OnClickNext");
             RunUntil(() => Find("GameResult/ResultStar/result_effect_star_3(Clone)") != null);
             Assert.Null(Find("ResultWindow"));
+            // A close before the view opens leaves the waiting level-up in place.
+            RunUntil(() => LevelUpWindow.Instance.IsLevelUp());
+            Tap("LevelUpWindow OnClose");
             RunUntil(() => Find("LevelUpWindow/View") != null);
             Assert.False(Bone("RedTeam/RedTeamChar2").isPlaying);
             Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_idle"));
@@ -124,6 +131,7 @@ namespace Game.Tests
             Assert.NotNull(_grid.GetChild(3).Find("CharSimpleIcon(Clone)"));
             Assert.NotNull(_grid.GetChild(4).Find("SoulItemIcon(Clone)"));
             Assert.False(_grid.GetChild(7).gameObject.activeSelf);
+            Assert.Equal(1, ItemInvenManager.GetItemInvenCountByCode((int)ItemInvenBasic.ItemCategory.IC_RANDOM_BOX, 502));
             Assert.Equal("Season 1 Ch.3", LabelText("NewChapterMessageBox/ChapterNum"));
             Assert.Null(Find("ResultWindow/LobbyButton"));
             Tap("NewChapterMessageBox OnClose");
@@ -177,11 +185,10 @@ namespace Game.Tests
             WriteApi("userCampaignSpinoffStageStart", "{\"result\":0,\"rand_seed\":7}");
             LoadingManager.LoadLevelAsync(7, string.Empty);
             StartFromReadyScreen();
-            RunUntil(() => Find("Battle/BlueTeam/BlueTeamChar1") != null);
-            Assert.Equal("Ardin", LabelText("Battle/BlueTeam/BlueTeamChar1/Name"));
-
+            // Typed while the start request is on its way: the battle ends once it has started.
             Tap("Battle Win");
             RunUntil(() => Find("ResultWindow/LobbyButton") != null);
+            Assert.Equal("Ardin", LabelText("Battle/BlueTeam/BlueTeamChar1/Name"));
             Assert.Equal(3, UserCampaignSpinoffManager.GetChapterNumber(1));
             Assert.Equal("Gold +100  EXP +0", LabelText("ResultWindow/Currency"));
             Assert.Equal("Growth stone 2", LabelText("ResultWindow/AllReciveResult/Grid/AllReciveResultGridItem(Clone)/Info"));
@@ -232,6 +239,21 @@ namespace Game.Tests
             Engine.Frame();
             Assert.Equal(0, _anim.GetClipCount());
             Assert.Equal(0, _fenrir.transform.Find("Bone").childCount);
+        }
+
+        [Fact]
+        public void TheResultsCharacterSpeaksItsResultLineOnlyWhileTheVoiceSettingIsOn()
+        {
+            LoadStageBattle();
+            GameObject _result = Find("GameResult");
+            _result.SendMessage("SetBattleVoicePlayerType", BattleVoicePlayerType.BVPT_RESULT);
+            _result.SendMessage("AutoStartVoiceBattlePlay", "npc_10011");
+            Assert.Equal("kor_ardin_win", _result.GetComponent<AudioSource>().clip.name);
+
+            _result.GetComponent<AudioSource>().clip = null;
+            PlayerPrefs.SetInt("GameSettingSwitch" + (int)GameSettingSwitchType.GGST_VOICE, 0);
+            _result.SendMessage("AutoStartVoiceBattlePlay", "npc_10032");
+            Assert.Null(_result.GetComponent<AudioSource>().clip);
         }
 
         [Fact]
