@@ -649,7 +649,9 @@ namespace Launcher
             OpenerNode("SoulItemInfoButton", _window, Message("SetSoulItemTooltip", n => new SoulItemExtendsData(n)));
 
             _window = Node("TerritoryBattleRewardInfoTooltip", null, false);
-            _window.AddComponent<TerritoryBattleRewardInfoTooltip>()._objectStarRewardInfo = Node("StarRewardInfo", _window);
+            GameObject _starRewardInfo = Node("StarRewardInfo", _window);
+            _starRewardInfo.AddComponent<StarRewardInfo>()._labelReward = Label("Text", _starRewardInfo);
+            _window.AddComponent<TerritoryBattleRewardInfoTooltip>()._objectStarRewardInfo = _starRewardInfo;
             Label("Title", _window, "Territory battle rewards");
             // The territory is the one the battle was for: the chosen object index.
             OpenerNode("TerritoryRewardButton", _window, Message("SetInfo", n =>

@@ -220,5 +220,13 @@ namespace Game.Tests
             Assert.Equal("4-turn cooldown, last enemy attacked\n9 enemy tiles hit", LabelText("SkillRangeTooltip/Info"));
             Assert.Equal(120, Find("SkillRangeTooltip/Background").GetComponent<UISprite>().height);
         }
+
+        [Fact]
+        public void TerritoryRewardTooltipListsTheTerritorysRewardsByStars()
+        {
+            EnterLobby();
+            Find("TerritoryRewardButton").SendMessage("Open", 3);
+            Assert.Equal("* Gold 3000\n** Honour 50\n*** Jewelry 30", LabelText("TerritoryBattleRewardInfoTooltip/StarRewardInfo/Text"));
+        }
     }
 }
