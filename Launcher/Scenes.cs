@@ -417,10 +417,12 @@ namespace Launcher
             _item._labelAiName = Label("Name", _row);
             _item._labelTierName = Label("Tier", _row);
             _item._labelRaiting = Label("Rating", _row);
-            _item._objectTierIcon = Node("TierIcon", _row);
+            _item._objectTierIcon = SpriteNode("TierIcon", _row);
             _item._tierSort = Node("TierSort", _row);
             _item._objectButton = MessageButton("BattleButton", _row, "Battle", _row, "OnClickBattle");
             _item._objectButton.AddComponent<LabelText>();
+            _item._objectButton.AddComponent<UISprite>();
+            _item._objectButton.AddComponent<SpriteChanger>();
             _item._objectCoution = TextNode("RatingLock", _row);
 
             HeldPrefab("Prefabs/Effect/levelup_eff");
@@ -450,7 +452,7 @@ namespace Launcher
 
             GameObject _tierUp = Node("ArenaTierUpWindow", null, false);
             ArenaTierUpWindow _tierUpWindow = _tierUp.AddComponent<ArenaTierUpWindow>();
-            _tierUpWindow._objectTierIcon = Node("TierIcon", _tierUp);
+            _tierUpWindow._objectTierIcon = SpriteNode("TierIcon", _tierUp);
             _tierUpWindow._labelMent = Label("Ment", _tierUp);
 
             GameObject _reward = Node("TournamentCheerGetReward", null, false);
@@ -555,7 +557,7 @@ namespace Launcher
             _selectItemList._label = _list.AddComponent<UILabel>();
             _selectItemList._isEquipment = _isEquipment;
             _sortButton = Label("GradeSortButton", _window, "Grade").gameObject;
-            _sortImage = Node("Arrow", _sortButton).AddComponent<UISprite>().gameObject;
+            _sortImage = SpriteNode("Arrow", _sortButton);
             Label("ButtonCancel", _window, "Cancel");
             Label("ButtonConfirm", _window, "Confirm");
             return _window;
@@ -660,11 +662,10 @@ namespace Launcher
                 return null;
             }));
 
-            _window = Label("DictinaryNewCharIcon", null, "New").gameObject;
-            _window.SetActive(false);
+            _window = Node("DictinaryNewCharIcon", null, false);
             DictinaryNewCharIcon _newCharIcon = _window.AddComponent<DictinaryNewCharIcon>();
-            _newCharIcon._NewCharicon = Node("NewCharIcon", _window).AddComponent<UISprite>().gameObject;
-            _newCharIcon._NewCharlabel = Label("NewCharLabel", _window).gameObject;
+            _newCharIcon._NewCharicon = SpriteNode("NewCharIcon", _window);
+            _newCharIcon._NewCharlabel = TextNode("NewCharLabel", _window);
             OpenerNode("CharDictionaryTab", _window, Message("SetDicinarySortTabNewCharLabel", n => n));
         }
 
@@ -1117,7 +1118,7 @@ namespace Launcher
             _detail._objectPlayerName = TextNode("Name", _node);
             _detail._objectReceiveCheerCount = TextNode("CheerCount", _node);
             _detail._objectDuelTierName = TextNode("DuelTier", _node);
-            _detail._objectDuelTierIcon = Node("DuelTierIcon", _node);
+            _detail._objectDuelTierIcon = SpriteNode("DuelTierIcon", _node);
             _detail._objectDuelSort = _node;
             _detail._objectAccessTime = TextNode("AccessTime", _node);
             _detail._objectPrevTournamentRank = TextNode("PrevRank", _node);
@@ -1142,8 +1143,7 @@ namespace Launcher
             _gridItem._objectCheerUserName = TextNode("CheerName", _tab);
             _gridItem._objectFailedIcon = Label("Failed", _tab, "(out)").gameObject;
             _gridItem._boxCollider = _tab.AddComponent<BoxCollider>();
-            _gridItem._objectBackground = Node("Background", _tab);
-            _gridItem._objectBackground.AddComponent<UISprite>();
+            _gridItem._objectBackground = SpriteNode("Background", _tab);
             Engine.RegisterResource("Prefabs/ArenaGUI/ArenaTournamentGroupGridItem", _tab);
             Engine.RegisterResource("Prefabs/ArenaGUI/ArenaTournamentMatchInfoItem", TournamentMatchItem("Cell", _holder));
 

@@ -48,6 +48,7 @@ namespace Game.Tests
             Assert.Equal(new List<uint> { 1004, 1003, 1002 }, _list._indexList);
             Find("CharUpgradeTargetSelectWindow").SendMessage("OnClickGradeSort");
             Assert.Equal(new List<uint> { 1002, 1003, 1004 }, _list._indexList);
+            Assert.Equal("inventoryicon_9", Find("CharUpgradeTargetSelectWindow/GradeSortButton/Arrow").GetComponent<UISprite>().spriteName);
             Find("CharUpgradeTargetSelectWindow").SendMessage("OnClickConfirm");
             Assert.Equal(1, _list._confirmCount);
             Assert.Null(Find("CharUpgradeTargetSelectWindow"));
@@ -158,7 +159,7 @@ namespace Game.Tests
             Assert.Equal(1, CharInvenManager.GetCollectionState(10064));
 
             Find("CharDictionaryTab").SendMessage("Open", 2);
-            Assert.NotNull(Find("DictinaryNewCharIcon"));
+            Assert.Equal("New hero!", LabelText("DictinaryNewCharIcon/NewCharLabel"));
             Find("CharDictionaryTab").SendMessage("Open", 3);
             Assert.Null(Find("DictinaryNewCharIcon"));
         }
