@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows one card (goods of a type and count) over the screen; closing it tells the viewer info's
-/// trigger.
+/// Shows one card (goods of a type and count, a random box by its own name) over the screen;
+/// closing it tells the viewer info's trigger.
 /// </summary>
 public class CardViewer : MonoBehaviour
 {
@@ -13,7 +13,10 @@ public class CardViewer : MonoBehaviour
     void SetViewer(ViewerCardInfo _viewerInfo)
     {
         _info = _viewerInfo;
-        _labelText.text = LocalTextData.GetCurrencyNameNoneBB(_info.GetCardType()) + " " + _info.GetCount();
+        string _name = LocalTextData.GetCurrencyNameNoneBB(_info.GetCardType());
+        if (_info.GetCardType() == (int)ElementType.ET_RANDOM_BOX)
+            _name = RandomBoxData.GetRandomBoxBasic(_info.GetCode())._nameNoneBB;
+        _labelText.text = _name + " " + _info.GetCount();
     }
 
     void OnClose()

@@ -50,7 +50,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "100", "300", "500" }, new[] { LabelText("MileageHelpWindow/Count1"), LabelText("MileageHelpWindow/Count2"), LabelText("MileageHelpWindow/Count3") });
 
             Assert.True(Launcher.Program.Tap("MileageHelpWindow/Reward2/ItemIcon(Clone) OnClick"));
-            Assert.Equal("Random box 1", LabelText("CardViewer/Text"));
+            Assert.Equal("Chance Box 1", LabelText("CardViewer/Text"));
         }
 
         [Fact]
