@@ -27,11 +27,11 @@ public class ItemIcon : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows a random box (a stage's first win reward) by its image.
+    /// Shows a random box (a stage's first win reward, a mileage reward): one box.
     /// </summary>
     void SetRandomBoxBasic(RandomBoxBasic _basic)
     {
-        _labelCount.text = _basic._imageObjectExtend;
+        _labelCount.text = "x1";
     }
 
     /// <summary>
