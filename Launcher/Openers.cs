@@ -1,7 +1,9 @@
-// The parts of the lobby that the first commit opens its growth windows and tooltips from, and does
-// not hold (the character, inventory and equipment screens): as little as it takes for a typed line
-// "OBJECT Open VALUE" to open a window with the chosen character, item or equipment, as those
-// screens would.
+// The Launcher's openers and typed triggers, no script of the program. The openers stand for the
+// parts of the screens that the first commit opens its windows from and does not hold (the
+// character, inventory and equipment screens, the dungeon stage screen, the history list, the bonus
+// button): as little as it takes for a typed line "OBJECT Open VALUE" to open a window with the
+// chosen value, as those screens would. The triggers stand for what is not here to send a message:
+// the chat server's push and the drag of a character onto the battle field.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,61 +34,6 @@ namespace Launcher
     }
 
     /// <summary>
-    /// The growth screen's list of characters or equipment to pick from: it shows the inventory
-    /// indexes that it is given, sorted by grade in the direction the window sets, and keeps the
-    /// picks that the window confirms.
-    /// </summary>
-    public class SelectItemList : MonoBehaviour
-    {
-        public UILabel _label;
-        public bool _isEquipment;
-        public List<uint> _indexList = new List<uint>();
-        public bool _isDescending;
-        public int _confirmCount;
-        public object _stuffList;
-
-        void SetSortType(SortInfoData _data)
-        {
-            _isDescending = _data._isDescending;
-        }
-
-        void SetSortType(EquipSortInfoData _data)
-        {
-            _isDescending = _data._isDescending;
-        }
-
-        void Initialize(List<uint> _list)
-        {
-            _indexList = new List<uint>(_list);
-            UpdateGridItem();
-        }
-
-        void SetStuffList(object _list)
-        {
-            _stuffList = _list;
-        }
-
-        int Grade(uint _index)
-        {
-            if (_isEquipment)
-                return EquipmentInfoData.GetEquipmentByCode(EquipInvenManager.GetEquipInvenByIndex(_index)._code)._subBasic._powerGrade;
-            return CharInvenManager.GetCharInvenByIndex(_index).GetGrade();
-        }
-
-        void UpdateGridItem()
-        {
-            // OrderBy keeps the given order among equal grades.
-            _indexList = _isDescending ? _indexList.OrderByDescending(Grade).ToList() : _indexList.OrderBy(Grade).ToList();
-            _label.text = string.Join("\n", _indexList.Select(x => x + " grade " + Grade(x)));
-        }
-
-        void UpdateTargetList()
-        {
-            ++_confirmCount;
-        }
-    }
-
-    /// <summary>
     /// The chat server's push of new messages, which the chat service would send and is not here:
     /// a typed `ChatServer Push` has ChannelManager ask the game server for the channel's messages.
     /// </summary>
@@ -95,74 +42,6 @@ namespace Launcher
         public void Push()
         {
             ChannelManager.instance.RequestChatList();
-        }
-    }
-
-    /// <summary>
-    /// The new star duel's main window, whose script is not in the first commit: the first entry on
-    /// this device shows the intro window, each entry shows this week's bans in its widget, and the
-    /// intro's button asks for the deck setting (the new star duel's own deck screen, not built).
-    /// </summary>
-    public class NewStarDuelMain : MonoBehaviour
-    {
-        public GameObject _objectNewbieWindow;
-        public GameObject _objectBanCharWidget;
-        public GameObject _objectPvpModeMenu;
-
-        void OnEnable()
-        {
-            StartCoroutine(EnterProcess());
-        }
-
-        /// <summary>
-        /// Waits a frame, so that the widget and the intro window have woken.
-        /// </summary>
-        System.Collections.IEnumerator EnterProcess()
-        {
-            yield return null;
-            _objectBanCharWidget.SendMessage("SetData");
-            if (PlayerPrefs.GetInt("NewStarDuelNewbie", 0) == 0)
-            {
-                PlayerPrefs.SetInt("NewStarDuelNewbie", 1);
-                _objectNewbieWindow.SetActive(true);
-                _objectNewbieWindow.SendMessage("SetEventTrigger", gameObject);
-                _objectNewbieWindow.SendMessage("SetShow");
-            }
-        }
-
-        void OnClickDeckSetting()
-        {
-            Debug.Log("NewStarDuelMain OnClickDeckSetting: the deck setting screen is not in the build");
-        }
-
-        public void OnClose()
-        {
-            gameObject.SetActive(false);
-            _objectPvpModeMenu.SetActive(true);
-        }
-    }
-
-    /// <summary>
-    /// The character card windows, whose scripts are not in the first commit: the character's name,
-    /// stars and level.
-    /// </summary>
-    public class CharCard : MonoBehaviour
-    {
-        public UILabel _label;
-
-        void SetCharacterSimpleData(BattleCharData _data)
-        {
-            _label.text = _data.GetChar()._name + " " + new string('*', _data.GetChar()._star) + " Lv " + _data._level;
-        }
-
-        void SetCharAbilltyGridInfo(CharCardModalViewerInfo _info)
-        {
-            SetCharacterSimpleData(_info._battleCharData);
-        }
-
-        public void OnClose()
-        {
-            gameObject.SetActive(false);
         }
     }
 
@@ -276,46 +155,6 @@ namespace Launcher
             if (_code != 0)
                 UseItemInvenManager.AddBuff(new UseItemInvenBasic((int)UseItemType.BONUS_BOOST_EXP, _code));
             _window.SetActive(true);
-        }
-    }
-
-    /// <summary>
-    /// The history list screen's request: the records, each as ArenaBattleHistoryBasic reads it.
-    /// </summary>
-    public class ArenaBattleHistoryListRequest : WebRequestBasic
-    {
-        public List<ArenaBattleHistoryBasic> _historyList = new List<ArenaBattleHistoryBasic>();
-
-        public ArenaBattleHistoryListRequest(RequestCompleteDelegate _onDelegate) : base("arenaBattleHistoryList", _onDelegate)
-        {
-        }
-
-        public override int OnRequestParse(JSONObject _json)
-        {
-            int _result = Convert.ToInt32(GetJsonToString(_json, "result"));
-            if (_result == 0)
-                foreach (JSONObject _record in _json.GetField("history_list").list)
-                    _historyList.Add(new ArenaBattleHistoryBasic(_record));
-            return RequestComplete(_result);
-        }
-    }
-
-    /// <summary>
-    /// The usable character icon of the history's detail window, whose script is not in the first
-    /// commit: the character's name and level, or nothing for an empty place.
-    /// </summary>
-    public class UsableCharIcon : MonoBehaviour
-    {
-        public UILabel _label;
-
-        void SetEmpty()
-        {
-            _label.text = string.Empty;
-        }
-
-        void SetCharIcon(SimpleBattleData _data)
-        {
-            _label.text = _data.GetCharBasic()._name + " Lv " + _data._level;
         }
     }
 

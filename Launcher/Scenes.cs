@@ -1808,7 +1808,7 @@ namespace Launcher
         static void ArenaHistoryWindows(GameObject _arenaContents)
         {
             GameObject _icon = HeldPrefab("Prefabs/ArenaGUI/ArenaUsableCharIcon");
-            _icon.AddComponent<Launcher.UsableCharIcon>()._label = Label("Name", _icon);
+            _icon.AddComponent<UsableCharIcon>()._label = Label("Name", _icon);
 
             GameObject _window = Node("ArenaBattleHistoryDetailWindow", null, false);
             ArenaBattleHistoryDetailWindow _detail = _window.AddComponent<ArenaBattleHistoryDetailWindow>();

@@ -43,7 +43,7 @@ namespace Game.Tests
         {
             EnterLobby();
             Find("CharUpgradeButton").SendMessage("Open", 1001);
-            Launcher.SelectItemList _list = Find("CharUpgradeTargetSelectWindow/SelectItemList").GetComponent<Launcher.SelectItemList>();
+            SelectItemList _list = Find("CharUpgradeTargetSelectWindow/SelectItemList").GetComponent<SelectItemList>();
             // The upgrade window opens ascending; the grade sort turns it round.
             Assert.Equal(new List<uint> { 1004, 1003, 1002 }, _list._indexList);
             Find("CharUpgradeTargetSelectWindow").SendMessage("OnClickGradeSort");
@@ -72,7 +72,7 @@ namespace Game.Tests
         {
             EnterLobby();
             Find("CharLevelupButton").SendMessage("Open", 1004);
-            Launcher.SelectItemList _list = Find("CharLevelupTargetSelectWindow/SelectItemList").GetComponent<Launcher.SelectItemList>();
+            SelectItemList _list = Find("CharLevelupTargetSelectWindow/SelectItemList").GetComponent<SelectItemList>();
             Assert.Equal(new List<uint> { 1002, 1003, 1001 }, _list._indexList);
             Find("CharLevelupTargetSelectWindow").SendMessage("OnClickGradeSort");
             Assert.Equal(new List<uint> { 1001, 1003, 1002 }, _list._indexList);
@@ -84,7 +84,7 @@ namespace Game.Tests
             Assert.Equal(new List<uint> { 1002, 1003, 1001 }, _list._indexList);
 
             Find("EquipGrowthButton").SendMessage("Open", 3003);
-            Assert.Equal(new List<uint> { 3001 }, Find("EquipGrowthlupTargetSelectWindow/SelectItemList").GetComponent<Launcher.SelectItemList>()._indexList);
+            Assert.Equal(new List<uint> { 3001 }, Find("EquipGrowthlupTargetSelectWindow/SelectItemList").GetComponent<SelectItemList>()._indexList);
         }
 
         [Fact]
