@@ -43,11 +43,12 @@ namespace Game.Tests
         {
             EnterLobby();
             Find("CharUpgradeButton").SendMessage("Open", 1001);
-            Launcher.SelectItemList _list = Find("CharUpgradeTargetSelectWindow/SelectItemList").GetComponent<Launcher.SelectItemList>();
+            SelectItemList _list = Find("CharUpgradeTargetSelectWindow/SelectItemList").GetComponent<SelectItemList>();
             // The upgrade window opens ascending; the grade sort turns it round.
             Assert.Equal(new List<uint> { 1004, 1003, 1002 }, _list._indexList);
             Find("CharUpgradeTargetSelectWindow").SendMessage("OnClickGradeSort");
             Assert.Equal(new List<uint> { 1002, 1003, 1004 }, _list._indexList);
+            Assert.Equal("inventoryicon_9", Find("CharUpgradeTargetSelectWindow/GradeSortButton/Arrow").GetComponent<UISprite>().spriteName);
             Find("CharUpgradeTargetSelectWindow").SendMessage("OnClickConfirm");
             Assert.Equal(1, _list._confirmCount);
             Assert.Null(Find("CharUpgradeTargetSelectWindow"));
@@ -71,7 +72,7 @@ namespace Game.Tests
         {
             EnterLobby();
             Find("CharLevelupButton").SendMessage("Open", 1004);
-            Launcher.SelectItemList _list = Find("CharLevelupTargetSelectWindow/SelectItemList").GetComponent<Launcher.SelectItemList>();
+            SelectItemList _list = Find("CharLevelupTargetSelectWindow/SelectItemList").GetComponent<SelectItemList>();
             Assert.Equal(new List<uint> { 1002, 1003, 1001 }, _list._indexList);
             Find("CharLevelupTargetSelectWindow").SendMessage("OnClickGradeSort");
             Assert.Equal(new List<uint> { 1001, 1003, 1002 }, _list._indexList);
@@ -83,7 +84,7 @@ namespace Game.Tests
             Assert.Equal(new List<uint> { 1002, 1003, 1001 }, _list._indexList);
 
             Find("EquipGrowthButton").SendMessage("Open", 3003);
-            Assert.Equal(new List<uint> { 3001 }, Find("EquipGrowthlupTargetSelectWindow/SelectItemList").GetComponent<Launcher.SelectItemList>()._indexList);
+            Assert.Equal(new List<uint> { 3001 }, Find("EquipGrowthlupTargetSelectWindow/SelectItemList").GetComponent<SelectItemList>()._indexList);
         }
 
         [Fact]
@@ -158,7 +159,7 @@ namespace Game.Tests
             Assert.Equal(1, CharInvenManager.GetCollectionState(10064));
 
             Find("CharDictionaryTab").SendMessage("Open", 2);
-            Assert.NotNull(Find("DictinaryNewCharIcon"));
+            Assert.Equal("New hero!", LabelText("DictinaryNewCharIcon/NewCharLabel"));
             Find("CharDictionaryTab").SendMessage("Open", 3);
             Assert.Null(Find("DictinaryNewCharIcon"));
         }
@@ -219,6 +220,14 @@ namespace Game.Tests
             Find("SkillInfoButton").SendMessage("Open", 2003);
             Assert.Equal("4-turn cooldown, last enemy attacked\n9 enemy tiles hit", LabelText("SkillRangeTooltip/Info"));
             Assert.Equal(120, Find("SkillRangeTooltip/Background").GetComponent<UISprite>().height);
+        }
+
+        [Fact]
+        public void TerritoryRewardTooltipListsTheTerritorysRewardsByStars()
+        {
+            EnterLobby();
+            Find("TerritoryRewardButton").SendMessage("Open", 3);
+            Assert.Equal("* Gold 3000\n** Honour 50\n*** Jewelry 30", LabelText("TerritoryBattleRewardInfoTooltip/StarRewardInfo/Text"));
         }
     }
 }
