@@ -120,7 +120,8 @@ namespace Launcher
     /// <summary>
     /// The arena's battle history list, whose screen is not in the first commit: a typed
     /// `ArenaHistoryButton Open N` asks the server for the user's records (`arenaBattleHistoryList`)
-    /// and opens the detail window with the Nth (1 for the first), as the list's row would.
+    /// and opens the detail window with the Nth (1 for the first), as the list's row would, on the
+    /// tab of the user's side in it: attack as blue, defence as red.
     /// </summary>
     public class ArenaHistoryList : MonoBehaviour
     {
@@ -134,7 +135,7 @@ namespace Launcher
                 if (_number < 1 || _number > _request._historyList.Count)
                     return;
                 _window.SetActive(true);
-                _window.SendMessage("SetTabType", (int)_request._historyList[_number - 1].WinTeam);
+                _window.SendMessage("SetTabType", _request._historyList[_number - 1].RedID == UserDataManager.UserData.GetID() ? 1 : 0);
                 _window.SendMessage("SetData", _request._historyList[_number - 1]);
             });
             WebServerModule.instance.Request(_request);

@@ -139,16 +139,17 @@ namespace Game.Tests
             EnterArena();
 
             // A tournament record shows the ranks; an arena record the ratings and the usable
-            // characters of both sides.
+            // characters of both sides. The title's tab is the user's side: defence as red.
+            UserDataManager.UserData.SetID("Guest100245");
             Tap("ArenaHistoryButton Open 2");
             RunUntil(() => Find("ArenaBattleHistoryDetailWindow") != null);
             Assert.Equal("Defence: Edda won", LabelText("ArenaBattleHistoryDetailWindow/Title"));
-            Assert.Equal("Rank 1", LabelText("ArenaBattleHistoryDetailWindow/RedRank"));
+            Assert.Equal("Rank 3", LabelText("ArenaBattleHistoryDetailWindow/RedRank"));
             Assert.Null(Find("ArenaBattleHistoryDetailWindow/RedRatingSort"));
             Tap("HistoryCloseButton OnClick");
             Tap("ArenaHistoryButton Open 1");
             RunUntil(() => Find("ArenaBattleHistoryDetailWindow") != null);
-            Assert.Equal("Attack: Guest won", LabelText("ArenaBattleHistoryDetailWindow/Title"));
+            Assert.Equal("Attack: Guest100245 won", LabelText("ArenaBattleHistoryDetailWindow/Title"));
             Assert.Equal("Rating 1500", LabelText("ArenaBattleHistoryDetailWindow/RedRatingSort/RedRating"));
             Assert.Null(Find("ArenaBattleHistoryDetailWindow/RedRank"));
             Transform _blueIcons = Find("ArenaBattleHistoryDetailWindow/BlueUsableChar").transform;
