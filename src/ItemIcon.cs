@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The icon of an item: the resource's name and how many of it the user owns, or a random box,
-/// which tells its trigger when tapped.
+/// The icon of an item: the resource's or random box's name and how many of it the user owns; a
+/// random box tells its trigger when tapped.
 /// </summary>
 public class ItemIcon : MonoBehaviour
 {
@@ -27,11 +27,11 @@ public class ItemIcon : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows a random box (a stage's first win reward, a mileage reward): one box.
+    /// Shows a random box (a stage's first win reward, a mileage reward) by its name and how many the user owns.
     /// </summary>
     void SetRandomBoxBasic(RandomBoxBasic _basic)
     {
-        _labelCount.text = "x1";
+        _labelCount.text = string.Format("{0} x{1}", _basic._nameNoneBB, ItemInvenManager.GetItemInvenCountByCode((int)ItemInvenBasic.ItemCategory.IC_RANDOM_BOX, _basic._index));
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "Bronze box", "Silver box", "Gold box" }, new[] { LabelText("MileageHelpWindow/Reward1"), LabelText("MileageHelpWindow/Reward2"), LabelText("MileageHelpWindow/Reward3") });
             Assert.Equal(new[] { "100", "300", "500" }, new[] { LabelText("MileageHelpWindow/Count1"), LabelText("MileageHelpWindow/Count2"), LabelText("MileageHelpWindow/Count3") });
 
-            Assert.Equal("x1", LabelText("MileageHelpWindow/Reward2/ItemIcon(Clone)/Count"));
+            Assert.Equal("Chance Box x3", LabelText("MileageHelpWindow/Reward2/ItemIcon(Clone)/Count"));
             Assert.True(Launcher.Program.Tap("MileageHelpWindow/Reward2/ItemIcon(Clone) OnClick"));
             Assert.Equal("Chance Box 1", LabelText("CardViewer/Text"));
         }
