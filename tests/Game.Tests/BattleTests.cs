@@ -110,9 +110,6 @@ namespace Game.Tests
             Tap("BattleScriptWindow OnClickNext");
             RunUntil(() => Find("GameResult/ResultStar/result_effect_star_3(Clone)") != null);
             Assert.Null(Find("ResultWindow"));
-            // A close before the view opens leaves the waiting level-up in place.
-            RunUntil(() => LevelUpWindow.Instance.IsLevelUp());
-            Tap("LevelUpWindow OnClose");
             RunUntil(() => Find("LevelUpWindow/View") != null);
             Assert.False(Bone("RedTeam/RedTeamChar2").isPlaying);
             Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_idle"));
@@ -143,6 +140,22 @@ namespace Game.Tests
 
             Tap("LobbyButton OnClick");
             RunUntil(() => Engine.LoadedScene == 6 && Find("CampaignButton") != null);
+        }
+
+        [Fact]
+        public void ALevelUpClosedBeforeItsViewOpensStaysWaiting()
+        {
+            GameObject _window = new GameObject("LevelUpWindow");
+            LevelUpWindow _levelUp = _window.AddComponent<LevelUpWindow>();
+            _levelUp._objectView = new GameObject("View");
+            _levelUp._objectView.SetActive(false);
+            _levelUp._labelLevel = _levelUp._objectView.AddComponent<UILabel>();
+            _levelUp.StartLevelUp(4, false);
+            _window.SendMessage("OnClose");
+            Assert.True(_levelUp.IsLevelUp());
+            _levelUp.StartLevelUpEventProcess();
+            _window.SendMessage("OnClose");
+            Assert.False(_levelUp.IsLevelUp());
         }
 
         [Fact]
