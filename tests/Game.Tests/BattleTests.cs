@@ -22,6 +22,7 @@ namespace Game.Tests
             UserDataManager.UserData.SetLevel((short)4);
             UserDataManager.UserData.SetExp(280);
             CharInvenManager.ReGameInit();
+            ItemInvenManager.ReGameInit();
             CharInvenManager.InsertInven(new CharInvenBasic(1001, 10011, 5, 0, 0, 0, 0, 30, 0, 0, 0, 0, 0), false);
             CharInvenManager.InsertInven(new CharInvenBasic(1002, 1063, 9, 0, 0, 0, 0, 50, 0, 0, 0, 0, 0), false);
             WriteApi("userCampaignData", "{\"result\":0,\"campaign_list\":[{\"season\":0,\"level\":0,\"stage_number\":4,\"star_list\":\"3*2*1*\",\"new_chapter\":0}]}");
