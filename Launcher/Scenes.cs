@@ -377,7 +377,7 @@ namespace Launcher
             _char._spriteChar = _charIcon.AddComponent<UISprite>();
             _char._spriteType = Node("Type", _charIcon).AddComponent<UISprite>();
             _char._labelName = Label("Name", _charIcon);
-            _char._objectLevel = Label("Level", _charIcon, "Lv").gameObject;
+            _char._objectLevel = Label("Level", _charIcon).gameObject;
             return _charIcon;
         }
 

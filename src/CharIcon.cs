@@ -29,6 +29,11 @@ public class CharIcon : MonoBehaviour
         _objectLevel.SetActive(false);
     }
 
+    void SetLevelByData(IconLevelData _data)
+    {
+        _objectLevel.GetComponent<UILabel>().text = "Lv " + _data._level;
+    }
+
     void SetStar(CharBasic _basic)
     {
         _labelName.text = _basic._name + " " + new string('*', _basic._star);

@@ -126,7 +126,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "Jewelry 10", "Growth stone 2", "Chance Box 1", "Aria", "Ardin's soul stone", "Iron rune", "Aria's Festival Dress" },
                 Enumerable.Range(0, 7).Select(i => _grid.GetChild(i).Find("Info").GetComponent<UILabel>().text));
             Assert.Equal("Jewelry", _grid.GetChild(0).Find("CurrencyIcon(Clone)/Count").GetComponent<UILabel>().text);
-            Assert.NotNull(_grid.GetChild(3).Find("CharSimpleIcon(Clone)"));
+            Assert.Equal("Lv 1", _grid.GetChild(3).Find("CharSimpleIcon(Clone)/Level").GetComponent<UILabel>().text);
             Assert.NotNull(_grid.GetChild(4).Find("SoulItemIcon(Clone)"));
             Assert.False(_grid.GetChild(7).gameObject.activeSelf);
             Assert.Equal(1, ItemInvenManager.GetItemInvenCountByCode((int)ItemInvenBasic.ItemCategory.IC_RANDOM_BOX, 502));
