@@ -33,9 +33,12 @@ public class AndroidPermissionNotiWindow : MonoBehaviour {
 
     public void OnClose()
     {
-        // Without a trigger object set, closing leaves the window open.
+        // Without a trigger object set, closing only hides the window.
         if (_objectEventTrigger == null)
+        {
+            gameObject.SetActive(false);
             return;
+        }
 
         // The callback is sent only while the trigger is active and a function name is set.
         if (_objectEventTrigger != null && _objectEventTrigger.activeInHierarchy && string.IsNullOrEmpty(_onCloseFunc) == false)

@@ -66,10 +66,14 @@ public class AppPatchScenes : MonoBehaviour
             _videoPlayer.Play();
 
             var sysOperation = UnityEngine.SystemInfo.operatingSystem;
-            // Reads three characters after the first "-" of the OS string as an API level;
-            // int.Parse throws if they are not digits.
+            // Reads three characters after the first "-" of the OS string as an API level; a string
+            // with no number there (iOS, the editor) is no old Android, so the VideoPlayer plays.
             int nStart = sysOperation.IndexOf("-") + 1;
-            int nOsversion = int.Parse(sysOperation.Substring(nStart, 3));
+            int nOsversion;
+            if (int.TryParse(sysOperation.Substring(nStart, 3), out nOsversion) == false)
+            {
+                nOsversion = _limitandroidapilevel;
+            }
 
             // Below API level 21 the VideoPlayer is stopped and Universal Media Player plays
             // instead.

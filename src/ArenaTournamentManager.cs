@@ -328,7 +328,12 @@ public static class ArenaTournamentManager
 			return ArenaTournamentOpenState.ATOS_ENTRY_WEEK;
 		}
 
-		// 대회 진행중.
+		// 대회 진행중. A non-participant has no tournament info: the tournament is open for them,
+		// and IsCheerPossible counts their time itself.
+		if (ArenaTournamentInfo == null)
+		{
+			return ArenaTournamentOpenState.ATOS_OPEN_WEEK;
+		}
 		ArenaTournamentStep currentStep = ArenaTournamentInfo.GetCurrentStep(); 
 		if (currentStep >= ArenaTournamentStep.ATS_INIT_FRESH && currentStep < ArenaTournamentStep.ATS_SEASON_ENTRY_CLOSED) // 챔피언 발표 전까지
 		{

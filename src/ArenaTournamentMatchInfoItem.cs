@@ -293,13 +293,13 @@ public class ArenaTournamentMatchInfoItem : MonoBehaviour {
 
     /// <summary>
     /// _index is 1 for the top slot and 2 for the bottom; an _emptyStateIndex of -1 or a round type
-    /// of ATMRT_NONE shows no text.
+    /// of ATMRT_NONE shows no text. Before the tournament info is loaded no round has started.
     /// </summary>
     void SetEmptyStateText(ArenaTournamentMatchInfo _matchInfo, GameObject _objectEmptyState, int _index) {
         if (_matchInfo._emptyStateIndex != -1 && _matchInfo._roundType != (int)ArenaTournamentMatchRoundType.ATMRT_NONE) {
             if (_matchInfo._roundType == (int)ArenaTournamentMatchRoundType.ATMRT_MATCH) {
                 // 매치 라운드 -> 전체 조 선수 대진표
-                ArenaTournamentStep _step = ArenaTournamentManager.ArenaTournamentInfo.GetCurrentStep();
+                ArenaTournamentStep _step = ArenaTournamentManager.ArenaTournamentInfo == null ? ArenaTournamentStep.NONE : ArenaTournamentManager.ArenaTournamentInfo.GetCurrentStep();
                 if ((int)_step < (int)ArenaTournamentStep.ATS_ROUND1_COUNT_8 && _defaultWinCount + _requireWinCount == ROUND2_WIN_COUNT) {
                     // 다음 라운드에서 비어있음
                     int _groupIndex = _matchInfo._emptyStateIndex + _index;
@@ -310,7 +310,7 @@ public class ArenaTournamentMatchInfoItem : MonoBehaviour {
                 }
             } else if (_matchInfo._roundType == (int)ArenaTournamentMatchRoundType.ATMRT_ROUND_16) {
                 // 16강 라운드 -> 조별 문구
-                ArenaTournamentStep _step = ArenaTournamentManager.ArenaTournamentInfo.GetCurrentStep();
+                ArenaTournamentStep _step = ArenaTournamentManager.ArenaTournamentInfo == null ? ArenaTournamentStep.NONE : ArenaTournamentManager.ArenaTournamentInfo.GetCurrentStep();
                 if ((int)_step < (int)ArenaTournamentStep.ATS_ROUND1_COUNT_16) {
                     // 아직 라운드에 돌입하지 않음
                     _objectEmptyState.SetActive(true);

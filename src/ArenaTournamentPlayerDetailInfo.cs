@@ -83,6 +83,9 @@ public class ArenaTournamentPlayerDetailInfo : MonoBehaviour {
 
         //전대회 순위
         _objectPrevTournamentRank.SendMessage("SetText", ArenaTournamentData.GetResultTitleByWinCount(_playerInfo.PrevWinCount));
+
+        //정보 보기: SetEmpty may have disabled it for an empty slot shown before.
+        _objectInfoButton.SendMessage("SetButtonEnable", true);
     }
 
     void SetEmpty() {

@@ -40,7 +40,7 @@ public class ArenaTournamentRefreshButton : MonoBehaviour {
     }
 
     void SetEnableButton() {
-        gameObject.SendMessage("SetColliderEnable", true);
+        gameObject.SendMessage("SetButtonEnable", true);
         _objectButtonText.SendMessage("SetText", LocalTextData.GetLocalText(1945));
     }
 

@@ -71,9 +71,12 @@ public class BattleCharBone : MonoBehaviour
 	
 	private void LoadIdleBone()
 	{
-		// An empty value or "none" means this team has no idle bone.
+		// An empty value or "none" means this team has no idle bone; a bone of an earlier costume
+		// is let go, so no later clip shows it.
 		if(_battleCharData.GetCharDesignBasic().GetIdleBoneByTeam(_teamType) == string.Empty || _battleCharData.GetCharDesignBasic().GetIdleBoneByTeam(_teamType) == "none")
 		{
+			_objectIdleBone = null;
+			_animationIdle = null;
 			return;
 		}
 		

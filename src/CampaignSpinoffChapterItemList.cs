@@ -233,16 +233,15 @@ public class CampaignSpinoffChapterItemList : MonoBehaviour
 
 	IEnumerator StartFocusChapter(int _chapterIndex)
 	{
-		int _arrayIndex = _chapterIndex -1;
-
 		// The item list fills over several frames, so this waits until the target tile exists
-		// before focusing on it.
-		while( _arrayIndex >= _itemList.Count)
+		// before focusing on it. Tiles are found by chapter index: a skipped limited chapter
+		// leaves no place in the list.
+		while( GetChapterItem(_chapterIndex) == null)
 		{
 			yield return null;
 		}
 		
-		Transform _transformTile = _itemList[_arrayIndex].GetTileTransfrom();
+		Transform _transformTile = GetChapterItem(_chapterIndex).GetTileTransfrom();
 		
 		_camera.transform.localPosition = _transformTile.localPosition;
 	}
@@ -250,7 +249,7 @@ public class CampaignSpinoffChapterItemList : MonoBehaviour
 	void StartChapterMovingEvent(int _chapterIndex)
 	{
 		// Ignored if the tile for that chapter has not been created yet.
-		if( _chapterIndex-1 >= _itemList.Count)
+		if( GetChapterItem(_chapterIndex) == null)
 		{
 			return;
 		}
@@ -262,7 +261,7 @@ public class CampaignSpinoffChapterItemList : MonoBehaviour
 	IEnumerator CameraMovingEvent(int _chapterIndex)
 	{
 		Vector3 _startPos = _camera.transform.localPosition;
-		Vector3 _targetPos = _itemList[_chapterIndex-1].GetTileTransfrom().localPosition;
+		Vector3 _targetPos = GetChapterItem(_chapterIndex).GetTileTransfrom().localPosition;
 
 		float _currentTime = 0f;
 

@@ -76,6 +76,13 @@ public class CampaignSpinoffItemList : MonoBehaviour
 				_objectList[i].SendMessage("SetStageItem", StageButtonValue.SSV_CLEAR_LIMIT);
 			}
 		}
+
+		// Pool items past this chapter's stages are hidden, so no stage of a longer chapter shown
+		// before stays on the strip.
+		for( int i = _itemBasicList.Count; i < _maxGridItem; ++i)
+		{
+			_objectList[i].SetActive(false);
+		}
 	}
 
 	void OnStageSelectGridItem(CampaignSpinoffBattleBasic _targetBattleBasic)

@@ -371,6 +371,8 @@ public class CampaignSpinoffStageWindow : MonoBehaviour
     // リアルタイムの表示
     void SetTimeLimit()
     {
+        // A countdown of the chapter shown before stops, so only this chapter's time shows.
+        StopCoroutine("SetRemainTimeProcess");
         _objectLimitedTimeLabel.SetActive(false);
 
         // 本編だったら、常時表示に
@@ -389,8 +391,7 @@ public class CampaignSpinoffStageWindow : MonoBehaviour
             return;
         }
 
-        // Started by name, so StopCoroutine("SetRemainTimeProcess") can stop it. Each call starts
-        // another loop and does not stop an earlier one.
+        // Started by name, so StopCoroutine("SetRemainTimeProcess") above can stop it.
         StartCoroutine("SetRemainTimeProcess", _eventData.GetEventRemainSec());
     }
 

@@ -162,6 +162,8 @@ public class CampaignSpinoffTile : MonoBehaviour
     // リアルタイムの表示.
     void SetTimeLimit() 
     {
+        // A countdown started by an earlier update stops, so only this chapter's time shows.
+        StopCoroutine("SetRemainTimeProcess");
         // 本編だったら常時表示なので、下記処理不要.
         if(CampaignSpinoffTypeCode.CSTC_LIMITED != _chapterBasic._type)
         {

@@ -57,8 +57,8 @@ public class CharCombinationRequest : WebRequestBasic
 			CombinationBasic combinationBasicByIndex = CharCombinationData.GetCombinationBasicByIndex(this._combinationIndex);
 			UserDataManager.UserData.AddGoldByClient(-combinationBasicByIndex._combinationGold);
 			// Character materials and resource materials are exclusive here: resources are
-			// deducted only when no character materials were given.
-			if (this._stuffIndexList != null && 0 < this._stuffIndexList.Count)
+			// deducted only when no character materials were given (empty slots are zero).
+			if (this._stuffIndexList != null && this._stuffIndexList.Exists(_index => _index != 0u))
 			{
 				CharInvenManager.RemoveInvenByClient(this._stuffIndexList, IssueUpdateStateType.NONE);
 				ChannelManager.instance.SendAlarm(ElementType.ET_CHAR, 4, invenIndex);

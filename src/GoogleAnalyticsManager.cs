@@ -34,9 +34,18 @@ public class GoogleAnalyticsManager : MonoBehaviour
 
 	void Awake()
 	{
+		// A reloaded scene's copy gives way to the manager that lives on, so one session runs.
+		if(null != s_instance && this != s_instance)
+		{
+			Destroy(gameObject);
+			return;
+		}
+		s_instance = this;
+
 		GameObject _object = Instantiate(_googleAnalyticsPrefab) as GameObject;
 		_googleAnalytics = _object.GetComponent<GoogleAnalyticsV3>();
 		_googleAnalytics.StartSession();
+		StartCoroutine("Process");
 		
 		DontDestroyOnLoad(gameObject);
 	}

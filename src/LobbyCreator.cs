@@ -53,11 +53,9 @@ public class LobbyCreator : MonoBehaviour
             max = _transformTopBlind.Length;
             for (; i < max; ++i)
             {
-                if (_transformTopBlind[i] == null)
-                    continue;
-                // Null entries are skipped here, so the list is shorter than the array and later
-                // lookups by array index shift or run past the end when any entry is null.
-                _topBlindScenePos.Add(_transformTopBlind[i].localPosition);
+                // A null entry keeps its place with a zero position, so the list stays as long as
+                // the array and later lookups by array index stay aligned.
+                _topBlindScenePos.Add(_transformTopBlind[i] == null ? Vector3.zero : _transformTopBlind[i].localPosition);
             }
         }
         if (_transformLeftBlind != null && _transformLeftBlind.Length > 0)
@@ -66,9 +64,7 @@ public class LobbyCreator : MonoBehaviour
             max = _transformLeftBlind.Length;
             for (; i < max; ++i)
             {
-                if (_transformLeftBlind[i] == null)
-                    continue;
-                _leftBlindScenePos.Add(_transformLeftBlind[i].localPosition);
+                _leftBlindScenePos.Add(_transformLeftBlind[i] == null ? Vector3.zero : _transformLeftBlind[i].localPosition);
             }
         }
         if (_transformRightBlind != null && _transformRightBlind.Length > 0)
@@ -77,9 +73,7 @@ public class LobbyCreator : MonoBehaviour
             max = _transformRightBlind.Length;
             for (; i < max; ++i)
             {
-                if (_transformRightBlind[i] == null)
-                    continue;
-                _rightBlindScenePos.Add(_transformRightBlind[i].localPosition);
+                _rightBlindScenePos.Add(_transformRightBlind[i] == null ? Vector3.zero : _transformRightBlind[i].localPosition);
             }
         }
         if (_transformBottomBlind != null && _transformBottomBlind.Length > 0)
@@ -88,9 +82,7 @@ public class LobbyCreator : MonoBehaviour
             max = _transformBottomBlind.Length;
             for (; i < max; ++i)
             {
-                if (_transformBottomBlind[i] == null)
-                    continue;
-                _bottomBlindScenePos.Add(_transformBottomBlind[i].localPosition);
+                _bottomBlindScenePos.Add(_transformBottomBlind[i] == null ? Vector3.zero : _transformBottomBlind[i].localPosition);
             }
         }
         // Runs after the rest positions are recorded, because the hidden position is built from

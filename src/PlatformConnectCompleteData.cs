@@ -57,9 +57,8 @@ public class PlatformConnectCompleteData//서버에 연결 을 성공하면 들�
 					{
 						if(PlatformClassData.GetParameter("member_id",dic3,ref o )) 
 						{
-							// member_id is cast to long, so a value of another numeric type or a
-							// string throws InvalidCastException.
-							_memberId  = ((long)o).ToString( );
+							// member_id may come as a number of any type or as a string.
+							_memberId  = System.Convert.ToString( o );
 							GameUtil.Log(" PPPlugin _memberId : " +  _memberId );
 						}
 					}

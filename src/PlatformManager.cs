@@ -183,7 +183,7 @@ public static class PlatformManager
         Dictionary<string, object> _value = JSON.FromJson<Dictionary<string, object>>(_msg)["value"] as Dictionary<string, object>;
         Dictionary<string, object> _member = _value["member"] as Dictionary<string, object>;
         UserDataManager.UserData.SetPlatformLoginData((int)_type, _value["access_token"] as string);
-        UserDataManager.UserData.SetPlatformGameId(((long)_member["member_id"]).ToString());
+        UserDataManager.UserData.SetPlatformGameId(System.Convert.ToString(_member["member_id"]));
         return _member;
     }
 

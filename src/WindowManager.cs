@@ -124,14 +124,16 @@ public class WindowManager : MonoBehaviour
 
     void HideWindow(GameObject _window)
     {
-        // Stops a pending show so it cannot hide the lobby UI after this close has restored it.
-        this.StopCoroutine("ShowWindowEvent");
         RemoveWindow(_window);
 
         _objectBackground.SendMessage("HideLobbyBackground");
         
         if (_backgroundWindowList.Count == 0)
         {
+            // Stops a pending show so it cannot hide the lobby UI after this close has restored it;
+            // while windows are left open, the first window's show goes on.
+            this.StopCoroutine("ShowWindowEvent");
+
             // Lobby Ui Active
             foreach (GameObject _windowInActive in _objectWindowInActiveList)
             {

@@ -119,12 +119,9 @@ namespace UnityEngine
         public static int sleepTimeout = SleepTimeout.SystemSetting;
     }
 
-    /// <summary>Answers as the Android device that the scripts were written for.</summary>
+    /// <summary>Answers as the Android device that the scripts were written for, unless a test sets another.</summary>
     public static class SystemInfo
     {
-        public static string operatingSystem
-        {
-            get { return "Android OS 10 / API-29 (QKQ1.190910.002)"; }
-        }
+        public static string operatingSystem = "Android OS 10 / API-29 (QKQ1.190910.002)";
     }
 }

@@ -38,6 +38,9 @@ namespace Game.Tests
             Tap("GoogleGearingButton", "OnClickPlatfomrGearingButton");
             Assert.Equal("Not Support API By Pmang", LabelText("MessageBox/Text"));
             Assert.Equal((int)PlatformLoginType.FACEBOOK, UserDataManager.UserData.GetPlatformLoginType());
+
+            // A link's member id given as a string is read as well as a number.
+            Assert.Equal("424242", new PlatformConnectCompleteData("{\"value\":{\"conflict_yn\":\"N\",\"member\":{\"member_id\":\"424242\"}}}").GetMemberId());
         }
 
         [Fact]

@@ -49,6 +49,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnOsStringWithNoApiLevelStillShowsTheDownloadOnTheGauge()
+        {
+            string _android = SystemInfo.operatingSystem;
+            SystemInfo.operatingSystem = "iPhone OS 17.0";
+            try
+            {
+                WriteBundles(Bundle("texttable", 1000));
+                StartServer();
+                Engine.LoadScene((int)ESceneIndex.APP_PATCH);
+                RunUntil(() => Find("AppPatchWarningBox") != null);
+                Find("AppPatchWarningBox").SendMessage("OnClickOk");
+                string _state = string.Empty;
+                RunUntil(() => Engine.LoadedScene == (int)ESceneIndex.GAME_TITLE, () =>
+                {
+                    if (Find("AppPatchScenes/DownLoadState") != null)
+                        _state = LabelText("AppPatchScenes/DownLoadState");
+                });
+                Assert.Equal("(0.00MB / 0.00MB) Downloading 100%", _state);
+            }
+            finally
+            {
+                SystemInfo.operatingSystem = _android;
+            }
+        }
+
+        [Fact]
         public void SecondStartFindsEveryBundleCachedAndDoesNotAsk()
         {
             WriteBundles(Bundle("texttable", 1000), Bundle("sound", 2000));

@@ -247,6 +247,22 @@ namespace Game.Tests
             Assert.True(Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_cast"));
             RunUntil(() => Bone("BlueTeam/BlueTeamChar1").IsPlaying("anim_idle"));
 
+            // A costume with no idle bone lets the earlier costume's bone go: a cast shows none.
+            BattleCharData _ardin = BattlePlayManager.GetOwnerBattleCharList()[0];
+            _ardin.GetChar()._designList.Add(new CharDesignBasic { _costumeCode = 9 });
+            try
+            {
+                GameObject _first = Find("Battle/BlueTeam/BlueTeamChar1");
+                _first.SendMessage("OnChangeCostumePrepareProcess");
+                _first.SendMessage("OnChangeCostume", new BattleCharData(_ardin._code, _ardin._level, 1, 0, 0, 0, 9));
+                _first.SendMessage("SetBoneCast");
+                Assert.False(Find("Battle/BlueTeam/BlueTeamChar1/Bone").transform.GetChild(0).gameObject.activeSelf);
+            }
+            finally
+            {
+                _ardin.GetChar()._designList.RemoveAt(_ardin.GetChar()._designList.Count - 1);
+            }
+
             Animation _anim = Find("Battle/RedTeam/RedTeamChar1/Anim").GetComponent<Animation>();
             Assert.Equal(2, _anim.GetClipCount());
             _fenrir.SetActive(false);

@@ -211,9 +211,10 @@ namespace Game.Tests
             Tap("MessageBox OnClickOk");
             UserDataManager.UserData.SetMaxCharInventory(50);
 
-            // Chapter 2 asks a higher level than the user's.
+            // Chapter 2 asks a higher level than the user's; chapter 1's third stage leaves the strip.
             Tap("CampaignSpinoffTile2 OnClickChapter");
             Assert.Equal("10 Lv. or higher is needed to enter.", LabelText(Stage + "Caution"));
+            Assert.False(StageItem(3).activeSelf);
             Assert.Null(Find(Stage + "BattleButton"));
 
             // Chapter 4's period is over: its window says so and its stage does not start.
@@ -326,10 +327,41 @@ namespace Game.Tests
             Assert.Null(Find(Select + "Interface/ChapterMap/CampaignSpinoffTile1/Focus"));
             Assert.Equal(new Vector3(600f, -80f, 0f).ToString(), Find(Select + "Interface/MapCamera").transform.localPosition.ToString());
 
-            // The limited chapter's window shows its time left.
+            // The limited chapter's window shows its time left, until a story chapter is chosen; a
+            // tile set to a story chapter stops its countdown too.
             Tap("CampaignSpinoffTile3 OnClickChapter");
             Assert.Equal("[Limited chapter]", LabelText(Stage + "ChapterType"));
             Assert.StartsWith("Time left: ", LabelText(Stage + "LimitedTime"));
+            Find(Select.TrimEnd('/')).SendMessage("OnSelectChapter", new CampaignSpinoffLobbyData(CampaignSpinoffModeData.GetChapterBasicbyIndex(1), null));
+            GameObject _tile = Find(Select + "Interface/ChapterMap/CampaignSpinoffTile3");
+            _tile.SendMessage("SetObjectByIndex", 1);
+            _tile.SendMessage("UpdateItem");
+            for (int i = 0; i < 40; ++i)
+                Engine.Frame();
+            Assert.Null(Find(Stage + "LimitedTime"));
+            Assert.Null(Find(Select + "Interface/ChapterMap/CampaignSpinoffTile3/TimeLimit"));
+        }
+
+        [Fact]
+        public void TheMapFocusesTheChapterLastPlayedPastALimitedChapterWithNoTile()
+        {
+            PlayerPrefs.SetInt("_lastPlayCampaignSpinoffChapterIndex" + UserDataManager.UserData.GetUserIndex(), 3);
+            CampaignSpinoffChapterBasic _chapter2 = CampaignSpinoffModeData.GetChapterBasicbyIndex(2);
+            _chapter2._type = CampaignTileType.CSOT_LIMITED;
+            try
+            {
+                StartLobby(Progress(1));
+                Tap("CampaignSpinoffButton OnClickModeButton");
+                RunUntil(() => Find(Select + "Interface/ChapterMap/CampaignSpinoffTile2") != null);
+                for (int i = 0; i < 30; ++i)
+                    Engine.Frame();
+                Assert.Null(Find(Select + "Interface/ChapterMap/CampaignSpinoffTile3"));
+                Assert.Equal(new Vector3(600f, -80f, 0f).ToString(), Find(Select + "Interface/MapCamera").transform.localPosition.ToString());
+            }
+            finally
+            {
+                _chapter2._type = 0;
+            }
         }
     }
 }

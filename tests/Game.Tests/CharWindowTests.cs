@@ -142,7 +142,8 @@ namespace Game.Tests
             Assert.Equal(0, CharCombinationData.GetCombinationBasicByIndex(11005).GetValue());
 
             WriteApi("charCombination", "{\"result\":0,\"inven_index\":1102,\"code\":10041}");
-            Send(new CharCombinationRequest(11004, null, new GameObject("CombinationWindow"), OnDone));
+            // The screen's character material slots are all empty (zero).
+            Send(new CharCombinationRequest(11004, new List<uint> { 0, 0, 0 }, new GameObject("CombinationWindow"), OnDone));
 
             Assert.Equal(2, ItemInvenManager.GetItemInvenCountByCode(1, 501));
             Assert.Equal(14700, UserDataManager.UserData.GetGold());

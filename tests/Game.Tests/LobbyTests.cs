@@ -41,6 +41,17 @@ namespace Game.Tests
             Assert.Equal(new Vector3(560f, 0f, 0f), Position("LobbyUI/RightBlind"));
             Assert.Equal(new Vector3(0f, -300f, 0f), Position("LobbyUI/BottomBlind"));
             Assert.Equal(new Vector3(0f, 320f, 0f), Position("MainInfo"));
+
+            // An empty place in a blind's list leaves the other panels their own places.
+            Transform _panel = new GameObject("Panel").transform;
+            _panel.localPosition = new Vector3(0f, 100f, 0f);
+            LobbyCreator _creator = new GameObject("Creator").AddComponent<LobbyCreator>();
+            _creator._transformTopBlind = new Transform[] { null, _panel };
+            _creator._topStartPos = new Vector3(0f, 200f, 0f);
+            Engine.Frame();
+            Assert.Equal(new Vector3(0f, 300f, 0f), _panel.localPosition);
+            RunSeconds(1f);
+            Assert.Equal(new Vector3(0f, 100f, 0f), _panel.localPosition);
         }
 
         [Fact]
@@ -85,6 +96,15 @@ namespace Game.Tests
             Assert.InRange(Position("LobbyUI/TopBlind").y, 400f, 460f);
             RunSeconds(0.4f);
             Assert.Equal(new Vector3(0f, 260f, 0f), Position("LobbyUI/TopBlind"));
+
+            // A second window opened and closed while the first one is still coming in leaves the
+            // first one's show going on.
+            Find("LobbyUI/BottomBlind/SpecialModeButton").SendMessage("OnClick");
+            Find("LobbyCreator").GetComponent<LobbyCreator>()._objectMainWindowList[1].SetActive(true);
+            Find("SoloDuelHistoryWindow").SendMessage("OnClose");
+            RunSeconds(0.6f);
+            Assert.Null(Find("LobbyUI"));
+            Assert.Equal(Vector3.one, _special.transform.localScale);
         }
 
         [Fact]

@@ -55,7 +55,18 @@ namespace Game.Tests
             Engine.Frame();
             Assert.Same(_manager, GoogleAnalyticsManager.instance);
             Assert.NotNull(Find("GAv3(Clone)"));
+            // The patch scene loaded again keeps the one manager and its session.
+            Engine.LoadScene((int)ESceneIndex.APP_PATCH);
+            Engine.Frame();
+            Engine.Frame();
+            Assert.Same(_manager, GoogleAnalyticsManager.instance);
+            Assert.Single(Engine.RootObjects().FindAll(r => r.name == "GoogleAnalyticsManager"));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(_log.ToString(), "StartSession"));
+
+            // A heartbeat goes out every 150 seconds.
+            for (int i = 0; i < 150 / Engine.FrameStep + 2; ++i)
+                Engine.Frame();
+            Assert.Contains("Event Heartbeat / Ping / 1 / 0", _log.ToString());
         }
 
         [Fact]

@@ -44,6 +44,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ThePermissionNoticeOpenedWithoutACallbackStillCloses()
+        {
+            Engine.LoadScene((int)ESceneIndex.GAME_TITLE);
+            Engine.Frame();
+            GameObject _notice = Engine.RootObjects().Find(r => r.name == "AndroidPermissionNotiWindow");
+            _notice.SetActive(true);
+            _notice.SendMessage("OnClose");
+            Assert.False(_notice.activeSelf);
+        }
+
+        [Fact]
         public void NewerMajorVersionAsksToUpdateOkOpensTheStoreAndXQuits()
         {
             WriteTitleReplies("1.3.0", 0);

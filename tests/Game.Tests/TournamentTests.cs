@@ -255,6 +255,14 @@ namespace Game.Tests
             SetMinutesPlayed(155);
             Assert.Equal(ArenaTournamentStep.ATS_SEASON_ENTRY_CLOSED, _info.GetCurrentStep());
             Assert.Equal(ArenaTournamentOpenState.ATOS_FREE_WEEK, ArenaTournamentManager.GetOpenState());
+
+            // A non-participant with no entry info may cheer until the round of 16 is drawn.
+            ArenaTournamentManager.ArenaTournamentInfo = null;
+            SetMinutesPlayed(55);
+            Assert.Equal(ArenaTournamentOpenState.ATOS_OPEN_WEEK, ArenaTournamentManager.GetOpenState());
+            Assert.True(ArenaTournamentManager.IsCheerPossible(true));
+            SetMinutesPlayed(75);
+            Assert.False(ArenaTournamentManager.IsCheerPossible(true));
         }
 
         [Fact]
@@ -287,6 +295,13 @@ namespace Game.Tests
             Assert.Equal("Winner of Group B", LabelText(Cell(1, "EmptyState2")));
             Assert.Null(Find(Cell(1, "Bye1")));
             Assert.Equal("Round of 16", LabelText(Cell(1, "RoundTitle")));
+            // Drawn again before the tournament info is loaded, no round has started either.
+            ArenaTournamentInfo _info = ArenaTournamentManager.ArenaTournamentInfo;
+            ArenaTournamentManager.ArenaTournamentInfo = null;
+            Find(Cell(1)).SendMessage("SetEmpty");
+            Find(Cell(1)).SendMessage("UpdateData");
+            Assert.Equal("Winner of Group A", LabelText(Cell(1, "EmptyState1")));
+            ArenaTournamentManager.ArenaTournamentInfo = _info;
 
             SelectGroup(18, "Final");
             RunUntil(() => Find(Cell(1)) == null);
