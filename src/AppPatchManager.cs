@@ -245,6 +245,7 @@ public class AppPatchManager : MonoBehaviour
                         // APMT_PATCH here, so it reloads the patch scene.
                         OnMsgOk();
                     }
+                    _uReq.Dispose();
                     yield break;
                 }
 
@@ -303,11 +304,12 @@ public class AppPatchManager : MonoBehaviour
                                                                                          _bundleList[i],
                                                                                          false,
                                                                                          typeof(object));
-            // A null operation ends the coroutine without restoring load priority and without
-            // showing any result.
+            // A null operation ends the patch as a failed download, with the load priority restored.
             if (_operation == null)
             {
                 Debug.LogError("DwonLoadAndCache Operation Failed : " + _bundleList[i]);
+                Application.backgroundLoadingPriority = _defaultThreadPriority;
+                OnFailDownLoad();
                 yield break;
             }
 

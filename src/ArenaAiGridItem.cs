@@ -68,6 +68,7 @@ public class ArenaAiGridItem : MonoBehaviour
 	{
 		_objectTierIcon.SetActive(false);
 		_objectCharIcon.SetActive(false);
+		_objectCurrencyIcon.SetActive(false);
 		
 		_rewardHonorValue = 0.0f;
 		

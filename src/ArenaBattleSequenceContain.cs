@@ -199,7 +199,7 @@ public class ArenaBattleSequenceContain : MonoBehaviour
 		_redFixedIndex = GetPossibleCountByState(state - 1, TeamType.TEAM_RED);
 		_blueFixedIndex = GetPossibleCountByState(state - 1, TeamType.TEAM_BLUE);
 
-		for(int i = 0, count = _redLastSequence ; i < count ; ++i)
+		for(int i = 0, count = Mathf.Max(_redFixedIndex, _redLastSequence) ; i < count ; ++i)
 		{
 			_redSequenceItemList[i].SendMessage("SetFocus", false);
 
@@ -213,7 +213,7 @@ public class ArenaBattleSequenceContain : MonoBehaviour
 			}
 		}
 
-		for(int i = 0, count = _blueLastSequence ; i < count ; ++i)
+		for(int i = 0, count = Mathf.Max(_blueFixedIndex, _blueLastSequence) ; i < count ; ++i)
 		{
 			_blueSequenceItemList[i].SendMessage("SetFocus", false);
 

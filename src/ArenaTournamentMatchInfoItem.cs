@@ -232,8 +232,8 @@ public class ArenaTournamentMatchInfoItem : MonoBehaviour {
             }
 
             if (_playerInfo2 != null && _playerInfo2.OwnerIndex != 0) {
-                // 플레이어2만 존재함
-                _objectPlayerDisable1.SetActive(false);
+                // 플레이어2만 존재함: the top slot stays dimmed when it is a bye.
+                _objectPlayerDisable1.SetActive(_objectEmptyPlayer1.activeSelf);
 
                 if (_playerInfo2.WinCount > _defaultWinCount + _requireWinCount) {
                     // 다음 승자를 넘김

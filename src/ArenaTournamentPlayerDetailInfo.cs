@@ -154,19 +154,19 @@ public class ArenaTournamentPlayerDetailInfo : MonoBehaviour {
 
         Color _colorText = _colorAccessTimeNormal;
 
-        // Thresholds are exclusive, so exactly 60 seconds still shows as under a minute and
-        // exactly one day shows hours.
-        if (_seconds > ONE_DAYS_SECONDS) {
+        // Thresholds are inclusive, so exactly 60 seconds shows one minute and exactly one day
+        // shows one day.
+        if (_seconds >= ONE_DAYS_SECONDS) {
             // 일 단위 출력
             _value = string.Format("{0}{1}", _span.Days, LocalTextData.GetLocalText(2012));
         }
         else {
-            if (_seconds > ONE_HOUR_SECONDS) {
+            if (_seconds >= ONE_HOUR_SECONDS) {
                 // 시 단위 출력
                 _value = string.Format("{0}{1} {2}{3}", _span.Hours, LocalTextData.GetLocalText(10), _span.Minutes, LocalTextData.GetLocalText(2010));
             }
             else {
-                if (_seconds > ONE_MIN_SECONDS) {
+                if (_seconds >= ONE_MIN_SECONDS) {
                     // 분 단위 출력
                     _value = string.Format("{0}{1}", _span.Minutes, LocalTextData.GetLocalText(2010));
                 }

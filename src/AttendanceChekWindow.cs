@@ -50,7 +50,7 @@ public class AttendanceChekWindow : PackageWindowBase
     {
         FestivalManager.Instance.CheckPopup(AutoPopupLocation.APL_LOBBY, false);
         // After a reward event, closing opens the newbie attendance package window once, unless
-        // that package is already complete. base.OnClose is not called on this path.
+        // that package is already complete; then it closes.
         if (_isOpenNewbieAttendance)
         {
             _isOpenNewbieAttendance = false;
@@ -58,6 +58,7 @@ public class AttendanceChekWindow : PackageWindowBase
             if (PackageManager.IsComplete(FestivalPackageType.FPT_NEWBIE_ATTENDANCE))
             {
                 NextProcess();
+                base.OnClose();
                 return;
             }
             FestivalDataBasic _basic = FestivalData.GetFestivalDataBasicByPackageType((int)FestivalPackageType.FPT_NEWBIE_ATTENDANCE);

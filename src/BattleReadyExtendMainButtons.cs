@@ -376,9 +376,9 @@ public class BattleReadyExtendMainButtons : MonoBehaviour
         {
             case BattleReadyState.BRS_MAIN:
                 _goCheck = _objectStartButton;
-                // Territorial relocate and arena never show auto-batch, which matches their
-                // SetMainButtons branches.
-                if (!BattlePlayManager.IsTerritorialDefenceRelocate() && !BattlePlayManager.IsArena())
+                // Territorial relocate, territorial defence allocate and arena never show
+                // auto-batch, which matches their SetMainButtons branches.
+                if (!BattlePlayManager.IsTerritorialDefenceRelocate() && !BattlePlayManager.IsTerritorialDefenceAllocate() && !BattlePlayManager.IsArena())
                 {
                     _objectAutoDeckBatchButton.SetActive(true);
                 }

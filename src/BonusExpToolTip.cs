@@ -85,7 +85,7 @@ public class BonusExpToolTip : MonoBehaviour
 			int boostExp = 0;
 			for (int i = 0, max = buffList.Count; i < max; ++i)
 			{
-				boostExp = (int)(useBoostBaseCharExp * buffList[i].GetResourceBasic()._magicValue2);
+				boostExp += (int)(useBoostBaseCharExp * buffList[i].GetResourceBasic()._magicValue2);
 			}
 
 			// A boost row is added whenever any boost buff exists, even when the computed value is

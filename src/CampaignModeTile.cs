@@ -129,9 +129,9 @@ public class CampaignModeTile : MonoBehaviour
 		int nCurCount = 0;
 		for (int i = 0; i < 2; i++)
 		{
-			// The totals are not reset per level, so star 1 is lit only when both levels are fully
-			// starred; with 4 battles star 0 needs 12 of 12 and star 1 needs 24 of 24.
-			nMaxCount += (_chapterBasic._campaignModeBattleList.Count * 3);
+			// The totals are counted per level; with 4 battles each star needs 12 of 12.
+			nMaxCount = (_chapterBasic._campaignModeBattleList.Count * 3);
+			nCurCount = 0;
 
 			for (int j = 0; j < _chapterBasic._campaignModeBattleList.Count; j++)
 			{

@@ -137,8 +137,7 @@ public class CampaignSpinoffBattleBasic
 	}
 
 	/// <summary>
-	/// The name is built once and cached, and a missing chapter only logs before the chapter access
-	/// throws.
+	/// The name is built once and cached; a missing chapter logs and gives "-", and is not cached.
 	/// </summary>
 	public string GetBattleStageName()
 	{
@@ -151,6 +150,8 @@ public class CampaignSpinoffBattleBasic
 			if (chapterBasicbyIndex == null)
 			{
 				GameUtil.Log("GetBattleStageName : _chapterBasic null _chapterIndex : " + _chapterIndex);
+				_sb = null;
+				return text;
 			}
 			CampaignSpinoffChapterBasicList campaignSpinoffChapterBasicList = CampaignSpinoffModeData.GetCampaignSpinoffChapterBasicList();
 			_sb.Append(LocalTextData.GetLocalText(6893)).Replace("@", campaignSpinoffChapterBasicList.GetSeasonText()).Replace("#", CampaignSpinoffModeData.GetSpinoffTypeText(chapterBasicbyIndex._type));

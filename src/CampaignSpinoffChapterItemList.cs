@@ -223,7 +223,7 @@ public class CampaignSpinoffChapterItemList : MonoBehaviour
 	void SetFocusChapterByChapterIndex(int _chapterIndex)
 	{
 		// Chapter indices are 1-based, while the list is 0-based.
-		if( _chapterIndex-1 > CampaignSpinoffModeData.GetChapterBasicList().Count)
+		if( _chapterIndex-1 >= CampaignSpinoffModeData.GetChapterBasicList().Count)
 		{
 			return;
 		}

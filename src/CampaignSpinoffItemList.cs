@@ -36,8 +36,7 @@ public class CampaignSpinoffItemList : MonoBehaviour
 			Transform _itemPrefabTransfrom = _objectStageGridItem.transform;
 			_itemPrefabTransfrom.parent = _transform;			
 			_itemPrefabTransfrom.localScale = _itemScale;
-			// The z value comes from _startPos.x, not from _startPos.z.
-			_itemPrefabTransfrom.localPosition = new Vector3(-_startPosX + (_distance * i), _startPos.y, _startPos.x);
+			_itemPrefabTransfrom.localPosition = new Vector3(-_startPosX + (_distance * i), _startPos.y, _startPos.z);
 
 			_objectStageGridItem.SendMessage("SetEventTrigger", this.gameObject);
 			_objectStageGridItem.SendMessage("SetChildParent", _objectRewardParent);

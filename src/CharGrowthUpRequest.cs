@@ -92,7 +92,7 @@ public class CharGrowthUpRequest : WebRequestBasic
 			{
 				for (int j = 0; j < this._requestList.Count; j++)
 				{
-					if (this._requestList[j].IsMaxUpgradeStuff())
+					if (this._requestList[j].TargetIndex != 0u && this._requestList[j].IsMaxUpgradeStuff())
 					{
 						CharInvenManager.RemoveInvenByClient(this._requestList[j]._stuffList, IssueUpdateStateType.NONE);
 					}

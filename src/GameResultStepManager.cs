@@ -509,7 +509,8 @@ public class GameResultStepManager : MonoBehaviour
 		int _sStep	= 0;
 		int _eStep	= 0;
 		
-		if(true == IsScriptStep(ref _sStep, ref _eStep) && false == BattleRepeatManager.IsBattleRepeat())
+		// A repeat battle plays no talk, so the step is not asked for: asking marks a win talk seen.
+		if(false == BattleRepeatManager.IsBattleRepeat() && true == IsScriptStep(ref _sStep, ref _eStep))
 		{
 			_objectBattleScriptWindow.SetActive(true);
 			_objectBattleScriptWindow.SendMessage("SetUpBattleScript", BattleScriptData.GetBattleScriptBasicListByStep(_sStep, _eStep));
@@ -586,7 +587,7 @@ public class GameResultStepManager : MonoBehaviour
 				}
 				else
 				{
-					if(_campaignModeBattleBasic._index == UserCampaignSpinoffManager.GetChapterNumber(_campaignModeBattleBasic._chapterIndex) && _campaignModeBattleBasic._loseScriptStartStep > 0)
+					if(_campaignModeBattleBasic._stageNumber == UserCampaignSpinoffManager.GetChapterNumber(_campaignModeBattleBasic._chapterIndex) && _campaignModeBattleBasic._loseScriptStartStep > 0)
 					{
 						_sStep	= _campaignModeBattleBasic._loseScriptStartStep;
 						_eStep	= _campaignModeBattleBasic._loseScriptEndStep;

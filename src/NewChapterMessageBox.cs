@@ -100,6 +100,10 @@ public class NewChapterMessageBox : MonoBehaviour
             _objectIcon.SetActive(true);
             _objectIcon.SendMessage("ChangeSpriteByPath", _messageData._spinoffBasic._chapterClearCharPath);
         }
+        else
+        {
+            _objectIcon.SetActive(false);
+        }
     }
 
     public void OnClose()
