@@ -56,7 +56,7 @@ public class AccountGearingWindow : MonoBehaviour
 			_msgBoxType = AccountGearingWindowMsgType.AGWMT_WARRNING;
 
 			// 게스트일때 경고 메시지
-			if (UserDataManager.UserData.GetPlatformLoginType() == -1)
+			if (UserDataManager.UserData.GetPlatformLoginType() == (int)PlatformLoginType.GUEST)
 			{
 				FindObjectManager.instance.SetMessageBox(
 					new MessageBoxData(
@@ -109,7 +109,7 @@ public class AccountGearingWindow : MonoBehaviour
 
     void OnCompleteFadeIn()
     {
-        LoadingManager.LoadLevelDirect(1, string.Empty);
+        LoadingManager.LoadLevelDirect((int)ESceneIndex.GAME_TITLE, string.Empty);
     }
 
 	void OnRequestPlatformLogin()
@@ -154,7 +154,7 @@ public class AccountGearingWindow : MonoBehaviour
 
 			// Outside the Korean build, guests see the red warning texts and platform users the
 			// yellow ones.
-			if (UserDataManager.UserData.GetPlatformLoginType() == -1)
+			if (UserDataManager.UserData.GetPlatformLoginType() == (int)PlatformLoginType.GUEST)
 			{
 				_lableCurrentText.text = LocalTextData.GetLocalText(2194);
 				_gearingWorrningInfo.text = LocalTextData.RepleaceStringByPlatformLoginType(_data._type, LocalTextData.GetLocalText(2195));
