@@ -6,10 +6,10 @@ using System.Collections;
 /// </summary>
 public class AnnounceBoxData
 {
-	public AnnounceBoxData(string _m, int _rs)
+	public AnnounceBoxData(string _text, int _seconds)
 	{
-		_message = _m;
-		_remainSeconds = _rs;
+		_message = _text;
+		_remainSeconds = _seconds;
 		_currentTicks = System.DateTime.Now.Ticks;
 	}
 
