@@ -59,7 +59,7 @@ public class AppPatchManager : MonoBehaviour
         // Overrides the field default before PatchCheck runs, so every request uses the locale's
         // bundle URL.
         _basicPath = AppLocaleData.GetBundleURL();
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         SetConnectText(AppPatchTextData.GetLocalText(13));
         // Started by name so it can be stopped by name; StopAllCoroutines in OnDestroy covers it
         // too.
@@ -273,9 +273,7 @@ public class AppPatchManager : MonoBehaviour
         SetAppPatchLoadMode(false);
 
         GameUtil.Log("AppPatchManager StartPatch");
-        System.DateTime now = System.DateTime.Now;
-
-        long _syncTick = now.Ticks;
+        long _syncTick = System.DateTime.Now.Ticks;
 
         ThreadPriority _defaultThreadPriority = Application.backgroundLoadingPriority;
         Application.backgroundLoadingPriority = ThreadPriority.Low;
