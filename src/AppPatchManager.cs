@@ -25,10 +25,10 @@ public class AppPatchManager : MonoBehaviour
 		{
 			if (_instance == null)
 			{
-                GameObject obj = GameObject.Find("AppPatchManager");
-                if (obj != null)
+                GameObject _objectManager = GameObject.Find("AppPatchManager");
+                if (_objectManager != null)
                 {
-                    _instance = obj.GetComponent<AppPatchManager>();
+                    _instance = _objectManager.GetComponent<AppPatchManager>();
 				}
 			}
 			return _instance;
