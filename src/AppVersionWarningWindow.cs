@@ -50,9 +50,9 @@ public class AppVersionWarningWindow : MonoBehaviour
             _objectBigOK.SetActive(true);
 
             _labelText.text = AppPatchTextData.GetLocalText(25);
-            string _string = AppPatchTextData.GetLocalText(30);
-            _labelOK.text = _string;
-            _labelBigOK.text = _string;
+            string _okText = AppPatchTextData.GetLocalText(30);
+            _labelOK.text = _okText;
+            _labelBigOK.text = _okText;
             _labeX.text = AppPatchTextData.GetLocalText(33);
 
         }
