@@ -8,18 +8,18 @@ public class AtlasAttach : MonoBehaviour
     public string _atlasName;
     public string _spriteName;
 
-    private tk2dSprite _tk;
+    private tk2dSprite _sprite;
     private bool _isApplicationQuit;
 
     void Awake()
     {
         if (gameObject.GetComponent<tk2dSprite>())
         {
-			_tk = gameObject.GetComponent<tk2dSprite>();
+			_sprite = gameObject.GetComponent<tk2dSprite>();
 		}
         else
         {
-			_tk = gameObject.AddComponent<tk2dSprite>();
+			_sprite = gameObject.AddComponent<tk2dSprite>();
 		}
     }
 
@@ -34,7 +34,7 @@ public class AtlasAttach : MonoBehaviour
             GameUtil.Log("Not Find _atlasName : " + _atlasName + ", " + _spriteName + ", " + gameObject.name);
             return;
         }
-        _tk.SetSprite(_data, _spriteName);
+        _sprite.SetSprite(_data, _spriteName);
     }
 
     void OnApplicationQuit()
@@ -59,7 +59,7 @@ public class AtlasAttach : MonoBehaviour
             {
                 return;
             }
-            _tk.SetSprite(_collections, "dummy");
+            _sprite.SetSprite(_collections, "dummy");
         }
     }
 
