@@ -44,7 +44,7 @@ public class ChangeTerritoryDeckInfoRequest : WebRequestBasic
 		int result = System.Convert.ToInt32(WebRequestBasic.GetJsonToString(_json, "result"));
 		if (result != 0)
 		{
-			if (result == 1)
+			if (result == (int)ChangeTerritoryErrorType.CTET_BARRIER_END)
 			{
 				if (FindObjectManager.instance)
 				{
