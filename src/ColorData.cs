@@ -10,13 +10,13 @@ public class ColorData{
 	public float _charEffectColorOutSec;
 	public bool _loop;
 	public bool _includeGridcolor;
-    public ColorData(string _cec, float _cecs,  float _cecis, float _cecos, bool _l, bool _gridcolor)
+    public ColorData(string _effectColor, float _effectColorSec,  float _effectColorInSec, float _effectColorOutSec, bool _isLoop, bool _gridcolor)
     {
-		_charEffectColor = _cec;
-		_charEffectColorSec = _cecs;
-		_charEffectColorInSec = _cecis;
-		_charEffectColorOutSec = _cecos;
-		_loop = _l;
+		_charEffectColor = _effectColor;
+		_charEffectColorSec = _effectColorSec;
+		_charEffectColorInSec = _effectColorInSec;
+		_charEffectColorOutSec = _effectColorOutSec;
+		_loop = _isLoop;
 		_includeGridcolor = _gridcolor;
     }
 }
