@@ -33,7 +33,7 @@ public class ChannelChatList : MonoBehaviour {
         // Each row is spaced by itemSize and starts empty. Clicks go to _ownerWindow.
         for (int n = 0; n < _maxGridItem; ++n)
         {
-            GameObject _objectGridItem = Instantiate(Resources.Load("Prefabs/ChannelGUI/ChannelGridItem" , typeof(GameObject)) as GameObject , Vector3.zero , Quaternion.identity) as GameObject;
+            GameObject _objectGridItem = Instantiate(Resources.Load("Prefabs/ChannelGUI/ChannelGridItem" , typeof(GameObject)) as GameObject , Vector3.zero , Quaternion.identity);
             Transform _itemTransform = _objectGridItem.transform;
 
             _itemTransform.parent = _parentTransform;

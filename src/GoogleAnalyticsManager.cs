@@ -42,7 +42,7 @@ public class GoogleAnalyticsManager : MonoBehaviour
 		}
 		s_instance = this;
 
-		GameObject _object = Instantiate(_googleAnalyticsPrefab) as GameObject;
+		GameObject _object = Instantiate(_googleAnalyticsPrefab);
 		_googleAnalytics = _object.GetComponent<GoogleAnalyticsV3>();
 		_googleAnalytics.StartSession();
 		StartCoroutine("Process");

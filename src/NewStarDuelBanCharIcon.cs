@@ -13,7 +13,7 @@ public class NewStarDuelBanCharIcon : MonoBehaviour
 
     private void Awake()
     {
-        _objectCharIcon = Instantiate(Resources.Load("Prefabs/Icon/CharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+        _objectCharIcon = Instantiate(Resources.Load("Prefabs/Icon/CharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
         Transform _tranform = _objectCharIcon.transform;
         _tranform.parent = this.transform;
         _tranform.localScale = Vector3.one;

@@ -16,7 +16,7 @@ public class NewStarDuelBanCharWidget : MonoBehaviour
         _objectCharIcons = new GameObject[_transformCharIcons.Length];
         for (int i = 0, max = _transformCharIcons.Length; i < max; ++i)
         {
-            GameObject _char = Instantiate(Resources.Load("Prefabs/Icon/CharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject _char = Instantiate(Resources.Load("Prefabs/Icon/CharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
             Transform _tranform = _char.transform;
             _tranform.parent = _transformCharIcons[i];
             _tranform.localScale = Vector3.one;

@@ -21,7 +21,7 @@ public class NewStarDuelBanCharWindow : MonoBehaviour
 
         for (int i = 0, max = _transformCurrentCharIcons.Length; i < max; ++i)
         {
-            GameObject _char = Instantiate(Resources.Load("Prefabs/NewStarDuelGUI/NewStarDuelBanCharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject _char = Instantiate(Resources.Load("Prefabs/NewStarDuelGUI/NewStarDuelBanCharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
             Transform _tranform = _char.transform;
             _tranform.parent = _transformCurrentCharIcons[i];
             _tranform.localScale = Vector3.one;
@@ -31,7 +31,7 @@ public class NewStarDuelBanCharWindow : MonoBehaviour
 
         for (int i = 0, max = _transformNextCharIcons.Length; i < max; ++i)
         {
-            GameObject _char = Instantiate(Resources.Load("Prefabs/NewStarDuelGUI/NewStarDuelBanCharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject _char = Instantiate(Resources.Load("Prefabs/NewStarDuelGUI/NewStarDuelBanCharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
             Transform _tranform = _char.transform;
             _tranform.parent = _transformNextCharIcons[i];
             _tranform.localScale = Vector3.one;

@@ -182,7 +182,7 @@ public class NewbieTutorialManager : MonoBehaviour
 
                     // Only one guide prefab exists at a time. It is loaded from
                     // Resources/Prefabs/Guide under the step's name and reset under the parent.
-                    _objectPrefabs = Instantiate(Resources.Load("Prefabs/Guide/" + prefabsname, typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+                    _objectPrefabs = Instantiate(Resources.Load("Prefabs/Guide/" + prefabsname, typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
                     _tranform = _objectPrefabs.transform;
                     _tranform.parent = _objectPrefasPrent;
                     _tranform.localScale = Vector3.one;
