@@ -243,7 +243,7 @@ public class LoginInterface : MonoBehaviour
 	{
         if (_msgType == MsgType.MT_NETWORK_ERROR)
         {
-            LoadingManager.LoadLevelDirect(1, string.Empty);
+            LoadingManager.LoadLevelDirect((int)ESceneIndex.GAME_TITLE, string.Empty);
         }
         else if (_msgType == MsgType.MT_MAJOR_UPDATE)
         {
