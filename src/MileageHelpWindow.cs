@@ -63,7 +63,7 @@ public class MileageHelpWindow : MonoBehaviour
 	{
 		if (FindObjectManager.instance != null)
 		{
-			FindObjectManager.instance.SetViewer(new ViewerCardInfo(5, (int)_index, 1, 0, 0, null, null, "OnCompleteClose", false, 0));
+			FindObjectManager.instance.SetViewer(new ViewerCardInfo(ViewerCardType.CARD_RANDOM_INFO, (int)_index, 1, 0, 0, null, null, "OnCompleteClose", false, 0));
 		}
 	}
 
