@@ -24,16 +24,16 @@ public class MileageHelpWindow : MonoBehaviour
 				if (randomBoxBasic != null)
 				{
 					// The icon sits 42 units above its slot's centre.
-					GameObject obj = Instantiate(Resources.Load("Prefabs/Icon/ItemIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
-					Transform objTransform = obj.transform;
-					objTransform.parent = _transformIconList[i];
-					objTransform.localScale = Vector3.one;
-					objTransform.localPosition = new Vector3(0f, 42f, 0f);
-					obj.SetActive(true);
+					GameObject itemIcon = Instantiate(Resources.Load("Prefabs/Icon/ItemIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
+					Transform iconTransform = itemIcon.transform;
+					iconTransform.parent = _transformIconList[i];
+					iconTransform.localScale = Vector3.one;
+					iconTransform.localPosition = new Vector3(0f, 42f, 0f);
+					itemIcon.SetActive(true);
 
-					obj.SendMessage("SetRandomBoxBasic", randomBoxBasic);
-					obj.SendMessage("SetEventTrigger", gameObject);
-					obj.SendMessage("SetUniqueIndex", (uint)randomBoxBasic._index);
+					itemIcon.SendMessage("SetRandomBoxBasic", randomBoxBasic);
+					itemIcon.SendMessage("SetEventTrigger", gameObject);
+					itemIcon.SendMessage("SetUniqueIndex", (uint)randomBoxBasic._index);
 				}
 			}
 
