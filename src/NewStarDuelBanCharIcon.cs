@@ -32,11 +32,11 @@ public class NewStarDuelBanCharIcon : MonoBehaviour
 
         // The card shows the character at its maximum growth level.
         BattleCharData _battleChar = new BattleCharData(GameUtil.ConvertSimpleByCharCode(_charBasic._code, (short)_charBasic._growthInfo._maxLevel, 0));
-        GameObject _open = FindObjectManager.instance.GetObject("CharCardSimpleWindow");
-        if (_open != null)
+        GameObject _objectCharCardWindow = FindObjectManager.instance.GetObject("CharCardSimpleWindow");
+        if (_objectCharCardWindow != null)
         {
-            _open.SetActive(true);
-            _open.SendMessage("SetCharacterSimpleData", _battleChar);
+            _objectCharCardWindow.SetActive(true);
+            _objectCharCardWindow.SendMessage("SetCharacterSimpleData", _battleChar);
         }
     }
 
