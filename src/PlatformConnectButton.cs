@@ -54,7 +54,7 @@ public class PlatformConnectButton : MonoBehaviour
         }
 
         // Refreshes the parent window only when one is set.
-        if (_objectParentWindow != null && _objectParentWindow != null)
+        if (_objectParentWindow != null)
         {
             _objectParentWindow.SendMessage("UpdateGloablState");
         }

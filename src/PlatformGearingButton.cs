@@ -64,7 +64,7 @@ public class PlatformGearingButton : MonoBehaviour
         }
         
         // Refreshes the parent's settings view only when one is set.
-        if (_objectParentWindow != null && _objectParentWindow != null)
+        if (_objectParentWindow != null)
         {
             _objectParentWindow.SendMessage("UpdateSettingContain");
         }
