@@ -27,14 +27,14 @@ public class PlatformConnectCompleteData//서버에 연결 을 성공하면 들�
 
 		if( dic.ContainsKey ("value" ) )
 		{
-			Dictionary<string, object> dic2 = dic ["value"] as Dictionary<string, object> ;
+			Dictionary<string, object> dicValue = dic ["value"] as Dictionary<string, object> ;
 
-			if( dic2 != null )
+			if( dicValue != null )
 			{
 				object o = null;
 
 				//connecter_user_srl
-				if(PlatformClassData.GetParameter("connecter_user_srl",dic2,ref o )) 
+				if(PlatformClassData.GetParameter("connecter_user_srl",dicValue,ref o )) 
 				{
 					// "as string" gives null if connecter_user_srl arrives as a number, so callers
 					// may see null, not empty.
@@ -42,20 +42,20 @@ public class PlatformConnectCompleteData//서버에 연결 을 성공하면 들�
 				}
 
 				//conflict_yn
-				if(PlatformClassData.GetParameter("conflict_yn",dic2,ref o )) 
+				if(PlatformClassData.GetParameter("conflict_yn",dicValue,ref o )) 
 				{
 					_conflictYN  = o as string ;
 				}
 
 				//member_id
-				if(dic2.TryGetValue("member",out o )) 
+				if(dicValue.TryGetValue("member",out o )) 
 				{
 					// o already holds the member value from TryGetValue; indexing again reads the
 					// same entry.
-					Dictionary<string, object> dic3 = dic2 ["member"] as Dictionary<string, object> ;
-					if( dic3 != null )
+					Dictionary<string, object> dicMember = dicValue ["member"] as Dictionary<string, object> ;
+					if( dicMember != null )
 					{
-						if(PlatformClassData.GetParameter("member_id",dic3,ref o )) 
+						if(PlatformClassData.GetParameter("member_id",dicMember,ref o )) 
 						{
 							// member_id may come as a number of any type or as a string.
 							_memberId  = System.Convert.ToString( o );

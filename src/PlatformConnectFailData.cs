@@ -41,20 +41,20 @@ public class PlatformConnectFailData
 			
 		if( dic.ContainsKey ("value" ) )
 		{
-			Dictionary<string, object> dic2 = dic ["value"] as Dictionary<string, object> ;
+			Dictionary<string, object> dicValue = dic ["value"] as Dictionary<string, object> ;
 
-			if( dic2 != null )
+			if( dicValue != null )
 			{
 
 				//result_code
-				if(PlatformClassData.GetParameter("result_code",dic2,ref o )) 
+				if(PlatformClassData.GetParameter("result_code",dicValue,ref o )) 
 				{
 					// A result_code sent as a number gives null here rather than empty.
 					_resultCode  = o as string ;
 				}
 
 				//result_msg
-				if(PlatformClassData.GetParameter("result_msg",dic2,ref o )) 
+				if(PlatformClassData.GetParameter("result_msg",dicValue,ref o )) 
 				{
 					_result_msg  = o as string ;
 				}
