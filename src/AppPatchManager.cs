@@ -399,11 +399,11 @@ public class AppPatchManager : MonoBehaviour
         }
     }
     //게임을 실행하여 현재 캐시시스템에 저장된 정보를 읽을때...처음에는 패치하고 적용되어짐
-    void SetAppPatchLoadMode(bool _isBool)
+    void SetAppPatchLoadMode(bool _isNotPatch)
     {
         if (_objectApppatchScenes != null && _objectApppatchScenes.activeInHierarchy)
         {
-            _objectApppatchScenes.SendMessage("SetAppPatchMode", _isBool);
+            _objectApppatchScenes.SendMessage("SetAppPatchMode", _isNotPatch);
         }
     }
 
@@ -498,11 +498,11 @@ public class AppPatchManager : MonoBehaviour
         _objectMsgBox.SendMessage("SetMessageBox", _data);
     }
 
-    void IsActiveLoadingCircle(bool _is)
+    void IsActiveLoadingCircle(bool _isActive)
     {
         if (_objectApppatchScenes != null && _objectApppatchScenes.activeInHierarchy)
         {
-            _objectApppatchScenes.SendMessage("IsActiveLoadingCircle", _is);
+            _objectApppatchScenes.SendMessage("IsActiveLoadingCircle", _isActive);
         }
     }
 
