@@ -25,10 +25,10 @@ public class AppPatchManager : MonoBehaviour
 		{
 			if (_instance == null)
 			{
-                GameObject obj = GameObject.Find("AppPatchManager");
-                if (obj != null)
+                GameObject _objectManager = GameObject.Find("AppPatchManager");
+                if (_objectManager != null)
                 {
-                    _instance = obj.GetComponent<AppPatchManager>();
+                    _instance = _objectManager.GetComponent<AppPatchManager>();
 				}
 			}
 			return _instance;
@@ -59,7 +59,7 @@ public class AppPatchManager : MonoBehaviour
         // Overrides the field default before PatchCheck runs, so every request uses the locale's
         // bundle URL.
         _basicPath = AppLocaleData.GetBundleURL();
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         SetConnectText(AppPatchTextData.GetLocalText(13));
         // Started by name so it can be stopped by name; StopAllCoroutines in OnDestroy covers it
         // too.
@@ -273,9 +273,7 @@ public class AppPatchManager : MonoBehaviour
         SetAppPatchLoadMode(false);
 
         GameUtil.Log("AppPatchManager StartPatch");
-        System.DateTime now = System.DateTime.Now;
-
-        long _syncTick = now.Ticks;
+        long _syncTick = System.DateTime.Now.Ticks;
 
         ThreadPriority _defaultThreadPriority = Application.backgroundLoadingPriority;
         Application.backgroundLoadingPriority = ThreadPriority.Low;
@@ -401,11 +399,11 @@ public class AppPatchManager : MonoBehaviour
         }
     }
     //게임을 실행하여 현재 캐시시스템에 저장된 정보를 읽을때...처음에는 패치하고 적용되어짐
-    void SetAppPatchLoadMode(bool _isBool)
+    void SetAppPatchLoadMode(bool _isNotPatch)
     {
         if (_objectApppatchScenes != null && _objectApppatchScenes.activeInHierarchy)
         {
-            _objectApppatchScenes.SendMessage("SetAppPatchMode", _isBool);
+            _objectApppatchScenes.SendMessage("SetAppPatchMode", _isNotPatch);
         }
     }
 
@@ -500,11 +498,11 @@ public class AppPatchManager : MonoBehaviour
         _objectMsgBox.SendMessage("SetMessageBox", _data);
     }
 
-    void IsActiveLoadingCircle(bool _is)
+    void IsActiveLoadingCircle(bool _isActive)
     {
         if (_objectApppatchScenes != null && _objectApppatchScenes.activeInHierarchy)
         {
-            _objectApppatchScenes.SendMessage("IsActiveLoadingCircle", _is);
+            _objectApppatchScenes.SendMessage("IsActiveLoadingCircle", _isActive);
         }
     }
 
