@@ -74,10 +74,10 @@ public class ArenaAiGridItem : MonoBehaviour
 		
 		_arenaAiData = _basic;
 	
-		ArenaBattleAIBasic aiTierBasic = _arenaAiData.GetAIBasic();
+		ArenaBattleAIBasic aiBasic = _arenaAiData.GetAIBasic();
 		
-		_labelAiName.text = aiTierBasic._stageName;
-		_labelRaiting.text = string.Format("{0} {1}",LocalTextData.GetLocalText(1406), aiTierBasic._aiStageRating);
+		_labelAiName.text = aiBasic._stageName;
+		_labelRaiting.text = string.Format("{0} {1}",LocalTextData.GetLocalText(1406), aiBasic._aiStageRating);
 
 		// no ai base tier point
 		int currentTopRating = 0;
@@ -86,7 +86,7 @@ public class ArenaAiGridItem : MonoBehaviour
 			
 		// Tier is looked up from the AI's own stage rating with a base of 0, not from the player's
 		// rating.
-		_tierBasic = ArenaBattleInfoData.GetTierBasicByRating( currentTopRating, aiTierBasic._aiStageRating);
+		_tierBasic = ArenaBattleInfoData.GetTierBasicByRating( currentTopRating, aiBasic._aiStageRating);
 
 		if(_tierBasic != null)
 		{			
@@ -114,7 +114,7 @@ public class ArenaAiGridItem : MonoBehaviour
 		
 		// Unlocked at equal rating, while the list's start position uses strictly-below; an AI
 		// exactly at the player's rating is playable but not chosen as the start row.
-		if( aiTierBasic._stageOpenRating <= ArenaManager.GetArenaTopRating() )
+		if( aiBasic._stageOpenRating <= ArenaManager.GetArenaTopRating() )
 		{
             _objectCoution.SetActive(false);
 			_objectButton.SetActive(true);
@@ -133,7 +133,7 @@ public class ArenaAiGridItem : MonoBehaviour
 			string string_limit = LocalTextData.GetLocalText(1659);
 			
 			// "@" in the localized text is replaced with the rating needed to unlock.
-			string_limit = string_limit.Replace("@", aiTierBasic._stageOpenRating.ToString());
+			string_limit = string_limit.Replace("@", aiBasic._stageOpenRating.ToString());
 
 			_objectCoution.SendMessage("SetText", string_limit);
 		}
