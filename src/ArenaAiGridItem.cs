@@ -52,8 +52,8 @@ public class ArenaAiGridItem : MonoBehaviour
 		
 		_objectCurrencyIcon.SendMessage("SetEventTrigger", gameObject);
 		
-		_objectCharIcon.SendMessage("SetUniqueIndex", GameUtil.ParseUInt(0));
-		_objectCurrencyIcon.SendMessage("SetUniqueIndex", GameUtil.ParseUInt(1));
+		_objectCharIcon.SendMessage("SetUniqueIndex", GameUtil.ParseUInt((uint)ArenaAiGridIconType.AAGT_CHAR_ICON));
+		_objectCurrencyIcon.SendMessage("SetUniqueIndex", GameUtil.ParseUInt((uint)ArenaAiGridIconType.AAGT_CURRENCY_ICON));
 	}
 	
 	void SetEventTrigger(GameObject _object)
