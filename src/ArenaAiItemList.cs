@@ -27,14 +27,14 @@ public class ArenaAiItemList : MonoBehaviour
 		// 10)) = 10 rows.
 		int listCount = Mathf.Max(_maxScreenCount, Mathf.Max(_minGridCount, (int)(ArenaBattleInfoData.GetPvEArenaBattleAIBasicCount() * 0.51f)));
 	
-		Transform transformChild = gameObject.transform;
+		Transform transformParent = gameObject.transform;
 		
 		for(int i = 0; i < listCount; ++i)
 		{
 			GameObject objectChild = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaAIListItem", typeof (GameObject))	as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
 			Transform transformInstance = objectChild.transform;
 		
-			transformInstance.parent = transformChild;
+			transformInstance.parent = transformParent;
 			transformInstance.localScale = Vector3.one;
 			transformInstance.localPosition = Vector3.zero;
 		
