@@ -77,7 +77,7 @@ public class ArenaAiItemList : MonoBehaviour
 			yield break;
 		}
 		
-		int _selectArray = 0;
+		int _selectIndex = 0;
 		
 		// Ends on the last AI whose open rating is below the player's top rating, assuming the
 		// list is sorted by rating.
@@ -85,12 +85,12 @@ public class ArenaAiItemList : MonoBehaviour
 		{
 			if(_itemBasicList[i].GetAIBasic()._stageOpenRating < ArenaManager.GetArenaTopRating() )
 			{
-			    _selectArray = i;
+			    _selectIndex = i;
 			}
 		}
    		// Clamped so the last screen of rows stays full; e.g. 12 AIs with 5 on screen caps the
    		// start at 7.
-   		StartPosition( Mathf.Min(_selectArray, _itemBasicList.Count - _maxScreenCount) );
+   		StartPosition( Mathf.Min(_selectIndex, _itemBasicList.Count - _maxScreenCount) );
 	}
 	
 	void StartPosition(int _position)
