@@ -91,19 +91,19 @@ public class ArenaBattleEmoticonContain : MonoBehaviour
 		}
 
 		objectEmoticon.SetActive(true);
-		Transform transform = objectEmoticon.transform;
+		Transform transformEmoticon = objectEmoticon.transform;
 		// Any team other than TEAM_BLUE goes to the red anchor.
 		if(_emoticonData._teamType == TeamType.TEAM_BLUE)
 		{
-			transform.parent 			= _transformBlueEmoticon;
-			transform.localScale		= Vector3.one;
-			transform.localPosition		= Vector3.zero;
+			transformEmoticon.parent 			= _transformBlueEmoticon;
+			transformEmoticon.localScale		= Vector3.one;
+			transformEmoticon.localPosition		= Vector3.zero;
 		}
 		else
 		{
-			transform.parent 			= _transformRedEmoticon;
-			transform.localScale		= Vector3.one;
-			transform.localPosition		= Vector3.zero;
+			transformEmoticon.parent 			= _transformRedEmoticon;
+			transformEmoticon.localScale		= Vector3.one;
+			transformEmoticon.localPosition		= Vector3.zero;
 		}
 
 		objectEmoticon.SendMessage("PlayAnimation");

@@ -43,10 +43,10 @@ public class ArenaBattleEmoticonGridItem : MonoBehaviour
 
 		_objectEmoticonPrefab = ResourceManager.LoadBundleToGameObject(BundleType.Prefab, _basic._prefabName);
 
-		Transform transform			= _objectEmoticonPrefab.transform;
-		transform.parent			= gameObject.transform;
-		transform.localScale		= Vector3.one;
-		transform.localPosition		= Vector3.zero;
-		transform.localRotation		= Quaternion.identity;
+		Transform transformEmoticon			= _objectEmoticonPrefab.transform;
+		transformEmoticon.parent			= gameObject.transform;
+		transformEmoticon.localScale		= Vector3.one;
+		transformEmoticon.localPosition		= Vector3.zero;
+		transformEmoticon.localRotation		= Quaternion.identity;
 	}
 }
