@@ -236,11 +236,11 @@ public class ArenaBattleSequenceContain : MonoBehaviour
 	private int GetPossibleCountByState(ArenaRoomState _arenaRoomState, TeamType _teamType)
 	{
 		int sum = 0;
-		int i 	= (_teamType == TeamType.TEAM_RED ? 2 : 3);
+		int i 	= (_teamType == TeamType.TEAM_RED ? (int)ArenaRoomState.ARS_STEP1 : (int)ArenaRoomState.ARS_STEP2);
 
 		for(int count = (int)_arenaRoomState; i <= count ; i += 2)
 		{
-			sum += _arenaBattleModeBasicList._itemList[i - 2]._possibleCount;
+			sum += _arenaBattleModeBasicList._itemList[i - (int)ArenaRoomState.ARS_STEP1]._possibleCount;
 		}
 
 		return sum;
