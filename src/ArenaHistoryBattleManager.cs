@@ -203,8 +203,7 @@ public class ArenaHistoryBattleManager : MonoBehaviour
 		bool _isRedTurn = (_deckSettingCount % 2) == 0;
 		// One mode entry per turn gives how many picks that side makes in the turn; the list count
 		// is the total number of turns.
-		int _possibleCount = _arenaBattleModeBasicList[_deckSettingCount]._possibleCount;
-		for(int i=0, max=_possibleCount; i<max; i++)
+		for(int i=0, max=_arenaBattleModeBasicList[_deckSettingCount]._possibleCount; i<max; i++)
 		{
 			if(_isRedTurn == true)
 			{
