@@ -51,7 +51,7 @@ public class ArenaModeAiModal : MonoBehaviour
 		// one shown.
 		ArenaManager.SetArenaAIMatchData( ArenaAIModeType.AAMT_PVE_AI, _data.GetSimpleDeckData(), _aiBasic._code, _aiBasic.GetCreateSeed(ArenaAIModeType.AAMT_PVE_AI) );
 	
-		uint arenaMode = 0; // ABM_MODE1
+		uint arenaMode = (uint)ArenaBattleMode.ABM_MODE1;
 		int organization = ArenaManager.GetRandomTeam();
 			
 		// Opponent fields for an AI: no real user id, server or guild, and fight power and levels
@@ -85,6 +85,6 @@ public class ArenaModeAiModal : MonoBehaviour
 		BattlePlayManager.StartBattle();
 
 		// Battle data is set up and started before the battle scene loads.
-		LoadingManager.LoadLevelAsync(7, BackgroundMapData.GetUiMapPath(BattlePlayManager.GetBackgroundMapIndex()));
+		LoadingManager.LoadLevelAsync(LoadingManager.LevelType.LT_BATTLE_VIEW, BackgroundMapData.GetUiMapPath(BattlePlayManager.GetBackgroundMapIndex()));
 	}
 }
