@@ -18,11 +18,11 @@ public class ArenaRankingListRequest : WebRequestBasic {
             case 0: {
                 int currSeason = System.Convert.ToInt32(this.GetJsonToString(_json, "curr_season"));
                 int beforeSeason = System.Convert.ToInt32(this.GetJsonToString(_json, "before_season"));
-                List<int> list = new List<int>();
+                List<int> seasonList = new List<int>();
                 // The local season comes first. A season from the server that matches one already
                 // in the list is bumped by one, and currSeason is bumped too. For example, local 5
                 // with a server list of "5,4" gives [5, 6, 4] and raises currSeason by 1.
-                list.Add(ArenaTournamentManager.ArenaTournamentInfo.SeasonIndex);
+                seasonList.Add(ArenaTournamentManager.ArenaTournamentInfo.SeasonIndex);
                 JSONObject seasonListJson = _json.GetField("season_list");
                 if (seasonListJson != null) {
                     // This is split on commas and converted with Convert.ToInt32, so an empty
@@ -31,14 +31,14 @@ public class ArenaRankingListRequest : WebRequestBasic {
                     for (int i = 0; i < (int)seasonTexts.Length; i++) {
                         string str = seasonTexts[i];
                         int season = System.Convert.ToInt32(str);
-                        if (list.Contains(season)) {
+                        if (seasonList.Contains(season)) {
                             currSeason++;
                             season++;
                         }
-                        list.Add(season);
+                        seasonList.Add(season);
                     }
                 }
-                ModeTopRankingManager.AddModeSeasonList(3, list);
+                ModeTopRankingManager.AddModeSeasonList(3, seasonList);
                 JSONObject beforeTopRankJson = _json.GetField("before_top_rank");
                 // The previous champion is inserted under currSeason with rank 1, after any
                 // adjustment made above.
