@@ -28,9 +28,8 @@ public class ArenaRankingListRequest : WebRequestBasic {
                     // This is split on commas and converted with Convert.ToInt32, so an empty
                     // entry throws.
                     string[] seasonTexts = this.GetJsonToString(_json, "season_list").Split(new char[] { ',' });
-                    for (int i = 0; i < (int)seasonTexts.Length; i++) {
-                        string str = seasonTexts[i];
-                        int season = System.Convert.ToInt32(str);
+                    for (int i = 0; i < seasonTexts.Length; i++) {
+                        int season = System.Convert.ToInt32(seasonTexts[i]);
                         if (seasonList.Contains(season)) {
                             currSeason++;
                             season++;
