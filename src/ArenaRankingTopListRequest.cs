@@ -22,7 +22,7 @@ public class ArenaRankingTopListRequest : WebRequestBasic {
                 int position = 0;
                 // Starting from int.MaxValue means the first valid row always gets rank 1. The
                 // ranking assumes rows arrive sorted by descending win count.
-                int prevWinCount = 2147483647;
+                int prevWinCount = int.MaxValue;
                 for (int i = 0; i < _json.Count; i++) {
                     JSONObject rankJson = _json[i];
                     if (rankJson.GetField("owner_index") == null) {
