@@ -113,12 +113,7 @@ public class ArenaTournamentGroupItemList : MonoBehaviour
 			if (_uiPanel == null)
 				_uiPanel = GameUtil.GetSafeComponent<UIPanel>(_objectPanel);
 			
-			float panelWidth;
-			{
-				Vector2 panelSize;
-				panelSize = _uiPanel.GetViewSize();
-				panelWidth = panelSize.x;
-			}
+			float panelWidth = _uiPanel.GetViewSize().x;
 			
 			// The scroll offset is clamped so the last tab stays at the right edge. For example,
 			// with item size 100 and panel width 700, the strip is 1900 wide, the max offset is
