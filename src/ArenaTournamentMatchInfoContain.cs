@@ -122,11 +122,11 @@ public class ArenaTournamentMatchInfoContain : MonoBehaviour
 
 		_objectGroupTitle.SendMessage("SetText", ArenaTournamentManager.GetGroupTitle(_groupIndex, _roundType));
 
-		ArenaTournamentGroupInfo UpperGroupInfo = ArenaTournamentManager.GetGroupInfo(_roundType, _groupIndex);
+		ArenaTournamentGroupInfo groupInfo = ArenaTournamentManager.GetGroupInfo(_roundType, _groupIndex);
 
 		// Cached data is reused only when the caller allows a sync check and the group reports
 		// that its step is in sync. In every other case the entry list is fetched again.
-		if((UpperGroupInfo != null)&& (_data._isSyncCheck) && (UpperGroupInfo.IsSyncStep()))
+		if((groupInfo != null)&& (_data._isSyncCheck) && (groupInfo.IsSyncStep()))
 		{
 			OnCompleteArenaTournamentEntryInfo();
 		}
