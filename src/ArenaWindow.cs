@@ -124,9 +124,9 @@ public class ArenaWindow : MonoBehaviour
 
 		if (_showedStory != _modeStoryCode)
 		{
-			StoryDataBasic owStory = StoryData.GetStoryDataBasicByCode(_modeStoryCode);
+			StoryDataBasic _modeStory = StoryData.GetStoryDataBasicByCode(_modeStoryCode);
 			// With no story data the intro is skipped and the key is left unwritten.
-			if (owStory == null)
+			if (_modeStory == null)
 			{
 				RequestArenaData();
 				return;
@@ -134,7 +134,7 @@ public class ArenaWindow : MonoBehaviour
 			_objectLargeTalkWindow.SetActive(true);
 			// The talk window calls RequestArenaData on this object when it finishes, so data
 			// loading waits for the story.
-			_objectLargeTalkWindow.SendMessage("SetTalkValue", new LargeTalkValue(owStory.GetStartTalkList(), gameObject, "RequestArenaData", true, false));
+			_objectLargeTalkWindow.SendMessage("SetTalkValue", new LargeTalkValue(_modeStory.GetStartTalkList(), gameObject, "RequestArenaData", true, false));
 
 			// Saved as soon as the story opens, so closing the app mid-story still marks it as
 			// seen.
