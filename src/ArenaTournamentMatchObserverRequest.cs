@@ -55,7 +55,7 @@ public class ArenaTournamentMatchObserverRequest : WebRequestBasic {
             case 2: {
                 // The failure messages are sent only while the trigger object still exists and is
                 // active in the hierarchy.
-                if (!(this._objectEventTrigger != null) || !this._objectEventTrigger.activeInHierarchy) {
+                if (this._objectEventTrigger == null || !this._objectEventTrigger.activeInHierarchy) {
                     return result;
                 }
                 this._objectEventTrigger.SendMessage("OnObserverMatchFailed", System.Convert.ToInt32(this.GetJsonToString(_json, "detach_info_type")));
@@ -64,7 +64,7 @@ public class ArenaTournamentMatchObserverRequest : WebRequestBasic {
             case 3:
             case 4:
             case 5: {
-                if (!(this._objectEventTrigger != null) || !this._objectEventTrigger.activeInHierarchy) {
+                if (this._objectEventTrigger == null || !this._objectEventTrigger.activeInHierarchy) {
                     return result;
                 }
                 this._objectEventTrigger.SendMessage("OnObserverRequestFailed");

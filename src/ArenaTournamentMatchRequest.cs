@@ -39,7 +39,7 @@ public class ArenaTournamentMatchRequest : WebRequestBasic {
             case 7:
             case 9:
             case 10: {
-                if (!(this._objectEventTrigger != null) || !this._objectEventTrigger.activeInHierarchy) {
+                if (this._objectEventTrigger == null || !this._objectEventTrigger.activeInHierarchy) {
                     return result;
                 }
                 this._objectEventTrigger.SendMessage("OnRequestFailed");
@@ -61,7 +61,7 @@ public class ArenaTournamentMatchRequest : WebRequestBasic {
                 return result;
             }
             case 8: {
-                if (!(this._objectEventTrigger != null) || !this._objectEventTrigger.activeInHierarchy) {
+                if (this._objectEventTrigger == null || !this._objectEventTrigger.activeInHierarchy) {
                     return result;
                 }
                 this._objectEventTrigger.SendMessage("OnMatchDefeat");

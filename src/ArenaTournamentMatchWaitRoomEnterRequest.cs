@@ -35,7 +35,7 @@ public class ArenaTournamentMatchWaitRoomEnterRequest : WebRequestBasic {
             case 4:
             case 5:
             case 6: {
-                if (!(this._objectEventTrigger != null) || !this._objectEventTrigger.activeInHierarchy) {
+                if (this._objectEventTrigger == null || !this._objectEventTrigger.activeInHierarchy) {
                     return result;
                 }
                 this._objectEventTrigger.SendMessage("OnRequestFailed");

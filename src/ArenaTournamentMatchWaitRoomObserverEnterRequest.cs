@@ -46,14 +46,14 @@ public class ArenaTournamentMatchWaitRoomObserverEnterRequest : WebRequestBasic 
             case 2:
             case 5:
             case 7: {
-                if (!(FindObjectManager.instance != null)) {
+                if (FindObjectManager.instance == null) {
                     return result;
                 }
                 FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(773), null, MsgBoxType.MSG_SHADOW_OK, 0f, MsgCommandType.MCT_NONE, string.Empty, string.Empty, "GUI1*textbar_char1"));
                 return result;
             }
             case 3: {
-                if (!(FindObjectManager.instance != null)) {
+                if (FindObjectManager.instance == null) {
                     return result;
                 }
                 FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(774), null, MsgBoxType.MSG_SHADOW_OK, 0f, MsgCommandType.MCT_NONE, string.Empty, string.Empty, "GUI1*textbar_char1"));
@@ -90,7 +90,7 @@ public class ArenaTournamentMatchWaitRoomObserverEnterRequest : WebRequestBasic 
                         FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(714), null, MsgBoxType.MSG_SHADOW_OK, 0f, MsgCommandType.MCT_NONE, string.Empty, string.Empty, "GUI1*textbar_char1"));
                     }
                 }
-                if (!(this._objectEventTrigger != null) || !this._objectEventTrigger.activeInHierarchy) {
+                if (this._objectEventTrigger == null || !this._objectEventTrigger.activeInHierarchy) {
                     return result;
                 }
                 // The observer button is refreshed whatever dialog was shown, provided the
@@ -99,7 +99,7 @@ public class ArenaTournamentMatchWaitRoomObserverEnterRequest : WebRequestBasic 
                 return result;
             }
             case 6: {
-                if (!(FindObjectManager.instance != null)) {
+                if (FindObjectManager.instance == null) {
                     return result;
                 }
                 // Result 6 means the room is full. The configured maximum replaces "@" in the

@@ -27,21 +27,21 @@ public class ArenaUsableCharSaveRequest : WebRequestBasic {
                 break;
             }
             case 1: {
-                if (!(FindObjectManager.instance != null)) {
+                if (FindObjectManager.instance == null) {
                     return result;
                 }
                 FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(1802), null, MsgBoxType.MSG_SHADOW_OK, 0f, MsgCommandType.MCT_NONE, string.Empty, string.Empty, "GUI1*textbar_char1"));
                 return result;
             }
             case 2: {
-                if (!(FindObjectManager.instance != null)) {
+                if (FindObjectManager.instance == null) {
                     return result;
                 }
                 FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(1814), null, MsgBoxType.MSG_SHADOW_OK, 0f, MsgCommandType.MCT_NONE, string.Empty, string.Empty, "GUI1*textbar_char1"));
                 return result;
             }
             case 3: {
-                if (!(FindObjectManager.instance != null)) {
+                if (FindObjectManager.instance == null) {
                     return result;
                 }
                 FindObjectManager.instance.SetMessageBox(new MessageBoxData(LocalTextData.GetLocalText(1794), null, MsgBoxType.MSG_SHADOW_OK, 0f, MsgCommandType.MCT_NONE, string.Empty, string.Empty, "GUI1*textbar_char1"));
