@@ -34,8 +34,8 @@ public class ArenaTournamentRewardRequest : WebRequestBasic {
                 ArenaTournamentManager.IsExistTournamentReward = false;
                 ArenaTournamentManager.CurrentSeasonChampionOwnerIndex = System.Convert.ToUInt32(this.GetJsonToString(_json, "champion_owner_index"));
                 ArenaTournamentBasicList arenaTournamentBasicList = ArenaTournamentData.GetArenaTournamentBasicList();
-                this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_ADVANCE, 0u, 8, 0, System.Convert.ToInt32(this.GetJsonToString(_json, "advance_reward_jewelry")));
-                this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_ADVANCE, 0u, 6, arenaTournamentBasicList._advanceRewardCode, System.Convert.ToInt32(this.GetJsonToString(_json, "advance_reward_unique_ticket")));
+                this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_ADVANCE, 0u, (int)ElementType.ET_JEWELRY, 0, System.Convert.ToInt32(this.GetJsonToString(_json, "advance_reward_jewelry")));
+                this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_ADVANCE, 0u, (int)ElementType.ET_RESOURCES, arenaTournamentBasicList._advanceRewardCode, System.Convert.ToInt32(this.GetJsonToString(_json, "advance_reward_unique_ticket")));
                 if (this._objectEventTrigger != null && this._objectEventTrigger.activeInHierarchy) {
                     this._objectEventTrigger.SendMessage("SetAdvanceWinCount", System.Convert.ToInt32(this.GetJsonToString(_json, "advance_win_count")));
                 }
@@ -50,8 +50,8 @@ public class ArenaTournamentRewardRequest : WebRequestBasic {
                     this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_CHEER_COMPLETE, System.Convert.ToUInt32(this.GetJsonToString(rewardJson, "index")), System.Convert.ToInt32(this.GetJsonToString(rewardJson, "type")), System.Convert.ToInt32(this.GetJsonToString(rewardJson, "code")), System.Convert.ToInt32(this.GetJsonToString(rewardJson, "count")));
                 }
                 ArenaTournamentCheerBasicList cheerBasicList = ArenaTournamentData.GetArenaTournamentCheerBasicList();
-                this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_CHEER_HIT, 0u, 8, 0, System.Convert.ToInt32(this.GetJsonToString(_json, "cheer_reward_jewelry")));
-                this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_CHEER_HIT, 0u, 7, 0, System.Convert.ToInt32(this.GetJsonToString(_json, "cheer_reward_gold")));
+                this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_CHEER_HIT, 0u, (int)ElementType.ET_JEWELRY, 0, System.Convert.ToInt32(this.GetJsonToString(_json, "cheer_reward_jewelry")));
+                this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_CHEER_HIT, 0u, (int)ElementType.ET_GOLD, 0, System.Convert.ToInt32(this.GetJsonToString(_json, "cheer_reward_gold")));
                 this.SetRewardGoods(ArenaTournamentRewardDataType.ATRDT_CHEER_HIT, 0u, cheerBasicList._cheerChampionshipRewardType, cheerBasicList._cheerChampionshipRewardCode, System.Convert.ToInt32(this.GetJsonToString(_json, "cheer_reward_unique_ticket")));
                 break;
             }
