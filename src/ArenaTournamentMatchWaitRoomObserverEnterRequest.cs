@@ -66,7 +66,7 @@ public class ArenaTournamentMatchWaitRoomObserverEnterRequest : WebRequestBasic 
                     // before that round, the dialog shows how long until battle ready. Otherwise a
                     // different text is shown.
                     ArenaTournamentStep currentStep = ArenaTournamentManager.ArenaTournamentInfo.GetCurrentStep();
-                    ArenaTournamentStep matchStep = (ArenaTournamentStep)(2 + this._matchInfo._player1.WinCount * 2);
+                    ArenaTournamentStep matchStep = (ArenaTournamentStep)((int)ArenaTournamentStep.ATS_ROUND1_COUNT_4 + this._matchInfo._player1.WinCount * 2);
                     if ((int)currentStep <= (int)matchStep - 1) {
                         ArenaTournamentBasicList arenaTournamentBasicList = ArenaTournamentData.GetArenaTournamentBasicList();
                         if (arenaTournamentBasicList != null) {
