@@ -234,8 +234,8 @@ public class CampaignModeBattleBasic
 	/// </summary>
 	public string GetBattleStageName(StageLevelValue _level)
 	{
-		string text = "-";
-		string text2 = "@";
+		string _separator = "-";
+		string _levelMarker = "@";
 		if (_sb == null)
 		{
 			_sb = new StringBuilder();
@@ -248,33 +248,33 @@ public class CampaignModeBattleBasic
 				GameUtil.Log("GetBattleStageName : _chapterBasic null _chapterIndex : " + _chapterIndex);
 			}
 			_sb.Append(LocalTextData.GetLocalText(6893)).Replace("@", campaignModeSeasonData.GetSeasonLocalText()).Replace("#", LocalTextData.GetLocalText(21030));
-			_sb.Append(text).Append(text2).Append(text)
+			_sb.Append(_separator).Append(_levelMarker).Append(_separator)
 				.Append(chapterBasicbyIndex._chapterName)
 				.Append(" ")
 				.Append(_chapterIndex)
-				.Append(text)
+				.Append(_separator)
 				.Append(campaignModeSeasonData.GetChapterStageNumberByNumber(_index));
 		}
-		string text3 = _sb.ToString();
+		string _value = _sb.ToString();
 		if (_level == StageLevelValue.SLV_LEVEL1)
 		{
-			text3 = text3.Replace(text2, LocalTextData.GetLocalText(21031));
+			_value = _value.Replace(_levelMarker, LocalTextData.GetLocalText(21031));
 		}
 		else if (_level == StageLevelValue.SLV_LEVEL2)
 		{
-			text3 = text3.Replace(text2, LocalTextData.GetLocalText(21032));
+			_value = _value.Replace(_levelMarker, LocalTextData.GetLocalText(21032));
 		}
 		else if (_level == StageLevelValue.SLV_LEVEL3)
 		{
-			text3 = text3.Replace(text2, LocalTextData.GetLocalText(21032));
+			_value = _value.Replace(_levelMarker, LocalTextData.GetLocalText(21032));
 		}
 		else
 		{
 			// Levels other than 1 to 3 drop the "-@" part entirely, giving no difficulty label.
-			text3 = text3.Replace(text + text2, string.Empty);
+			_value = _value.Replace(_separator + _levelMarker, string.Empty);
 		}
-		GameUtil.Log("return _value : " + text3);
-		return text3;
+		GameUtil.Log("return _value : " + _value);
+		return _value;
 	}
 
 	/// <summary>
