@@ -141,7 +141,7 @@ public class CampaignSpinoffBattleBasic
 	/// </summary>
 	public string GetBattleStageName()
 	{
-		string text = "-";
+		string _separator = "-";
 		if (_sb == null)
 		{
 			_sb = new StringBuilder();
@@ -151,11 +151,11 @@ public class CampaignSpinoffBattleBasic
 			{
 				GameUtil.Log("GetBattleStageName : _chapterBasic null _chapterIndex : " + _chapterIndex);
 				_sb = null;
-				return text;
+				return _separator;
 			}
 			CampaignSpinoffChapterBasicList campaignSpinoffChapterBasicList = CampaignSpinoffModeData.GetCampaignSpinoffChapterBasicList();
 			_sb.Append(LocalTextData.GetLocalText(6893)).Replace("@", campaignSpinoffChapterBasicList.GetSeasonText()).Replace("#", CampaignSpinoffModeData.GetSpinoffTypeText(chapterBasicbyIndex._type));
-			_sb.Append(" ").Append(text)
+			_sb.Append(" ").Append(_separator)
 				.Append(" ")
 				.Append(chapterBasicbyIndex._chapterName)
 				.Append(" ")
@@ -181,12 +181,12 @@ public class CampaignSpinoffBattleBasic
 			_mustCharCodeList = new List<int>();
 			if (!string.IsNullOrEmpty(_mustCharCode))
 			{
-				string[] array = _mustCharCode.Split('*');
-				for (int i = 0; i < array.Length; i++)
+				string[] _codes = _mustCharCode.Split('*');
+				for (int i = 0; i < _codes.Length; i++)
 				{
-					if (!string.IsNullOrEmpty(array[i]))
+					if (!string.IsNullOrEmpty(_codes[i]))
 					{
-						_mustCharCodeList.Add(Convert.ToInt16(array[i]));
+						_mustCharCodeList.Add(Convert.ToInt16(_codes[i]));
 					}
 				}
 			}
