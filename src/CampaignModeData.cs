@@ -55,10 +55,9 @@ public static class CampaignModeData
 	/// </summary>
 	public static int GetCampaignSeasonTypeByMissionCode(int _missionCode)
 	{
-		for (int num = 1; num >= 0; num--)
+		for (int _season = 1; _season >= 0; _season--)
 		{
-			CampaignModeSeasonData campaignModeSeasonData = Data(num);
-			CampaignModeChapterBasicList campaignSeasonModeData = campaignModeSeasonData.GetCampaignSeasonModeData();
+			CampaignModeChapterBasicList campaignSeasonModeData = Data(_season).GetCampaignSeasonModeData();
 			if (campaignSeasonModeData == null)
 			{
 				continue;
@@ -67,7 +66,7 @@ public static class CampaignModeData
 			{
 				continue;
 			}
-			return num;
+			return _season;
 		}
 		return 2;
 	}
@@ -78,10 +77,9 @@ public static class CampaignModeData
 	/// </summary>
 	public static int GetMissionCodeByMainQuestIndexOffset(int _missionCode)
 	{
-		for (int num = 1; num >= 0; num--)
+		for (int _season = 1; _season >= 0; _season--)
 		{
-			CampaignModeSeasonData campaignModeSeasonData = Data(num);
-			CampaignModeChapterBasicList campaignSeasonModeData = campaignModeSeasonData.GetCampaignSeasonModeData();
+			CampaignModeChapterBasicList campaignSeasonModeData = Data(_season).GetCampaignSeasonModeData();
 			if (campaignSeasonModeData == null)
 			{
 				continue;
