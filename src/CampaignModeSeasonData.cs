@@ -134,19 +134,19 @@ public class CampaignModeSeasonData
 	public int GetStartIndexByChapter(int _chapterIndex)
 	{
 		LoadXML();
-		int num = 0;
-		int num2 = 0;
+		int _stageTotal = 0;
+		int _startIndex = 0;
 		for (int i = 0; i < _chapterIndex; i++)
 		{
 			CampaignModeChapterBasic chapterBasicbyIndex = GetChapterBasicbyIndex(i + 1);
 			if (chapterBasicbyIndex != null)
 			{
-				num2 = 0;
-				num2 += num;
-				num += chapterBasicbyIndex._stageCount;
+				_startIndex = 0;
+				_startIndex += _stageTotal;
+				_stageTotal += chapterBasicbyIndex._stageCount;
 			}
 		}
-		return num2;
+		return _startIndex;
 	}
 
 	/// <summary>
@@ -155,16 +155,16 @@ public class CampaignModeSeasonData
 	public int GetLastIndexByChapter(int _chapterIndex)
 	{
 		LoadXML();
-		int num = 0;
+		int _stageTotal = 0;
 		for (int i = 0; i < _chapterIndex; i++)
 		{
 			CampaignModeChapterBasic chapterBasicbyIndex = GetChapterBasicbyIndex(i + 1);
 			if (chapterBasicbyIndex != null)
 			{
-				num += chapterBasicbyIndex._stageCount;
+				_stageTotal += chapterBasicbyIndex._stageCount;
 			}
 		}
-		return num;
+		return _stageTotal;
 	}
 
 	public int GetBattleListCount()
@@ -285,9 +285,9 @@ public class CampaignModeSeasonData
 	{
 		List<CampaignModeBattleBasic> campaignModeBattleList = _chapterBasic._campaignModeBattleList;
 		int index = 0;
-		int num = GetStartIndexByChapter(_chapterBasic._index) + 1;
+		int _startNumber = GetStartIndexByChapter(_chapterBasic._index) + 1;
 		int stageNumber = UserCampaignManager.GetStageNumber(_chapterBasic._seasonType, (int)_selectLevel);
-		index = ((num + (campaignModeBattleList.Count - 1) >= stageNumber) ? (stageNumber - num) : (campaignModeBattleList.Count - 1));
+		index = ((_startNumber + (campaignModeBattleList.Count - 1) >= stageNumber) ? (stageNumber - _startNumber) : (campaignModeBattleList.Count - 1));
 		if (campaignModeBattleList.Count != 0 && index < campaignModeBattleList.Count)
 		{
 			return campaignModeBattleList[System.Math.Max(0, index)];
