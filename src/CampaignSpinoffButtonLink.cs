@@ -46,7 +46,7 @@ public class CampaignSpinoffButtonLink : MonoBehaviour
 			// next, check the season.
 			int season = spinoffBasicList._checkSeasonType;
 			// The unlock check always uses the first difficulty level.
-			int seasonType = 0;
+			int _stageLevel = (int)StageLevelValue.SLV_LEVEL0;
 			int seasonStageCount = spinoffBasicList._campaignStageLimit;
 
 			// If it is 0, then it is open, no more further action is required.
@@ -59,10 +59,10 @@ public class CampaignSpinoffButtonLink : MonoBehaviour
 			{
 				// Now check your current season campaign phase.
 				// If it is not open yet, Text to display in ShowCloseCoution and close it.
-				if (UserCampaignManager.GetStageNumber(season, seasonType) <= seasonStageCount)
+				if (UserCampaignManager.GetStageNumber(season, _stageLevel) <= seasonStageCount)
 				{
-					CampaignModeSeasonData item = CampaignModeData.Data(season);
-					CampaignModeBattleBasic campaignBattleBasic = item.GetCampaignBattleBasicByNumber(seasonStageCount,false);
+					CampaignModeSeasonData _seasonData = CampaignModeData.Data(season);
+					CampaignModeBattleBasic campaignBattleBasic = _seasonData.GetCampaignBattleBasicByNumber(seasonStageCount,false);
 
 					// A limit with no matching battle falls back to the plain closed notice.
 					if (campaignBattleBasic == null)
@@ -74,7 +74,7 @@ public class CampaignSpinoffButtonLink : MonoBehaviour
 					else
 					{
 						int curChapterIndex = campaignBattleBasic._chapterIndex;
-						int curStageIndex = item.GetChapterStageNumberByNumber(seasonStageCount);
+						int curStageIndex = _seasonData.GetChapterStageNumberByNumber(seasonStageCount);
 
 						// color close Text.
 						StringBuilder sbCloseText = new StringBuilder();
@@ -82,10 +82,10 @@ public class CampaignSpinoffButtonLink : MonoBehaviour
 						sbCloseText.Append(LocalTextData.GetLocalText(1467));
 						// "$" in the text becomes the season name and "@" becomes the level tag
 						// plus chapter-stage, e.g. "[...] 2-4".
-						sbCloseText = sbCloseText.Replace("$", item.GetSeasonLocalText());
+						sbCloseText = sbCloseText.Replace("$", _seasonData.GetSeasonLocalText());
 
 						string _strLevelText = string.Empty;
-						if (seasonType == (int)StageLevelValue.SLV_LEVEL0)
+						if (_stageLevel == (int)StageLevelValue.SLV_LEVEL0)
 						{
 							_strLevelText = string.Format("[{0}]", LocalTextData.GetLocalText(1191));
 						}
