@@ -215,9 +215,7 @@ public class CampaignSpinoffChapterItemList : MonoBehaviour
 						
 		Vector3 _worldToViewPortPoint = _camera.WorldToViewportPoint( _backPos);
 						
-		Vector3 _outPos = _cameraLobby.ViewportToWorldPoint( _worldToViewPortPoint);
-		
-		return _outPos;
+		return _cameraLobby.ViewportToWorldPoint( _worldToViewPortPoint);
 	}
 
 	void SetFocusChapterByChapterIndex(int _chapterIndex)
