@@ -8,10 +8,10 @@ public class StageItemButtonInfo
 	public StageButtonValue _stageVale;
 	public int _limitLevel;
 
-	public StageItemButtonInfo(StageButtonValue _sv, int _l)
+	public StageItemButtonInfo(StageButtonValue _state, int _levelLimit)
 	{
-		_stageVale = _sv;
-		_limitLevel = _l;
+		_stageVale = _state;
+		_limitLevel = _levelLimit;
 	}
 }
 
