@@ -37,7 +37,7 @@ public class CampaignStageStarter : MonoBehaviour
 
 		// Season 0 is the main campaign and goes to target 1; every other season goes to the
 		// side-story target 44.
-		if (seasonType == 0)		// CampaignMode
+		if (seasonType == (int)CampaignModeSeasonType.CMST_SEASON_1)		// CampaignMode
 		{
 			_objectUiMoveController.SendMessage("SelectTarget", new UIMoveControllerBasic(1, nNextGotoValue));
 		}
@@ -77,7 +77,7 @@ public class CampaignStageStarter : MonoBehaviour
 		BattlePlayManager.StartBattle();
 
 		// Enter Battle Tracking
-		if (_battleBasic._seasonType == 0)
+		if (_battleBasic._seasonType == (int)CampaignModeSeasonType.CMST_SEASON_1)
 		{
 			AppsflyerTrackingManager.OnTrackEvent(TrackingEventType.TT_CAMPAIGN_ENTER, (float)_battleBasic._index, 0.0f);
 		}
@@ -157,6 +157,6 @@ public class CampaignStageStarter : MonoBehaviour
 	{
 		GameUtil.Log(" LoadBattleViewScene LevelType.LT_BATTLE_VIEW ");
 		// Scene 7 is loaded with the UI map of the chosen background map index.
-		LoadingManager.LoadLevelAsync(7, BackgroundMapData.GetUiMapPath(BattlePlayManager.GetBackgroundMapIndex()));
+		LoadingManager.LoadLevelAsync(LoadingManager.LevelType.LT_BATTLE_VIEW, BackgroundMapData.GetUiMapPath(BattlePlayManager.GetBackgroundMapIndex()));
 	}
 }
