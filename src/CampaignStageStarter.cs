@@ -79,7 +79,7 @@ public class CampaignStageStarter : MonoBehaviour
 		// Enter Battle Tracking
 		if (_battleBasic._seasonType == (int)CampaignModeSeasonType.CMST_SEASON_1)
 		{
-			AppsflyerTrackingManager.OnTrackEvent(TrackingEventType.TT_CAMPAIGN_ENTER, (float)_battleBasic._index, 0.0f);
+			AppsflyerTrackingManager.OnTrackEvent(TrackingEventType.TT_CAMPAIGN_ENTER, _battleBasic._index, 0.0f);
 		}
 
 		// check Campaign Start Story
