@@ -11,9 +11,9 @@ public class NewChapterMessageBoxData
     public NewChapterMessageBoxDataType _boxTypeValue;
     public string _message;
 
-    public NewChapterMessageBoxData(CampaignModeChapterBasic _battleBasic, NewChapterMessageBoxDataType _type)
+    public NewChapterMessageBoxData(CampaignModeChapterBasic _chapterBasic, NewChapterMessageBoxDataType _type)
     {
-        _basic = _battleBasic;
+        _basic = _chapterBasic;
         _boxTypeValue = _type;
 
         switch (_boxTypeValue)
@@ -41,9 +41,9 @@ public class NewChapterMessageBoxData
         }
     }
 
-    public NewChapterMessageBoxData(CampaignSpinoffChapterBasic _battleBasic, NewChapterMessageBoxDataType _type)
+    public NewChapterMessageBoxData(CampaignSpinoffChapterBasic _chapterBasic, NewChapterMessageBoxDataType _type)
     {
-        _spinoffBasic = _battleBasic;
+        _spinoffBasic = _chapterBasic;
         _boxTypeValue = _type;
 
         switch (_boxTypeValue)
