@@ -17,7 +17,7 @@ public class SpinoffStroyTalkBookUIInfo
         _index = _basic._index;
 
         // Chapters of type 1 get their type text as a first line above the name.
-        if (_basic._type == 1)
+        if (_basic._type == (int)CampaignSpinoffType.CSOT_LIMITED)
             _chapterName = string.Format("{0}\n{1}", CampaignSpinoffModeData.GetSpinoffTypeText(_basic._type), _basic._chapterName);
         else
             _chapterName = _basic._chapterName;
