@@ -110,13 +110,13 @@ public class SpinoffStoryTalkBookGridListItem : MonoBehaviour
             return;
 
         // Rows are indexed 0, -1, -2 and so on, so the absolute value is the list position.
-        int basic = System.Math.Abs(_realIndex);
+        int _listIndex = System.Math.Abs(_realIndex);
         int count = _itemSortList.Count;
 
-        if( basic < count )
+        if( _listIndex < count )
         {
             _objectGrid.SetActive(true);
-            _objectGrid.SendMessage("SetStoryTalkItem", _itemSortList[basic]);
+            _objectGrid.SendMessage("SetStoryTalkItem", _itemSortList[_listIndex]);
         }
         else
         {
