@@ -106,14 +106,14 @@ public class SpinoffStoryTalkBookGroupList : MonoBehaviour
         if (_createList.Count == 0)
             return;
 
-        int basic = System.Math.Abs(_realIndex);
+        int _listIndex = System.Math.Abs(_realIndex);
         int count = _createList.Count;
 
-        if( basic < count )
+        if( _listIndex < count )
         {
             _objectGrid.SetActive(true);
             _objectGrid.SendMessage("SetEventTrigger", this.gameObject);
-            _objectGrid.SendMessage("SetGroupBasic", _createList[basic]);
+            _objectGrid.SendMessage("SetGroupBasic", _createList[_listIndex]);
             // Sent after SetGroupBasic, so the item compares against its own freshly set _data.
             _objectGrid.SendMessage("OnSelectData", _data);
         }
