@@ -118,7 +118,7 @@ public class SpinoffStoryTalkBookListGridItem : MonoBehaviour
         // Each talk needs a button. There must be no more talks than _objectButtonList.Length.
         int readCount = _storyTalkList.Count;
         int chapterIndex = 0;
-        int stagingN = 0;
+        int _stageNumber = 0;
         int talkNumber = 0;
 
         string clipNumber = string.Empty;
@@ -141,7 +141,7 @@ public class SpinoffStoryTalkBookListGridItem : MonoBehaviour
                 string[] split = clipNumber.Split('*');
 
                 int.TryParse(split[0], out chapterIndex);
-                int.TryParse(split[1], out stagingN);
+                int.TryParse(split[1], out _stageNumber);
                 int.TryParse(split[2], out talkNumber);
             }
         }
@@ -151,7 +151,7 @@ public class SpinoffStoryTalkBookListGridItem : MonoBehaviour
             _objectButtonList[i].SetActive(true);
             _objectButtonList[i].SendMessage("SetUniqueIndex", i);
             _objectButtonList[i].SendMessage("SetButtonEnable", _storyTalkList[i]._isDisable);
-            _objectButtonList[i].SendMessage("SetClip", SetClip(i, chapterIndex, stagingN, talkNumber));
+            _objectButtonList[i].SendMessage("SetClip", SetClip(i, chapterIndex, _stageNumber, talkNumber));
         }
     }
 
