@@ -63,22 +63,22 @@ public class StoryModeItem : MonoBehaviour
     void CheckCampaignMode()
     {
         {
-            int chapterIndex = _storyBookBasic._openCampaignStage;
+            int _openStageNumber = _storyBookBasic._openCampaignStage;
             _objectLock.SetActive(false);
 
-            if (UserCampaignManager.GetStageNumber(_storyBookBasic._checkSeason, 0) <= chapterIndex)
+            if (UserCampaignManager.GetStageNumber(_storyBookBasic._checkSeason, (int)StageLevelValue.SLV_LEVEL0) <= _openStageNumber)
             {
-                CampaignModeBattleBasic mapBasic = CampaignModeData.Data(_storyBookBasic._checkSeason).GetCampaignBattleBasicByNumber(chapterIndex, false);
+                CampaignModeBattleBasic _battleBasic = CampaignModeData.Data(_storyBookBasic._checkSeason).GetCampaignBattleBasicByNumber(_openStageNumber, false);
 
                 // If the stage has no battle data, the lock still shows, but with blank text.
-                if (mapBasic == null)
+                if (_battleBasic == null)
                 {
                     _objectLock.SetActive(true);
                     _objectLock.SendMessage("SetText", string.Empty);
                     return;
                 }
-                int uiChpterIndex = mapBasic._chapterIndex;     // 현재 챕터 
-                int uiStageNumber = CampaignModeData.Data(_storyBookBasic._checkSeason).GetChapterStageNumberByNumber(chapterIndex);       //현재 챕터의 스테이지
+                int uiChpterIndex = _battleBasic._chapterIndex;     // 현재 챕터 
+                int uiStageNumber = CampaignModeData.Data(_storyBookBasic._checkSeason).GetChapterStageNumberByNumber(_openStageNumber);       //현재 챕터의 스테이지
 
                 // Local text 6894 is a template. "@" is replaced by the season name and "#" by
                 // "chapter-stage".
