@@ -102,9 +102,8 @@ public class StoryModeItem : MonoBehaviour
     public void OnClickStoryModeItem()
     {
         if (_storyBookBasic == null) return;
-        int type = _storyBookBasic._type;
 
-        switch (type)
+        switch (_storyBookBasic._type)
         {
             // Type 1 plays the scene's start talk in the large talk window.
             case 1:
