@@ -16,7 +16,7 @@ public class StoryModeTabWindow : MonoBehaviour
     {
         // The flags are read once in Awake. A change in the data shows up only after the window is
         // recreated.
-        _seasonOpenPlag = CampaignModeData.Data(1).GetCampaignSeasonModeData()._openCampaignSeason;
+        _seasonOpenPlag = CampaignModeData.Data((int)CampaignModeSeasonType.CMST_SEASON_2).GetCampaignSeasonModeData()._openCampaignSeason;
         _spinoffOpenPlag = CampaignSpinoffModeData.GetCampaignSpinoffChapterBasicList()._modeOpen;
     }
 
