@@ -271,8 +271,8 @@ public static class UserCampaignSpinoffManager
         if(value == 0)
         {
             //이미 업데이트를 한 유저의 경우(단계가 1보다 높은 경우)은 표시하지 않도록 처리한다.
-            bool isTrue = false;
-            int spinoffStageTranslate = 1;
+            bool _hasProgress = false;
+            int _firstStageNumber = 1;
             List<CampaignSpinoffChapterBasic> campaignSpinoffChapterList = CampaignSpinoffModeData.GetChapterBasicList();
             for (int i = 0, count = campaignSpinoffChapterList.Count; i < count; ++i)
             {
@@ -280,14 +280,14 @@ public static class UserCampaignSpinoffManager
 
                 // Any chapter above number 1 marks progress made before this check ran, so the
                 // new-open badge is not shown.
-                if (spinoffStageTranslate < chapterNumber) //업데이트를 한 유저인데 최초 1단계까지 업데이트됬으면
+                if (_firstStageNumber < chapterNumber) //업데이트를 한 유저인데 최초 1단계까지 업데이트됬으면
                 {
-                    isTrue = true;
+                    _hasProgress = true;
                     break;
                 }
             }
 
-            if (isTrue == false)
+            if (_hasProgress == false)
             {
                 // Only users with every chapter at 1 or below get the new-open mark.
                 IssueManager.SetNewOpenState(LobbyButtonType.LBT_CAMPAIGN_SPINOFF, 1);
@@ -307,7 +307,7 @@ public static class UserCampaignSpinoffManager
         }
 
         int seasonType = campaignSpinoffChapterList._checkSeasonType;
-        int difficulty = 0;
+        int difficulty = (int)StageLevelValue.SLV_LEVEL0;
         int stageOpenNumber = campaignSpinoffChapterList._campaignStageLimit;
         // A limit of 0 means no campaign requirement; otherwise the campaign stage at difficulty 0
         // must be strictly above the limit, e.g. limit 10 needs stage 11.
