@@ -14,13 +14,13 @@ public class UserCampaignSpinoffStageClearRequest : WebRequestBasic
 		USE
 	}
 
-	private int _bResult;
+	private int _battleResult;
 
 	public UserCampaignSpinoffStageClearRequest(int _battleResult, WebRequestBasic.RequestCompleteDelegate _onDelegate) : base("userCampaignSpinoffStageClear", _onDelegate)
 	{
 		// Kept so the reply handler knows whether the battle was won; only 1 advances chapter
 		// progress.
-		this._bResult = _battleResult;
+		this._battleResult = _battleResult;
 		int expertBooster = 0;
 		int eventCheck = 0;
 		// Flags are sent as "0" or "1" strings, not as counts.
@@ -59,7 +59,7 @@ public class UserCampaignSpinoffStageClearRequest : WebRequestBasic
 			uint exp = Convert.ToUInt32(WebRequestBasic.GetJsonToString(_json, "clear_exp"));
 			int charExp = Convert.ToInt32(WebRequestBasic.GetJsonToString(_json, "clear_char_exp"));
 			WeekBoostData.CrrentWeek = Convert.ToInt32(WebRequestBasic.GetJsonToString(_json, "global_week"));
-			if (this._bResult == 1)
+			if (this._battleResult == 1)
 			{
 				// Progress advances only when the cleared stage is the chapter's current frontier;
 				// replaying an earlier stage gives rewards but does not move the index.
