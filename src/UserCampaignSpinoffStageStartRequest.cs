@@ -26,7 +26,7 @@ public class UserCampaignSpinoffStageStartRequest : WebRequestBasic
 		this._requestJson.AddField("campaign_number", this._basic._index.ToString());
 		// Every slot, including null entries, is recorded before filtering, so the bug-check copy
 		// matches the caller's list rather than what is sent.
-		BugCheckManager.InitLastSendCharDeck((BattleModeType)BattlePlayManager.GetBattleModeType());
+		BugCheckManager.InitLastSendCharDeck(BattlePlayManager.GetBattleModeType());
 		int i = 0;
 		int listCount = 0;
 		JSONObject deckList = new JSONObject();
