@@ -32,7 +32,7 @@ public class CampaignSpinoffItemList : MonoBehaviour
 
 		for( int i = 0; i < _maxGridItem; ++i)
 		{
-			GameObject _objectStageGridItem = Instantiate( Resources.Load("Prefabs/CampaignGUI/CampaignSpinoffListItem") as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+			GameObject _objectStageGridItem = Instantiate( Resources.Load("Prefabs/CampaignGUI/CampaignSpinoffListItem") as GameObject, Vector3.zero, Quaternion.identity);
 			Transform _itemPrefabTransfrom = _objectStageGridItem.transform;
 			_itemPrefabTransfrom.parent = _transform;			
 			_itemPrefabTransfrom.localScale = _itemScale;

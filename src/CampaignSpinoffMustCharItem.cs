@@ -18,7 +18,7 @@ public class CampaignSpinoffMustCharItem : MonoBehaviour
 
 		if( _objectCharIcon == null )
 		{
-			_objectCharIcon = Instantiate( Resources.Load( "Prefabs/Icon/CharSimpleIcon" ) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+			_objectCharIcon = Instantiate( Resources.Load( "Prefabs/Icon/CharSimpleIcon" ) as GameObject, Vector3.zero, Quaternion.identity);
 			Transform _transform = _objectCharIcon.transform;
 			_transform.parent = transform;
 			_transform.localScale = _iconScale;

@@ -346,7 +346,7 @@ public class CampaignSpinoffStageWindow : MonoBehaviour
         // 報酬アイテム
         if (null == _objectFirstRewardIcon) 
         {
-            _objectFirstRewardIcon = Instantiate( Resources.Load("Prefabs/Icon/ItemIcon" , typeof(GameObject)) as GameObject , Vector3.zero , Quaternion.identity ) as GameObject;
+            _objectFirstRewardIcon = Instantiate( Resources.Load("Prefabs/Icon/ItemIcon" , typeof(GameObject)) as GameObject , Vector3.zero , Quaternion.identity );
             Transform _iconItemTransform = _objectFirstRewardIcon.transform;
             _iconItemTransform.parent = _transformFirstReward;
             _iconItemTransform.localScale = new Vector3( 0.65f , 0.65f , 1f );

@@ -252,7 +252,7 @@ public class CampaignSpinoffTile : MonoBehaviour
 
         if (null == _objectLimitedEffect)
         {
-            GameObject _effectObj = Instantiate(Resources.Load("Prefabs/CampaignGUI/CampaignSpinoffLimitedEffect", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject _effectObj = Instantiate(Resources.Load("Prefabs/CampaignGUI/CampaignSpinoffLimitedEffect", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
             Transform _effectTransform = _effectObj.transform;
 
             _effectTransform.parent = transform;
