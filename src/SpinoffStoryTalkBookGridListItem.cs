@@ -26,14 +26,14 @@ public class SpinoffStoryTalkBookGridListItem : MonoBehaviour
         Transform trans = this.transform;
         for (int i = 0; i < _maxGridItem; ++i)
         {
-            GameObject obj = Instantiate(Resources.Load("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookListGridItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
+            GameObject _objectItem = Instantiate(Resources.Load("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookListGridItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 
-            Transform item = obj.transform;
+            Transform item = _objectItem.transform;
             item.parent = trans;
             item.localScale = Vector3.one;
             item.localPosition = Vector3.zero;
             // Each row reports clicks back to this list, which forwards them to _ownerWindow.
-            obj.SendMessage("SetEventTrigger", this.gameObject);
+            _objectItem.SendMessage("SetEventTrigger", this.gameObject);
         }
     }
 
