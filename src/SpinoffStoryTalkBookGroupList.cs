@@ -23,12 +23,12 @@ public class SpinoffStoryTalkBookGroupList : MonoBehaviour
         Transform trans = this.transform;
         for (int i = 0; i < _maxGridItem; ++i)
         {
-            GameObject obj = Instantiate(Resources.Load("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookGroupGridItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
-            Transform item = obj.transform;
+            GameObject _objectItem = Instantiate(Resources.Load("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookGroupGridItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
+            Transform item = _objectItem.transform;
             item.parent = trans;
             item.localScale = Vector3.one;
             item.localPosition = Vector3.zero;
-            obj.SetActive(false);
+            _objectItem.SetActive(false);
         }
     }
 
