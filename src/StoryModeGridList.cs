@@ -29,9 +29,9 @@ public class StoryModeGridList : MonoBehaviour
         {
             // Rows start inactive. OnInitializeItem turns a row on only if it has at least one
             // book.
-            GameObject obj = Instantiate(Resources.Load("Prefabs/StoryMode/StoryModeItemx4", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
-            Transform item = obj.transform;
-            obj.SetActive(false);
+            GameObject _objectItem = Instantiate(Resources.Load("Prefabs/StoryMode/StoryModeItemx4", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
+            Transform item = _objectItem.transform;
+            _objectItem.SetActive(false);
             item.parent = trans;
             item.localScale = Vector3.one;
             item.localPosition = Vector3.zero;
