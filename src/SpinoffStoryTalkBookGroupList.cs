@@ -23,12 +23,12 @@ public class SpinoffStoryTalkBookGroupList : MonoBehaviour
         Transform trans = this.transform;
         for (int i = 0; i < _maxGridItem; ++i)
         {
-            GameObject obj = Instantiate(Resources.Load("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookGroupGridItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
-            Transform item = obj.transform;
+            GameObject _objectItem = Instantiate(Resources.Load("Prefabs/StoryTalkBookGUI/SpinoffStoryTalkBookGroupGridItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
+            Transform item = _objectItem.transform;
             item.parent = trans;
             item.localScale = Vector3.one;
             item.localPosition = Vector3.zero;
-            obj.SetActive(false);
+            _objectItem.SetActive(false);
         }
     }
 
@@ -106,14 +106,14 @@ public class SpinoffStoryTalkBookGroupList : MonoBehaviour
         if (_createList.Count == 0)
             return;
 
-        int basic = System.Math.Abs(_realIndex);
+        int _listIndex = System.Math.Abs(_realIndex);
         int count = _createList.Count;
 
-        if( basic < count )
+        if( _listIndex < count )
         {
             _objectGrid.SetActive(true);
             _objectGrid.SendMessage("SetEventTrigger", this.gameObject);
-            _objectGrid.SendMessage("SetGroupBasic", _createList[basic]);
+            _objectGrid.SendMessage("SetGroupBasic", _createList[_listIndex]);
             // Sent after SetGroupBasic, so the item compares against its own freshly set _data.
             _objectGrid.SendMessage("OnSelectData", _data);
         }
