@@ -74,7 +74,7 @@ public class AllReciveResultGridItem : MonoBehaviour
 		{
 			if ( _objectIconList[i] == null )
 				continue;			
-			(_objectIconList[i] as GameObject).SetActive(false);
+			_objectIconList[i].SetActive(false);
 		}
 	}
 	
