@@ -26,10 +26,10 @@ public class AllReciveResultGrid : MonoBehaviour
         for (int i = 0; i < _maxGridItem; ++i)
         {
             GameObject _object = (GameObject)Instantiate(Resources.Load("Prefabs/AllReciveResult/AllReciveResultGridItem", typeof(GameObject)), Vector3.zero, Quaternion.identity);
-            Transform _transformInfoIcon = _object.transform;
-            _transformInfoIcon.parent = _transform;
-            _transformInfoIcon.localScale = Vector3.one;
-            _transformInfoIcon.localPosition = Vector3.zero;
+            Transform _transformItem = _object.transform;
+            _transformItem.parent = _transform;
+            _transformItem.localScale = Vector3.one;
+            _transformItem.localPosition = Vector3.zero;
             _object.SetActive(false);
         }
     }
