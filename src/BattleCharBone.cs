@@ -351,20 +351,20 @@ public class BattleCharBone : MonoBehaviour
 		SetBattleCharData(_data);
 	}
 	
-	private GameObject GetBoneObject(string _effectName)
+	private GameObject GetBoneObject(string _boneName)
 	{
-		GameObject _gameObject = FindBoneObject(_effectName);
+		GameObject _gameObject = FindBoneObject(_boneName);
 		if(_gameObject == null)
 		{
-			_gameObject = AddBoneObject(_effectName);
+			_gameObject = AddBoneObject(_boneName);
 		}
 		return _gameObject;
 	}
 
-    private GameObject FindBoneObject(string _effectName)
+    private GameObject FindBoneObject(string _boneName)
 	{
         GameObject _gameObject = null;
-		if(_idleBoneMap.TryGetValue(_effectName, out _gameObject) == true)
+		if(_idleBoneMap.TryGetValue(_boneName, out _gameObject) == true)
 		{
 			return _gameObject;
 		}
