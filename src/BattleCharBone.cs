@@ -337,12 +337,12 @@ public class BattleCharBone : MonoBehaviour
 	
 	private void OnChangeCostumePrepareProcess()
 	{
-		GameObject _obj = GetBoneObject(_battleCharData.GetCharDesignBasic().GetIdleBoneByTeam(_teamType));
-		if(_obj != null)
+		GameObject _objectBone = GetBoneObject(_battleCharData.GetCharDesignBasic().GetIdleBoneByTeam(_teamType));
+		if(_objectBone != null)
 		{
 			// Only hides the current bone. The cached instance is kept for reuse, and
 			// OnChangeCostume then loads the new costume's bone.
-			_obj.SetActive(false);
+			_objectBone.SetActive(false);
 		}
 	}
 	
@@ -386,17 +386,17 @@ public class BattleCharBone : MonoBehaviour
 			return FindBoneObject(_boneName);
 		}
 		
-		GameObject _obj = ResourceManager.LoadBundleToGameObject(BundleType.Prefab, _boneName);
-		if(_obj == null)
+		GameObject _objectBone = ResourceManager.LoadBundleToGameObject(BundleType.Prefab, _boneName);
+		if(_objectBone == null)
 		{
             GameUtil.Log("AddBoneObject null : " + _boneName);
 			return null;
 		}
 		// New bones start hidden; SetBoneIdle or SetBoneCast shows them.
-		_obj.SetActive(false);
-        _idleBoneMap.Add(_boneName, _obj);
+		_objectBone.SetActive(false);
+        _idleBoneMap.Add(_boneName, _objectBone);
 		
-		Transform _tr = _obj.transform;
+		Transform _tr = _objectBone.transform;
 		_tr.parent = _objectBoneParent.transform;
 		_tr.localPosition = Vector3.zero;
 		_tr.localScale = Vector3.one;
@@ -407,7 +407,7 @@ public class BattleCharBone : MonoBehaviour
 			_tr.localScale = new Vector3(_tr.localScale.x, _tr.localScale.y, -1);
 		}
 		
-		return _obj;
+		return _objectBone;
 	}
 
 }
