@@ -79,7 +79,7 @@ public class BattleReadyExtendStateTip : MonoBehaviour
 			if (campaignSpinoffBattleBasic != null)
 			{
 				System.Collections.Generic.List<int> mustCharCodeList = campaignSpinoffBattleBasic.GetMustCharCodeList();
-				int num = 0;
+				int _placedCount = 0;
 				int count = mustCharCodeList.Count;
 				for (int i = 0; i < count; i++)
 				{
@@ -87,7 +87,7 @@ public class BattleReadyExtendStateTip : MonoBehaviour
 					// the text ends "2/3".
 					if (_ownerBattlePlayData.IsDeckAlreadyCharCode(-1, mustCharCodeList[i]))
 					{
-						num++;
+						_placedCount++;
 					}
 				}
 				_sb.Append(LocalTextData.GetLocalText(385)).Append(" ").Append(_bbCurrent)
@@ -101,7 +101,7 @@ public class BattleReadyExtendStateTip : MonoBehaviour
 					.Append(LocalTextData.GetLocalText(6907))
 					.Append(" ")
 					.Append(_bbCurrent)
-					.Append(num)
+					.Append(_placedCount)
 					.Append(_bbEnd)
 					.Append(_bbLimit)
 					.Append("/")
