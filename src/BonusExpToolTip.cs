@@ -102,7 +102,7 @@ public class BonusExpToolTip : MonoBehaviour
 		{
 			// The int cast truncates toward zero, e.g. base 1000 × rate 0.155 = 155.0 → 155, and
 			// base 333 × 0.1 = 33.3 → 33.
-			int weekboostExp = (int)((float)useBoostBaseCharExp * WeekBoostData.GetWeekBoostBasicList()._EXPBoostRate);
+			int weekboostExp = (int)(useBoostBaseCharExp * WeekBoostData.GetWeekBoostBasicList()._EXPBoostRate);
 			_bonusExpList.Add(new BonusExpData(weekboostExp, BonusExpType.WEEKBOOSTEXP));
 		}
 
