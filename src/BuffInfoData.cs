@@ -106,23 +106,19 @@ public static class BuffInfoData
 		List<SkillTooltipDataBasic> list = new List<SkillTooltipDataBasic>();
 		if (_basic._toolTipCode1 != 0)
 		{
-			SkillTooltipDataBasic skillTooltipDataBasic = GetSkillTooltipDataBasic(_basic._toolTipCode1);
-			list.Add(skillTooltipDataBasic);
+			list.Add(GetSkillTooltipDataBasic(_basic._toolTipCode1));
 		}
 		if (_basic._toolTipCode2 != 0)
 		{
-			SkillTooltipDataBasic skillTooltipDataBasic2 = GetSkillTooltipDataBasic(_basic._toolTipCode2);
-			list.Add(skillTooltipDataBasic2);
+			list.Add(GetSkillTooltipDataBasic(_basic._toolTipCode2));
 		}
 		if (_basic._toolTipCode3 != 0)
 		{
-			SkillTooltipDataBasic skillTooltipDataBasic3 = GetSkillTooltipDataBasic(_basic._toolTipCode3);
-			list.Add(skillTooltipDataBasic3);
+			list.Add(GetSkillTooltipDataBasic(_basic._toolTipCode3));
 		}
 		if (_basic._toolTipCode4 != 0)
 		{
-			SkillTooltipDataBasic skillTooltipDataBasic4 = GetSkillTooltipDataBasic(_basic._toolTipCode4);
-			list.Add(skillTooltipDataBasic4);
+			list.Add(GetSkillTooltipDataBasic(_basic._toolTipCode4));
 		}
 		return list;
 	}
