@@ -8,7 +8,7 @@ public static class BuffInfoData
 {
 	private static BuffBasicList _buffBasicList;
 
-	private static SkillTooltipDataBasicList _skillTooltipDataBasic;
+	private static SkillTooltipDataBasicList _skillTooltipDataBasicList;
 
 	/// <summary>
 	/// Drops both cached tables so the next lookup reloads them from the data files.
@@ -16,7 +16,7 @@ public static class BuffInfoData
 	public static void ReGameInit()
 	{
 		_buffBasicList = null;
-		_skillTooltipDataBasic = null;
+		_skillTooltipDataBasicList = null;
 	}
 
 	public static void LoadXML()
@@ -29,9 +29,9 @@ public static class BuffInfoData
 
 	private static void LoadToolTipXML()
 	{
-		if (_skillTooltipDataBasic == null)
+		if (_skillTooltipDataBasicList == null)
 		{
-			_skillTooltipDataBasic = BinManager.LoadBIN("SkillTooltipDataBasicList", typeof(SkillTooltipDataBasicList), false) as SkillTooltipDataBasicList;
+			_skillTooltipDataBasicList = BinManager.LoadBIN("SkillTooltipDataBasicList", typeof(SkillTooltipDataBasicList), false) as SkillTooltipDataBasicList;
 		}
 	}
 
@@ -84,12 +84,12 @@ public static class BuffInfoData
 	public static SkillTooltipDataBasic GetSkillTooltipDataBasic(int _code)
 	{
 		LoadToolTipXML();
-		for (int i = 0; i < _skillTooltipDataBasic._itemList.Count; i++)
+		for (int i = 0; i < _skillTooltipDataBasicList._itemList.Count; i++)
 		{
-			if (_skillTooltipDataBasic._itemList[i]._code == _code)
+			if (_skillTooltipDataBasicList._itemList[i]._code == _code)
 			{
-				_skillTooltipDataBasic._itemList[i].Init();
-				return _skillTooltipDataBasic._itemList[i];
+				_skillTooltipDataBasicList._itemList[i].Init();
+				return _skillTooltipDataBasicList._itemList[i];
 			}
 		}
 		GameUtil.Log("GetSkillTooltipDataBasic null _code : " + _code);
