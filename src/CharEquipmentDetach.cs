@@ -33,7 +33,7 @@ public class CharEquipmentDetach : WebRequestBasic
 			// non-zero.
 			if (equipmentByCode != null && equipmentByCode.GetEquipGrowthBasic()._detachGoldValue != 0)
 			{
-				UserDataManager.RemoveUserCurrencyByClient(7, 0, equipmentByCode.GetEquipGrowthBasic()._detachGoldValue);
+				UserDataManager.RemoveUserCurrencyByClient((int)ElementType.ET_GOLD, 0, equipmentByCode.GetEquipGrowthBasic()._detachGoldValue);
 			}
 			GameUtil.PlayAudio(SoundType.ST_EFFECT, SoundExtendData.Data._runeDetach);
 		}
