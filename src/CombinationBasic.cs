@@ -93,7 +93,7 @@ public class CombinationBasic
 
             for (int i = 0, _resourceListCount = _resourceList.Count; i < _resourceListCount; ++i)
             {
-                _stuffInvenCount += ItemInvenManager.GetItemInvenCountByCode(1, _resourceList[i]._code);
+                _stuffInvenCount += ItemInvenManager.GetItemInvenCountByCode((int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _resourceList[i]._code);
 
                 _stuffConditionCount += _resourceList[i]._count;
             }
