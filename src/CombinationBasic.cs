@@ -34,7 +34,7 @@ public class CombinationBasic
         int value = 0;
         
         // The event check runs only for event type 1.
-        if (_eventType == 1 && EventDateManager.IsEventCheckByTypeAndCode(1, _index) == true)
+        if (_eventType == (int)CombinationType.CT_EVENT && EventDateManager.IsEventCheckByTypeAndCode(1, _index) == true)
         {
             value += 100000;
         }
