@@ -43,7 +43,7 @@ public class EquipmentTooltip : MonoBehaviour
 		// The icon is created once and reused on every later call.
 		if(_objectEquipmentIcon == null)
 		{
-			_objectEquipmentIcon = Instantiate(Resources.Load("Prefabs/Icon/EquipIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+			_objectEquipmentIcon = Instantiate(Resources.Load("Prefabs/Icon/EquipIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 			
 			Transform tempTransform = _objectEquipmentIcon.transform;
 			// Setting parent keeps world placement, so local position and scale are reset

@@ -47,7 +47,7 @@ public class SoulItemTooltip : MonoBehaviour
 		// The icon is created once and reused on every later call.
 		if(_objectSoulItemIcon == null)
 		{
-			_objectSoulItemIcon = Instantiate(Resources.Load("Prefabs/Icon/SoulItemIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+			_objectSoulItemIcon = Instantiate(Resources.Load("Prefabs/Icon/SoulItemIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 			
 			Transform tempTransform = _objectSoulItemIcon.transform;
 			// Setting parent keeps world placement, so local position and scale are reset
