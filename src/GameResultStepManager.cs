@@ -615,7 +615,7 @@ public class GameResultStepManager : MonoBehaviour
 
 	void LoadLobby()
 	{
-		LoadingManager.LoadLevelAsync(6, string.Empty);
+		LoadingManager.LoadLevelAsync(LoadingManager.LevelType.LT_LOBBY, string.Empty);
 	}
 
 	/// <summary>
