@@ -568,29 +568,29 @@ public class GameResultStepManager : MonoBehaviour
 		}
 		else if(true == BattlePlayManager.IsCampaignSpinoffBattleMode())
 		{
-			CampaignSpinoffBattleBasic _campaignModeBattleBasic = BattlePlayManager.GetCampaignSpinoffBattleBasic();
+			CampaignSpinoffBattleBasic _campaignSpinoffBattleBasic = BattlePlayManager.GetCampaignSpinoffBattleBasic();
 
-			if(null != _campaignModeBattleBasic)
+			if(null != _campaignSpinoffBattleBasic)
 			{
 				if(BattlePlayManager.GetWinTeam() == ResultType.RESULT_BLUE_WIN)
 				{
-					if(_campaignModeBattleBasic._stageNumber == UserCampaignSpinoffManager.GetChapterNumber(_campaignModeBattleBasic._chapterIndex) &&
-					   _campaignModeBattleBasic._winScriptStartStep > 0 && false == UserCampaignSpinoffManager.IsSmallTalkClear(_campaignModeBattleBasic._chapterIndex, _campaignModeBattleBasic._winScriptStartStep))
+					if(_campaignSpinoffBattleBasic._stageNumber == UserCampaignSpinoffManager.GetChapterNumber(_campaignSpinoffBattleBasic._chapterIndex) &&
+					   _campaignSpinoffBattleBasic._winScriptStartStep > 0 && false == UserCampaignSpinoffManager.IsSmallTalkClear(_campaignSpinoffBattleBasic._chapterIndex, _campaignSpinoffBattleBasic._winScriptStartStep))
 					{
-						UserCampaignSpinoffManager.AddSmallTalkClear(_campaignModeBattleBasic._chapterIndex, _campaignModeBattleBasic._winScriptStartStep, false);
+						UserCampaignSpinoffManager.AddSmallTalkClear(_campaignSpinoffBattleBasic._chapterIndex, _campaignSpinoffBattleBasic._winScriptStartStep, false);
 
-						_sStep	= _campaignModeBattleBasic._winScriptStartStep;
-						_eStep	= _campaignModeBattleBasic._winScriptEndStep;
+						_sStep	= _campaignSpinoffBattleBasic._winScriptStartStep;
+						_eStep	= _campaignSpinoffBattleBasic._winScriptEndStep;
 						
 						return true;
 					}
 				}
 				else
 				{
-					if(_campaignModeBattleBasic._stageNumber == UserCampaignSpinoffManager.GetChapterNumber(_campaignModeBattleBasic._chapterIndex) && _campaignModeBattleBasic._loseScriptStartStep > 0)
+					if(_campaignSpinoffBattleBasic._stageNumber == UserCampaignSpinoffManager.GetChapterNumber(_campaignSpinoffBattleBasic._chapterIndex) && _campaignSpinoffBattleBasic._loseScriptStartStep > 0)
 					{
-						_sStep	= _campaignModeBattleBasic._loseScriptStartStep;
-						_eStep	= _campaignModeBattleBasic._loseScriptEndStep;
+						_sStep	= _campaignSpinoffBattleBasic._loseScriptStartStep;
+						_eStep	= _campaignSpinoffBattleBasic._loseScriptEndStep;
 						
 						return true;
 					}
