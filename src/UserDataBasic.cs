@@ -90,11 +90,11 @@ public class UserDataBasic
 
 	public void LoadNewbieAttendancePlayerPrefs()
 	{
-		string newValue = "_newbieCurrentCount_" + this._userIndex.ToString();
+		string _key = "_newbieCurrentCount_" + this._userIndex.ToString();
 		// A missing key reads as 0.
-		this._newbieAttendanceCurrentCount = PlayerPrefs.GetInt(newValue);
-		newValue = "_newbieRewardCount_" + this._userIndex.ToString();
-		this._newbieAttendanceRewardCount = PlayerPrefs.GetInt(newValue);
+		this._newbieAttendanceCurrentCount = PlayerPrefs.GetInt(_key);
+		_key = "_newbieRewardCount_" + this._userIndex.ToString();
+		this._newbieAttendanceRewardCount = PlayerPrefs.GetInt(_key);
 	}
 
 	public void LoadCollectionTutorialPlayerPrefs()
