@@ -102,40 +102,40 @@ public class UserDataBasic
 		// The list is cleared first so that loading twice does not duplicate entries. Chunk keys
 		// start at suffix 1 and reading stops at the first missing or empty key.
 		this._tutorial.Clear();
-		int num = 0;
+		int _chunkNumber = 0;
 		// Each chunk is stored under its own key, numbered from 1 upward, with the user index
 		// appended.
 		for (;;)
 		{
-			num++;
+			_chunkNumber++;
 			string key = string.Concat(new string[]
 			{
 				"_collectionTutorialList_",
-				num.ToString(),
+				_chunkNumber.ToString(),
 				"_",
 				this._userIndex.ToString()
 			});
-			string @string = PlayerPrefs.GetString(key);
-			if (string.IsNullOrEmpty(@string))
+			string _chunk = PlayerPrefs.GetString(key);
+			if (string.IsNullOrEmpty(_chunk))
 			{
 				break;
 			}
-			string[] array = @string.Split(new char[]
+			string[] _parts = _chunk.Split(new char[]
 			{
 				','
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < _parts.Length; i++)
 			{
-				if (!string.IsNullOrEmpty(array[i]))
+				if (!string.IsNullOrEmpty(_parts[i]))
 				{
-					this._tutorial.Add(array[i]);
+					this._tutorial.Add(_parts[i]);
 				}
 			}
 			// A chunk with fewer parts than the chunk size is treated as the last one. Because of
 			// the trailing comma, 30 stored entries split into 31 parts, which keeps the loop
 			// going to the next key; 29 entries split into 30 parts, which also keeps it going,
 			// and the loop then stops on the empty next key.
-			if (array.Length < this._collectionSplitSize)
+			if (_parts.Length < this._collectionSplitSize)
 			{
 				return;
 			}
