@@ -148,19 +148,19 @@ public class UserDataBasic
 		// full and unchanged. With a chunk size of 30, a Count of 30 gives chunk index 29/30 = 0
 		// (key suffix 1), and a Count of 31 gives 30/30 = 1 (key suffix 2). Max(0, ...) keeps an
 		// empty list at chunk 0.
-		int num = Mathf.Max(0, this._tutorial.Count - 1) / this._collectionSplitSize;
-		string key = "_collectionTutorialList_" + (num + 1).ToString() + "_" + this._userIndex.ToString();
-		string text = ",";
-		string text2 = string.Empty;
+		int _chunkIndex = Mathf.Max(0, this._tutorial.Count - 1) / this._collectionSplitSize;
+		string key = "_collectionTutorialList_" + (_chunkIndex + 1).ToString() + "_" + this._userIndex.ToString();
+		string _separator = ",";
+		string _chunk = string.Empty;
 		// Every entry gets a trailing comma, so a full chunk splits into 31 parts with the last
 		// one empty. The loader drops empty parts but still counts them against the chunk size.
-		for (int i = num * this._collectionSplitSize; i < this._tutorial.Count; i++)
+		for (int i = _chunkIndex * this._collectionSplitSize; i < this._tutorial.Count; i++)
 		{
-			text2 = text2 + this._tutorial[i] + text;
+			_chunk = _chunk + this._tutorial[i] + _separator;
 		}
-		PlayerPrefs.SetString(key, text2);
+		PlayerPrefs.SetString(key, _chunk);
 		PlayerPrefs.Save();
-		GameUtil.Log(key + " : " + text2);
+		GameUtil.Log(key + " : " + _chunk);
 	}
 
 	public void SetUserIndex(uint _index)
