@@ -228,26 +228,26 @@ public class UserDataBasic
 
 	public int GetCurrencyCountByElementType(int _type)
 	{
-		int num = 0;
+		int _count = 0;
 		switch ((ElementType)_type)
 		{
 		case ElementType.ET_GOLD:
-			num = this._userGold;
+			_count = this._userGold;
 			break;
 		case ElementType.ET_JEWELRY:
-			num = this.GetJewelry();
+			_count = this.GetJewelry();
 			break;
 		case ElementType.ET_ESCORTSTONE:
-			num = this._userEscortGold;
+			_count = this._userEscortGold;
 			break;
 		case ElementType.ET_MEDAL:
-			num = this._userMedal;
+			_count = this._userMedal;
 			break;
 		case ElementType.ET_HONORPOINT:
-			num = this._userHonorPoint;
+			_count = this._userHonorPoint;
 			break;
 		}
-		return num;
+		return _count;
 	}
 
 	public void AddGoldByClient(int _add)
