@@ -434,11 +434,11 @@ public class UserDataBasic
 	{
 		// The elapsed time comes from DateTime.Now, so a change to the device clock shifts the
 		// countdown.
-		int num = (int)((DateTime.Now.Ticks - this._userMovementReduceTicks) / 10000000L);
+		int _elapsedSeconds = (int)((DateTime.Now.Ticks - this._userMovementReduceTicks) / 10000000L);
 		// Remaining = regen period - (seconds since the last set + stored offset), floored at 0.
 		// For example, with a 5-minute period, _seconds=0 and 30 s elapsed, the result is 300 -
 		// (30 - 10) = 280.
-		return Mathf.Max(0, GameDefaultData.Data._movementReduceMin * 60 - (num + this._userMovementSeconds));
+		return Mathf.Max(0, GameDefaultData.Data._movementReduceMin * 60 - (_elapsedSeconds + this._userMovementSeconds));
 	}
 
 	public void AddDuelSwordByClient(int _add)
@@ -471,8 +471,8 @@ public class UserDataBasic
 
 	public int GetDuelSwordRemainSeconds()
 	{
-		int num = (int)((DateTime.Now.Ticks - this._userDuelSwordReduceTicks) / 10000000L);
-		return Mathf.Max(0, DuelModeData.GetData()._duelSwordReduceMin * 60 - (num + this._userDuelSwordSeconds));
+		int _elapsedSeconds = (int)((DateTime.Now.Ticks - this._userDuelSwordReduceTicks) / 10000000L);
+		return Mathf.Max(0, DuelModeData.GetData()._duelSwordReduceMin * 60 - (_elapsedSeconds + this._userDuelSwordSeconds));
 	}
 
 	public void AddNewStarDuelSwordByClient(int _add)
@@ -503,8 +503,8 @@ public class UserDataBasic
 
 	public int GetNewStarDuelSwordRemainSeconds()
 	{
-		int num = (int)((DateTime.Now.Ticks - this._userNewStarDuelSwordReduceTicks) / 10000000L);
-		return Mathf.Max(0, NewStarDuelData.GetData()._newStarDuelSwordReduceMin * 60 - (num + this._userNewStarDuelSwordSeconds));
+		int _elapsedSeconds = (int)((DateTime.Now.Ticks - this._userNewStarDuelSwordReduceTicks) / 10000000L);
+		return Mathf.Max(0, NewStarDuelData.GetData()._newStarDuelSwordReduceMin * 60 - (_elapsedSeconds + this._userNewStarDuelSwordSeconds));
 	}
 
 	public void AddJewelryByClient(int _add, bool _jewelryCash = false)
