@@ -639,11 +639,11 @@ public class UserDataBasic
 
 	public void AddTutorial(int _tutorialIndex)
 	{
-		string text = string.Empty;
-		text += Convert.ToString(_tutorialIndex);
+		string _entry = string.Empty;
+		_entry += Convert.ToString(_tutorialIndex);
 		// Indices are stored as strings so that they match the comma-separated persisted form that
 		// _isTutorial searches for.
-		this._tutorial.Add(text);
+		this._tutorial.Add(_entry);
 		// Every addition rewrites only the last persisted chunk immediately.
 		this.SaveCollectionTutorialPlayerPrefs();
 	}
