@@ -223,7 +223,7 @@ public class UserDataBasic
 	{
 		// Ticks are 100 ns, so dividing by 10,000,000 gives whole seconds. The result counts down
 		// from the server value and floors at 0.
-		return (int)Mathf.Max(0f, (float)((long)this._userDataTypeRemainSeconds - (DateTime.Now.Ticks - this._userDataTypeCurrentTicks) / 10000000L));
+		return (int)Mathf.Max(0f, this._userDataTypeRemainSeconds - (DateTime.Now.Ticks - this._userDataTypeCurrentTicks) / 10000000L);
 	}
 
 	public int GetCurrencyCountByElementType(int _type)
@@ -335,7 +335,7 @@ public class UserDataBasic
 	public void AddExpByClient(uint _exp, bool _isMissionReward)
 	{
 		// At or above the maximum level, experience is pinned to 0 and no level-up is attempted.
-		if ((long)((ulong)UserLevelupInfoData.GetUserMaxLevel()) <= this.GetLevel())
+		if (UserLevelupInfoData.GetUserMaxLevel() <= this.GetLevel())
 		{
 			this._userExp = 0U;
 			return;
@@ -355,7 +355,7 @@ public class UserDataBasic
 				// before this step.
 				LevelUpWindow.Instance.StartLevelUp((short)(this.GetLevel() - 1), _isMissionReward);
 			}
-			MissionManager.CompleteMission(MissionType.MT_RATING, (int)this.GetLevel(), 1);
+			MissionManager.CompleteMission(MissionType.MT_RATING, this.GetLevel(), 1);
 			int levelBonusMovement = UserLevelupInfoData.GetLevelBonusMovement(this.GetLevel());
 			// The stamina bonus is read for the new level after SetLevel, not for the old one.
 			this.AddMovementByClient(levelBonusMovement);
@@ -373,7 +373,7 @@ public class UserDataBasic
 
 	public void SetExp(uint _exp)
 	{
-		if ((long)((ulong)UserLevelupInfoData.GetUserMaxLevel()) <= this.GetLevel())
+		if (UserLevelupInfoData.GetUserMaxLevel() <= this.GetLevel())
 		{
 			_exp = 0U;
 		}
