@@ -52,7 +52,7 @@ public class CharEventMissionGetRewardRequest : WebRequestBasic
 			this._ownerWindow.SendMessage("OnClose");
 			// The window is closed and 2 returned without RequestComplete, so the caller's
 			// delegate does not run.
-			return 2;
+			return (int)CharEventMissionRewardRequestResult.CEMR_EVENT_CLOSE;
 		}
 		return WebRequestBasic.RequestComplete(result);
 	}
