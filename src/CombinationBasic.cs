@@ -34,7 +34,7 @@ public class CombinationBasic
         int value = 0;
         
         // The event check runs only for event type 1.
-        if (_eventType == 1 && EventDateManager.IsEventCheckByTypeAndCode(1, _index) == true)
+        if (_eventType == (int)CombinationType.CT_EVENT && EventDateManager.IsEventCheckByTypeAndCode(1, _index) == true)
         {
             value += 100000;
         }
@@ -93,7 +93,7 @@ public class CombinationBasic
 
             for (int i = 0, _resourceListCount = _resourceList.Count; i < _resourceListCount; ++i)
             {
-                _stuffInvenCount += ItemInvenManager.GetItemInvenCountByCode(1, _resourceList[i]._code);
+                _stuffInvenCount += ItemInvenManager.GetItemInvenCountByCode((int)ItemInvenBasic.ItemCategory.IC_RESOURCE, _resourceList[i]._code);
 
                 _stuffConditionCount += _resourceList[i]._count;
             }

@@ -90,11 +90,11 @@ public class UserDataBasic
 
 	public void LoadNewbieAttendancePlayerPrefs()
 	{
-		string newValue = "_newbieCurrentCount_" + this._userIndex.ToString();
+		string _key = "_newbieCurrentCount_" + this._userIndex.ToString();
 		// A missing key reads as 0.
-		this._newbieAttendanceCurrentCount = PlayerPrefs.GetInt(newValue);
-		newValue = "_newbieRewardCount_" + this._userIndex.ToString();
-		this._newbieAttendanceRewardCount = PlayerPrefs.GetInt(newValue);
+		this._newbieAttendanceCurrentCount = PlayerPrefs.GetInt(_key);
+		_key = "_newbieRewardCount_" + this._userIndex.ToString();
+		this._newbieAttendanceRewardCount = PlayerPrefs.GetInt(_key);
 	}
 
 	public void LoadCollectionTutorialPlayerPrefs()
@@ -102,40 +102,40 @@ public class UserDataBasic
 		// The list is cleared first so that loading twice does not duplicate entries. Chunk keys
 		// start at suffix 1 and reading stops at the first missing or empty key.
 		this._tutorial.Clear();
-		int num = 0;
+		int _chunkNumber = 0;
 		// Each chunk is stored under its own key, numbered from 1 upward, with the user index
 		// appended.
 		for (;;)
 		{
-			num++;
+			_chunkNumber++;
 			string key = string.Concat(new string[]
 			{
 				"_collectionTutorialList_",
-				num.ToString(),
+				_chunkNumber.ToString(),
 				"_",
 				this._userIndex.ToString()
 			});
-			string @string = PlayerPrefs.GetString(key);
-			if (string.IsNullOrEmpty(@string))
+			string _chunk = PlayerPrefs.GetString(key);
+			if (string.IsNullOrEmpty(_chunk))
 			{
 				break;
 			}
-			string[] array = @string.Split(new char[]
+			string[] _parts = _chunk.Split(new char[]
 			{
 				','
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < _parts.Length; i++)
 			{
-				if (!string.IsNullOrEmpty(array[i]))
+				if (!string.IsNullOrEmpty(_parts[i]))
 				{
-					this._tutorial.Add(array[i]);
+					this._tutorial.Add(_parts[i]);
 				}
 			}
 			// A chunk with fewer parts than the chunk size is treated as the last one. Because of
 			// the trailing comma, 30 stored entries split into 31 parts, which keeps the loop
 			// going to the next key; 29 entries split into 30 parts, which also keeps it going,
 			// and the loop then stops on the empty next key.
-			if (array.Length < this._collectionSplitSize)
+			if (_parts.Length < this._collectionSplitSize)
 			{
 				return;
 			}
@@ -148,19 +148,19 @@ public class UserDataBasic
 		// full and unchanged. With a chunk size of 30, a Count of 30 gives chunk index 29/30 = 0
 		// (key suffix 1), and a Count of 31 gives 30/30 = 1 (key suffix 2). Max(0, ...) keeps an
 		// empty list at chunk 0.
-		int num = Mathf.Max(0, this._tutorial.Count - 1) / this._collectionSplitSize;
-		string key = "_collectionTutorialList_" + (num + 1).ToString() + "_" + this._userIndex.ToString();
-		string text = ",";
-		string text2 = string.Empty;
+		int _chunkIndex = Mathf.Max(0, this._tutorial.Count - 1) / this._collectionSplitSize;
+		string key = "_collectionTutorialList_" + (_chunkIndex + 1).ToString() + "_" + this._userIndex.ToString();
+		string _separator = ",";
+		string _chunk = string.Empty;
 		// Every entry gets a trailing comma, so a full chunk splits into 31 parts with the last
 		// one empty. The loader drops empty parts but still counts them against the chunk size.
-		for (int i = num * this._collectionSplitSize; i < this._tutorial.Count; i++)
+		for (int i = _chunkIndex * this._collectionSplitSize; i < this._tutorial.Count; i++)
 		{
-			text2 = text2 + this._tutorial[i] + text;
+			_chunk = _chunk + this._tutorial[i] + _separator;
 		}
-		PlayerPrefs.SetString(key, text2);
+		PlayerPrefs.SetString(key, _chunk);
 		PlayerPrefs.Save();
-		GameUtil.Log(key + " : " + text2);
+		GameUtil.Log(key + " : " + _chunk);
 	}
 
 	public void SetUserIndex(uint _index)
@@ -223,31 +223,31 @@ public class UserDataBasic
 	{
 		// Ticks are 100 ns, so dividing by 10,000,000 gives whole seconds. The result counts down
 		// from the server value and floors at 0.
-		return (int)Mathf.Max(0f, (float)((long)this._userDataTypeRemainSeconds - (DateTime.Now.Ticks - this._userDataTypeCurrentTicks) / 10000000L));
+		return (int)Mathf.Max(0f, this._userDataTypeRemainSeconds - (DateTime.Now.Ticks - this._userDataTypeCurrentTicks) / 10000000L);
 	}
 
 	public int GetCurrencyCountByElementType(int _type)
 	{
-		int num = 0;
+		int _count = 0;
 		switch ((ElementType)_type)
 		{
 		case ElementType.ET_GOLD:
-			num = this._userGold;
+			_count = this._userGold;
 			break;
 		case ElementType.ET_JEWELRY:
-			num = this.GetJewelry();
+			_count = this.GetJewelry();
 			break;
 		case ElementType.ET_ESCORTSTONE:
-			num = this._userEscortGold;
+			_count = this._userEscortGold;
 			break;
 		case ElementType.ET_MEDAL:
-			num = this._userMedal;
+			_count = this._userMedal;
 			break;
 		case ElementType.ET_HONORPOINT:
-			num = this._userHonorPoint;
+			_count = this._userHonorPoint;
 			break;
 		}
-		return num;
+		return _count;
 	}
 
 	public void AddGoldByClient(int _add)
@@ -335,7 +335,7 @@ public class UserDataBasic
 	public void AddExpByClient(uint _exp, bool _isMissionReward)
 	{
 		// At or above the maximum level, experience is pinned to 0 and no level-up is attempted.
-		if ((long)((ulong)UserLevelupInfoData.GetUserMaxLevel()) <= this.GetLevel())
+		if (UserLevelupInfoData.GetUserMaxLevel() <= this.GetLevel())
 		{
 			this._userExp = 0U;
 			return;
@@ -355,7 +355,7 @@ public class UserDataBasic
 				// before this step.
 				LevelUpWindow.Instance.StartLevelUp((short)(this.GetLevel() - 1), _isMissionReward);
 			}
-			MissionManager.CompleteMission(MissionType.MT_RATING, (int)this.GetLevel(), 1);
+			MissionManager.CompleteMission(MissionType.MT_RATING, this.GetLevel(), 1);
 			int levelBonusMovement = UserLevelupInfoData.GetLevelBonusMovement(this.GetLevel());
 			// The stamina bonus is read for the new level after SetLevel, not for the old one.
 			this.AddMovementByClient(levelBonusMovement);
@@ -373,7 +373,7 @@ public class UserDataBasic
 
 	public void SetExp(uint _exp)
 	{
-		if ((long)((ulong)UserLevelupInfoData.GetUserMaxLevel()) <= this.GetLevel())
+		if (UserLevelupInfoData.GetUserMaxLevel() <= this.GetLevel())
 		{
 			_exp = 0U;
 		}
@@ -434,11 +434,11 @@ public class UserDataBasic
 	{
 		// The elapsed time comes from DateTime.Now, so a change to the device clock shifts the
 		// countdown.
-		int num = (int)((DateTime.Now.Ticks - this._userMovementReduceTicks) / 10000000L);
+		int _elapsedSeconds = (int)((DateTime.Now.Ticks - this._userMovementReduceTicks) / 10000000L);
 		// Remaining = regen period - (seconds since the last set + stored offset), floored at 0.
 		// For example, with a 5-minute period, _seconds=0 and 30 s elapsed, the result is 300 -
 		// (30 - 10) = 280.
-		return Mathf.Max(0, GameDefaultData.Data._movementReduceMin * 60 - (num + this._userMovementSeconds));
+		return Mathf.Max(0, GameDefaultData.Data._movementReduceMin * 60 - (_elapsedSeconds + this._userMovementSeconds));
 	}
 
 	public void AddDuelSwordByClient(int _add)
@@ -471,8 +471,8 @@ public class UserDataBasic
 
 	public int GetDuelSwordRemainSeconds()
 	{
-		int num = (int)((DateTime.Now.Ticks - this._userDuelSwordReduceTicks) / 10000000L);
-		return Mathf.Max(0, DuelModeData.GetData()._duelSwordReduceMin * 60 - (num + this._userDuelSwordSeconds));
+		int _elapsedSeconds = (int)((DateTime.Now.Ticks - this._userDuelSwordReduceTicks) / 10000000L);
+		return Mathf.Max(0, DuelModeData.GetData()._duelSwordReduceMin * 60 - (_elapsedSeconds + this._userDuelSwordSeconds));
 	}
 
 	public void AddNewStarDuelSwordByClient(int _add)
@@ -503,8 +503,8 @@ public class UserDataBasic
 
 	public int GetNewStarDuelSwordRemainSeconds()
 	{
-		int num = (int)((DateTime.Now.Ticks - this._userNewStarDuelSwordReduceTicks) / 10000000L);
-		return Mathf.Max(0, NewStarDuelData.GetData()._newStarDuelSwordReduceMin * 60 - (num + this._userNewStarDuelSwordSeconds));
+		int _elapsedSeconds = (int)((DateTime.Now.Ticks - this._userNewStarDuelSwordReduceTicks) / 10000000L);
+		return Mathf.Max(0, NewStarDuelData.GetData()._newStarDuelSwordReduceMin * 60 - (_elapsedSeconds + this._userNewStarDuelSwordSeconds));
 	}
 
 	public void AddJewelryByClient(int _add, bool _jewelryCash = false)
@@ -639,11 +639,11 @@ public class UserDataBasic
 
 	public void AddTutorial(int _tutorialIndex)
 	{
-		string text = string.Empty;
-		text += Convert.ToString(_tutorialIndex);
+		string _entry = string.Empty;
+		_entry += Convert.ToString(_tutorialIndex);
 		// Indices are stored as strings so that they match the comma-separated persisted form that
 		// _isTutorial searches for.
-		this._tutorial.Add(text);
+		this._tutorial.Add(_entry);
 		// Every addition rewrites only the last persisted chunk immediately.
 		this.SaveCollectionTutorialPlayerPrefs();
 	}
