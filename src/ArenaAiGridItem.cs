@@ -33,14 +33,14 @@ public class ArenaAiGridItem : MonoBehaviour
 	{
 		// Icons are built in code and placed at fixed local offsets; unique index 0 marks the
 		// character icon and 1 the currency icon, and OnSelectTrigger switches on these values.
-		_objectCharIcon = Instantiate(Resources.Load("Prefabs/Icon/CharIcon", typeof (GameObject))	as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+		_objectCharIcon = Instantiate(Resources.Load("Prefabs/Icon/CharIcon", typeof (GameObject))	as GameObject, Vector3.zero, Quaternion.identity);
 		
 		Transform _transform = _objectCharIcon.transform;
 		_transform.parent = transform;
 		_transform.localScale = new Vector3(0.7f, 0.7f, 1.0f);
 		_transform.localPosition = new Vector3(-265, 0, 0);
 		
-		_objectCurrencyIcon = Instantiate(Resources.Load("Prefabs/Icon/CurrencyIcon", typeof (GameObject))	as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+		_objectCurrencyIcon = Instantiate(Resources.Load("Prefabs/Icon/CurrencyIcon", typeof (GameObject))	as GameObject, Vector3.zero, Quaternion.identity);
 		
 		_transform = _objectCurrencyIcon.transform;
 		_transform.parent = transform;

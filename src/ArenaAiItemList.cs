@@ -31,7 +31,7 @@ public class ArenaAiItemList : MonoBehaviour
 		
 		for(int i = 0; i < listCount; ++i)
 		{
-			GameObject objectChild = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaAIListItem", typeof (GameObject))	as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+			GameObject objectChild = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaAIListItem", typeof (GameObject))	as GameObject, Vector3.zero, Quaternion.identity);
 			Transform transformInstance = objectChild.transform;
 		
 			transformInstance.parent = transformParent;

@@ -27,7 +27,7 @@ public class ArenaBattleEmoticonContain : MonoBehaviour
 			
 			for(int i = 0; i < itemCount; ++i)
 			{
-				GameObject obejctItem 	= Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaBattleEmoticonGridItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;	
+				GameObject obejctItem 	= Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaBattleEmoticonGridItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);	
 				
 				// The trigger must be set before SetData so a click on the item can always reach
 				// this container.

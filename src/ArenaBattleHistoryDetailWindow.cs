@@ -144,7 +144,7 @@ public class ArenaBattleHistoryDetailWindow : MonoBehaviour
 		int usableCharMaxCount = ArenaBattleInfoData.Info._maxRegisterCharCount;
 		for(int i = 0; i < usableCharMaxCount; i++)
 		{
-			GameObject blueUsableCharIcon = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaUsableCharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+			GameObject blueUsableCharIcon = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaUsableCharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 			Transform blueUsableCharIconTransform = blueUsableCharIcon.transform;
 			
 			blueUsableCharIconTransform.parent = _transformBlueUsableChar;
@@ -157,7 +157,7 @@ public class ArenaBattleHistoryDetailWindow : MonoBehaviour
 			blueUsableCharIcon.SendMessage("SetEmpty");
 			_blueUsableCharIconList.Add(blueUsableCharIcon);			
 			
-			GameObject redUsableCharIcon = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaUsableCharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+			GameObject redUsableCharIcon = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaUsableCharIcon", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 			Transform redUsableCharIconTransform = redUsableCharIcon.transform;
 			
 			redUsableCharIconTransform.parent = _transformRedUsableChar;

@@ -41,14 +41,14 @@ public class ArenaBattleSequenceContain : MonoBehaviour
 
 			for(int i = 0 ; i < sequenceCount ; ++ i)
 			{
-				sequenceItem = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaBattleSequenceItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+				sequenceItem = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaBattleSequenceItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 				Transform sequenceItemTransform = sequenceItem.transform;
 				sequenceItemTransform.parent = this.transform;
 				sequenceItemTransform.localPosition = new Vector3(_blueStartPos.x + (_gapWidth * i), _blueStartPos.y, _blueStartPos.z);
 				sequenceItemTransform.localScale = Vector3.one;
 				_blueSequenceItemList.Add(sequenceItem);
 
-				sequenceItem = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaBattleSequenceItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity) as GameObject;
+				sequenceItem = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaBattleSequenceItem", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 				Transform redSequenceItemTransform = sequenceItem.transform;
 				redSequenceItemTransform.parent = this.transform;
 				redSequenceItemTransform.localPosition = new Vector3(_redStartPos.x + (-_gapWidth * i), _redStartPos.y, _redStartPos.z);

@@ -15,7 +15,7 @@ public class ArenaTierUpWindow : MonoBehaviour
 		// later enables reuse it.
 		if(_objectEff == null)
 		{
-			_objectEff = (GameObject)Instantiate( (GameObject)Resources.Load("Prefabs/Effect/levelup_eff", typeof(GameObject)), Vector3.zero, Quaternion.identity);
+			_objectEff = Instantiate( (GameObject)Resources.Load("Prefabs/Effect/levelup_eff", typeof(GameObject)), Vector3.zero, Quaternion.identity);
 			Transform tr = _objectEff.transform;
 			tr.parent 		= _objectTierIcon.transform;
 			tr.localScale	= new Vector3(1.0f, 1.0f, 1.0f);

@@ -42,7 +42,7 @@ public class ArenaTournamentGroupItemList : MonoBehaviour
 		
 		for(int i = 0, loop = _maxScreenCount ; i < loop ; ++i)
 		{
-			GameObject item = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaTournamentGroupGridItem", typeof(GameObject))as GameObject, Vector3.zero, Quaternion.identity)as GameObject;
+			GameObject item = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaTournamentGroupGridItem", typeof(GameObject))as GameObject, Vector3.zero, Quaternion.identity);
 			item.gameObject.transform.parent = parentTransform;
 			item.gameObject.transform.localScale = Vector3.one;
 			item.gameObject.transform.localPosition = Vector3.zero;

@@ -69,7 +69,7 @@ public class ArenaTournamentMatchInfoContain : MonoBehaviour
 	{
 		for(int i = 0, loop = _transformItemPosArrayFor8.Length ; i < loop ; ++i)
 		{
-			GameObject item = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaTournamentMatchInfoItem", typeof(GameObject))as GameObject, Vector3.zero, Quaternion.identity)as GameObject;
+			GameObject item = Instantiate(Resources.Load("Prefabs/ArenaGUI/ArenaTournamentMatchInfoItem", typeof(GameObject))as GameObject, Vector3.zero, Quaternion.identity);
 			Transform itemTransform = item.transform;
 			itemTransform.parent = this.transform;
 			itemTransform.localScale = Vector3.one;
